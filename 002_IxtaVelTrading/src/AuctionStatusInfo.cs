@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using GalaSoft.MvvmLight.Command;
+using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
+using System.Windows;
+
+namespace IxtaVel.Trading
+{
+    /// <summary>
+    /// Lists the exchanges the user may view auction status for and holds the current choice.
+    /// </summary>
+    public class AuctionStatusInfo: BaseViewModel
+    {
+        private List<string> lstExchange = null;
+        public string Exchange
+        {
+            get { return strExchange; }
+            set
+            {
+                // A null exchange is replaced with the first list entry; the recursive set then
+                // stores that entry. lstExchange must already be filled or this throws.
+                this.strExchange = value;
+                if (this.Exchange == null)
+                    this.Exchange = lstExchange[0];
+                RaisePropertyChanged("Exchange");
+            }
+        }
+        public List<string> ExchangeList
+        {
+            get { return this.lstExchange; }
+            set
+            {
+                this.lstExchange = value;
+                // Assigning a list picks its first entry as the current exchange, so the list must
+                // not be empty; if the user has none of the exchanges switched on, construction
+                // throws.
+                this.Exchange = this.lstExchange[0];
+                RaisePropertyChanged("ExchangeList");
+            }
+        }
+        private string strExchange = string.Empty;
+        public AuctionStatusInfo()
+        {
+            this.ExchangeList = FillExchange();
+        }
+        /// <summary>
+        /// Order of the checks sets list order, so NSE is the default whenever allowed. Each lookup
+        /// indexes ExchangeAllowed by the enum's numeric value as text, and only the exact value
+        /// "ON" adds the exchange.
+        /// </summary>
+        private List<string> FillExchange()
+        {
+            List<string> exchange = new List<string>();
+            if (User.ExchangeAllowed[((int)SLCommonLib.Utility.Exchange.NSECM).ToString()] == "ON")
+                exchange.Add("NSE");
+            if (User.ExchangeAllowed[((int)SLCommonLib.Utility.Exchange.MCX).ToString()] == "ON")
+                exchange.Add("MCX");
+          
+            if (User.ExchangeAllowed[((int)SLCommonLib.Utility.Exchange.NSECURR).ToString()] == "ON")
+                exchange.Add("NSEL");
+
+            return exchange;
+        }
+
+    }
+}

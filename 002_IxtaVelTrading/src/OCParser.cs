@@ -1,0 +1,184 @@
+using System;
+
+namespace IxtaVel.Trading
+{
+    public abstract partial class OCParser
+    {
+    }
+
+    /// <summary>
+    /// Plain holder for one multi-leg order request of up to three legs. Each per-leg setting is
+    /// repeated with a 1, 2 or 3 suffix, so a change to one leg's field usually needs the same
+    /// change for the other two. The class itself does no validation.
+    /// </summary>
+    public class MultiLegOERequest
+    {
+        #region All Property
+
+        private string strExchange = string.Empty;
+        /// <summary>
+        /// Strike prices are strings despite the dbl prefix, and unlike the other string fields
+        /// they are not initialised, so they stay null until set. Callers reading StrikePrice1-3 on
+        /// a leg that was never filled must handle null, not an empty string.
+        /// </summary>
+        private string dblStrikePrice1, dblStrikePrice2, dblStrikePrice3;
+        private string strBuySell1 = string.Empty;
+        private string strBuySell2 = string.Empty;
+        private string strBuySell3 = string.Empty;
+        private string strInstrument1 = string.Empty;
+        private string strInstrument2 = string.Empty;
+        private string strInstrument3 = string.Empty;
+        private string strExpDate1 = string.Empty;
+        private string strExpDate2 = string.Empty;
+        private string strExpDate3 = string.Empty;
+        private string strOptionType1 = string.Empty;
+        private string strOptionType2 = string.Empty;
+        private string strOptionType3 = string.Empty;
+        private string strProductType1 = string.Empty;
+        private string strProductType2 = string.Empty;
+        private string strProductType3 = string.Empty;
+        private string strExOrdNo1 = string.Empty;
+        private string strExOrdNo2 = string.Empty;
+        private string strExOrdNo3 = string.Empty;
+        /// <summary>
+        /// Quantities and prices are doubles and default to 0, so an unused leg reads as zero
+        /// quantity and zero price rather than as absent.
+        /// </summary>
+        private double dblQty1, dblPrice1, dblQty2, dblPrice2, dblQty3, dblPrice3;
+        private string strOrderType = String.Empty;
+        private string strValidity = string.Empty;
+        private string strBookType = string.Empty;
+        /// <summary>
+        /// Both flags default to false, and nothing here stops both being set at once.
+        /// </summary>
+        private bool bModifyFlag, bCancelFlag;
+        private string strSymbol1 = string.Empty;
+        private string strSymbol2 = string.Empty;
+        private string strSymbol3 = string.Empty;
+        private string strOrderTime = string.Empty;
+        /// <summary>
+        /// Defaults to 0 until the caller assigns a number.
+        /// </summary>
+        private int intClientOrderNumber;
+        private string strParticipantID = string.Empty;
+        private string strGatewayOrderNo = string.Empty;
+        private string strSPOSType = string.Empty;
+        /// <summary>
+        /// Each leg's decimal locator starts at 100 rather than 0, so a leg whose locator is never
+        /// set still carries 100. Changing this default changes every leg that relies on it.
+        /// </summary>
+        private int intDecimalLocator1 = 100;
+        /// <summary>
+        /// Segment ids and increment lot default to 0 when not assigned.
+        /// </summary>
+        private int intMapMktSegID1, intMarketSegID1, intIncrementLot1;
+        private double dblIncrementPriceTick1;
+        private string strMarketLot1 = string.Empty;
+        private string strPriceTick1 = string.Empty;
+        private string strTokenNo1 = string.Empty;
+        private int intDecimalLocator2 = 100;
+        private int intMapMktSegID2, intMarketSegID2, intIncrementLot2;
+        private double dblIncrementPriceTick2;
+        private string strMarketLot2 = string.Empty;
+        private string strPriceTick2 = string.Empty;
+        private string strTokenNo2 = string.Empty;
+        private int intDecimalLocator3 = 100;
+        private int intMapMktSegID3, intMarketSegID3, intIncrementLot3;
+        private double dblIncrementPriceTick3;
+        private string strMarketLot3 = string.Empty;
+        private string strPriceTick3 = string.Empty;
+        private string strTokenNo3 = string.Empty;
+        private string strCOL = string.Empty;
+
+        #endregion
+
+        #region Public Properties
+        public int DecimalLocator1 { get { return intDecimalLocator1; } set { intDecimalLocator1 = value; } }
+        public int MapMktSegID1 { get { return intMapMktSegID1; } set { intMapMktSegID1 = value; } }
+        public int MarketSegID1 { get { return intMarketSegID1; } set { intMarketSegID1 = value; } }
+        public string MarketLot1 { get { return strMarketLot1; } set { strMarketLot1 = value; } }
+        public string PriceTick1 { get { return strPriceTick1; } set { strPriceTick1 = value; } }
+        public string TokenNo1 { get { return strTokenNo1; } set { strTokenNo1 = value; } }
+        public double Quantity1 { get { return dblQty1; } set { dblQty1 = value; } }
+        public double Price1 { get { return dblPrice1; } set { dblPrice1 = value; } }
+        public int IncrementLot1 { get { return intIncrementLot1; } set { intIncrementLot1 = value; } }
+        public double IncrementPriceTick1 { get { return dblIncrementPriceTick1; } set { dblIncrementPriceTick1 = value; } }
+        public int DecimalLocator2 { get { return intDecimalLocator2; } set { intDecimalLocator2 = value; } }
+        public int MapMktSegID2 { get { return intMapMktSegID2; } set { intMapMktSegID2 = value; } }
+        public int MarketSegID2 { get { return intMarketSegID2; } set { intMarketSegID2 = value; } }
+        public string MarketLot2 { get { return strMarketLot2; } set { strMarketLot2 = value; } }
+        public string PriceTick2 { get { return strPriceTick2; } set { strPriceTick2 = value; } }
+        public string TokenNo2 { get { return strTokenNo2; } set { strTokenNo2 = value; } }
+        public double Quantity2 { get { return dblQty2; } set { dblQty2 = value; } }
+        public double Price2 { get { return dblPrice2; } set { dblPrice2 = value; } }
+        public int IncrementLot2 { get { return intIncrementLot2; } set { intIncrementLot2 = value; } }
+        public double IncrementPriceTick2 { get { return dblIncrementPriceTick2; } set { dblIncrementPriceTick2 = value; } }
+         public int DecimalLocator3 { get { return intDecimalLocator3; } set { intDecimalLocator3 = value; } }
+        public int MapMktSegID3 { get { return intMapMktSegID3; } set { intMapMktSegID3 = value; } }
+        public int MarketSegID3 { get { return intMarketSegID3; } set { intMarketSegID3 = value; } }
+        public string MarketLot3 { get { return strMarketLot3; } set { strMarketLot3 = value; } }
+        public string PriceTick3 { get { return strPriceTick3; } set { strPriceTick3 = value; } }
+        public string TokenNo3 { get { return strTokenNo3; } set { strTokenNo3 = value; } }
+        public double Quantity3 { get { return dblQty3; } set { dblQty3 = value; } }
+        public double Price3 { get { return dblPrice3; } set { dblPrice3 = value; } }
+        public int IncrementLot3 { get { return intIncrementLot3; } set { intIncrementLot3 = value; } }
+        public double IncrementPriceTick3 { get { return dblIncrementPriceTick3; } set { dblIncrementPriceTick3 = value; } }
+        public string Exchange { get { return strExchange; } set { strExchange = value; } }
+        public string BookType { get { return strBookType; } set { strBookType = value; } }
+        public string OrderType { get { return strOrderType; } set { strOrderType = value; } }
+        public string Validity { get { return strValidity; } set { strValidity = value; } }
+        public string BuySell1 { get { return strBuySell1; } set { strBuySell1 = value; } }
+        public string BuySell2 { get { return strBuySell2; } set { strBuySell2 = value; } }
+        public string BuySell3 { get { return strBuySell3; } set { strBuySell3 = value; } }
+        public string Instrument1 { get { return strInstrument1; } set { strInstrument1 = value; } }
+        public string Instrument2 { get { return strInstrument2; } set { strInstrument2 = value; } }
+        public string Instrument3 { get { return strInstrument3; } set { strInstrument3 = value; } }
+        /// <summary>
+        /// The setter upper-cases the value, so a symbol always reads back upper case. Passing null
+        /// throws a NullReferenceException from ToUpper, unlike the other string setters, which
+        /// store null as given.
+        /// </summary>
+        public string Symbol1 { get { return strSymbol1; } set { strSymbol1 = value.ToUpper(); } }
+        /// <summary>
+        /// Same upper-casing and null behaviour as Symbol1.
+        /// </summary>
+        public string Symbol2 { get { return strSymbol2; } set { strSymbol2 = value.ToUpper(); } }
+        /// <summary>
+        /// Same upper-casing and null behaviour as Symbol1.
+        /// </summary>
+        public string Symbol3 { get { return strSymbol3; } set { strSymbol3 = value.ToUpper(); } }
+        public string ExpiryDate1 { get { return strExpDate1; } set { strExpDate1 = value; } }
+        public string ExpiryDate2 { get { return strExpDate2; } set { strExpDate2 = value; } }
+        public string ExpiryDate3 { get { return strExpDate3; } set { strExpDate3 = value; } }
+        /// <summary>
+        /// Passes the string through unchanged; any numeric parsing is up to the caller.
+        /// </summary>
+        public string StrikePrice1 { get { return dblStrikePrice1; } set { dblStrikePrice1 = value; } }
+        public string StrikePrice2 { get { return dblStrikePrice2; } set { dblStrikePrice2 = value; } }
+        public string StrikePrice3 { get { return dblStrikePrice3; } set { dblStrikePrice3 = value; } }
+        public string OptionType1 { get { return strOptionType1; } set { strOptionType1 = value; } }
+        public string OptionType2 { get { return strOptionType2; } set { strOptionType2 = value; } }
+        public string OptionType3 { get { return strOptionType3; } set { strOptionType3 = value; } }
+        public string ProductType1 { get { return strProductType1; } set { strProductType1 = value; } }
+        public string ProductType2 { get { return strProductType2; } set { strProductType2 = value; } }
+        public string ProductType3 { get { return strProductType3; } set { strProductType3 = value; } }
+        public string ExOrdNo1 { get { return strExOrdNo1; } set { strExOrdNo1 = value; } }
+        public string ExOrdNo2 { get { return strExOrdNo2; } set { strExOrdNo2 = value; } }
+        public string ExOrdNo3 { get { return strExOrdNo3; } set { strExOrdNo3 = value; } }
+        public bool ModifyFlag { get { return bModifyFlag; } set { bModifyFlag = value; } }
+        public bool CancelFlag { get { return bCancelFlag; } set { bCancelFlag = value; } }
+        public string OrderTime { get { return strOrderTime; } set { strOrderTime = value; } }
+        public string ParticipantID { get { return strParticipantID; } set { strParticipantID = value; } }
+        public string GatewayOrderNo { get { return strGatewayOrderNo; } set { strGatewayOrderNo = value; } }
+        public int ClientOrderNumber { get { return intClientOrderNumber; } set { intClientOrderNumber = value; } }
+        public string SPOSType { get { return strSPOSType; } set { strSPOSType = value; } }
+        public string COL { get { return strCOL; } set { strCOL = value; } }
+        /// <summary>
+        /// Unlike the other members, the spread prices are auto-properties and come only as 1 and
+        /// 2, not one per leg.
+        /// </summary>
+        public double SpreadPrice1 { get; set; }
+        public double SpreadPrice2 { get; set; }
+        #endregion
+    }
+}
