@@ -1,0 +1,204 @@
+// Stand-in for the ComponentOne C1.Silverlight.DataGrid C1DataGrid: WPF's DataGrid with the C1
+// shape the module uses: columns found by name, rows as DataGridRow objects (DataItem, Presenter),
+// bottom rows, cells found from an element inside them, and C1-style LoadingRow, SelectionChanged,
+// SelectionMode and LoadedRowDetailsPresenter. Auto-generated columns become C1 text columns.
+using System;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using WpfDataGrid = System.Windows.Controls.DataGrid;
+using WpfCell = System.Windows.Controls.DataGridCell;
+using WpfBoundColumn = System.Windows.Controls.DataGridBoundColumn;
+
+namespace C1.Silverlight.DataGrid
+{
+    public class C1DataGrid : WpfDataGrid
+    {
+        public static readonly DependencyProperty CanUserFilterProperty =
+            DependencyProperty.Register("CanUserFilter", typeof(bool), typeof(C1DataGrid), new PropertyMetadata(true));
+        public static readonly DependencyProperty CanUserGroupProperty =
+            DependencyProperty.Register("CanUserGroup", typeof(bool), typeof(C1DataGrid), new PropertyMetadata(false));
+
+        private readonly DataGridColumnCollection _columns;
+        private readonly DataGridRowCollection _rows;
+        private readonly Collection<DataGridRow> _bottomRows = new Collection<DataGridRow>();
+
+        public new event EventHandler<DataGridRowEventArgs> LoadingRow;
+        public new event EventHandler<DataGridSelectionChangedEventArgs> SelectionChanged;
+        public event EventHandler<DataGridRowDetailsEventArgs> LoadedRowDetailsPresenter;
+
+        public C1DataGrid()
+        {
+            _columns = new DataGridColumnCollection(base.Columns);
+            _rows = new DataGridRowCollection(this);
+            base.LoadingRow += (s, e) => LoadingRow?.Invoke(this, new DataGridRowEventArgs(new DataGridRow(this, e.Row.Item)));
+            LoadingRowDetails += (s, e) => LoadedRowDetailsPresenter?.Invoke(this, new DataGridRowDetailsEventArgs(new DataGridRow(this, e.Row.Item), e.DetailsElement));
+        }
+
+        public new DataGridColumnCollection Columns
+        {
+            get { return _columns; }
+        }
+
+        public DataGridRowCollection Rows
+        {
+            get { return _rows; }
+        }
+
+        public Collection<DataGridRow> BottomRows
+        {
+            get { return _bottomRows; }
+        }
+
+        public int FrozenBottomRowsCount { get; set; }
+
+        public new DataGridSelectionMode SelectionMode
+        {
+            get { return base.SelectionMode == System.Windows.Controls.DataGridSelectionMode.Single ? DataGridSelectionMode.SingleRow : DataGridSelectionMode.MultiRow; }
+            set { base.SelectionMode = value == DataGridSelectionMode.SingleRow ? System.Windows.Controls.DataGridSelectionMode.Single : System.Windows.Controls.DataGridSelectionMode.Extended; }
+        }
+
+        public bool CanUserFilter
+        {
+            get { return (bool)GetValue(CanUserFilterProperty); }
+            set { SetValue(CanUserFilterProperty, value); }
+        }
+
+        public bool CanUserGroup
+        {
+            get { return (bool)GetValue(CanUserGroupProperty); }
+            set { SetValue(CanUserGroupProperty, value); }
+        }
+
+        // The cell holding the given element, or null when it is not inside a cell of this grid.
+        public DataGridCell GetCellFromFrameworkElement(FrameworkElement element)
+        {
+            DependencyObject current = element;
+            while (current != null && !(current is WpfCell))
+                current = VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current);
+            WpfCell cell = current as WpfCell;
+            if (cell == null)
+                return null;
+            DataGridRowPresenter presenter = ItemsControl.ContainerFromElement(this, cell) as DataGridRowPresenter;
+            if (presenter == null)
+                return null;
+            return new DataGridCell(new DataGridRow(this, presenter.Item), cell.Column as DataGridColumn);
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new DataGridRowPresenter();
+        }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            SelectionChanged?.Invoke(this, new DataGridSelectionChangedEventArgs());
+        }
+
+        protected override void OnAutoGeneratingColumn(DataGridAutoGeneratingColumnEventArgs e)
+        {
+            WpfBoundColumn generated = e.Column as WpfBoundColumn;
+            if (generated != null)
+                e.Column = new DataGridTextColumn { Name = e.PropertyName, Header = e.Column.Header, Binding = generated.Binding };
+            base.OnAutoGeneratingColumn(e);
+        }
+    }
+
+    public enum DataGridSelectionMode
+    {
+        SingleRow,
+        MultiRow
+    }
+
+    // The visual row: WPF's DataGridRow under the C1 name.
+    public class DataGridRowPresenter : System.Windows.Controls.DataGridRow
+    {
+    }
+
+    // A row of the grid as an object: the item it shows and, while it is on screen, its presenter.
+    public class DataGridRow
+    {
+        private readonly C1DataGrid _grid;
+        private readonly object _item;
+
+        public DataGridRow()
+        {
+        }
+
+        internal DataGridRow(C1DataGrid grid, object item)
+        {
+            _grid = grid;
+            _item = item;
+        }
+
+        public object DataItem
+        {
+            get { return _item; }
+        }
+
+        public DataGridRowPresenter Presenter
+        {
+            get { return _grid == null ? null : _grid.ItemContainerGenerator.ContainerFromItem(_item) as DataGridRowPresenter; }
+        }
+    }
+
+    public class DataGridRowCollection
+    {
+        private readonly C1DataGrid _grid;
+
+        internal DataGridRowCollection(C1DataGrid grid)
+        {
+            _grid = grid;
+        }
+
+        public int Count
+        {
+            get { return _grid.Items.Count; }
+        }
+
+        public DataGridRow this[int index]
+        {
+            get { return new DataGridRow(_grid, _grid.Items[index]); }
+        }
+    }
+
+    public class DataGridCell
+    {
+        internal DataGridCell(DataGridRow row, DataGridColumn column)
+        {
+            Row = row;
+            Column = column;
+        }
+
+        public DataGridRow Row { get; private set; }
+        public DataGridColumn Column { get; private set; }
+    }
+
+    public class DataGridRowEventArgs : EventArgs
+    {
+        public DataGridRowEventArgs(DataGridRow row)
+        {
+            Row = row;
+        }
+
+        public DataGridRow Row { get; private set; }
+    }
+
+    public class DataGridRowDetailsEventArgs : EventArgs
+    {
+        public DataGridRowDetailsEventArgs(DataGridRow row, FrameworkElement detailsElement)
+        {
+            Row = row;
+            DetailsElement = detailsElement;
+        }
+
+        public DataGridRow Row { get; private set; }
+        public FrameworkElement DetailsElement { get; private set; }
+    }
+
+    public class DataGridSelectionChangedEventArgs : EventArgs
+    {
+    }
+}
