@@ -23,8 +23,8 @@ namespace IxtaVel.Trading
             {
                 // A null or blank field is left empty, but its separator is still written, so
                 // readers can split on "|" and find every field at a fixed position.
-                if (objScrip.ScripDet.MktSegId != null && objScrip.ScripDet.MktSegId.Trim() != string.Empty)
-                    strScrip = strScrip + objScrip.ScripDet.MktSegId.Trim();
+                if (Convert.ToString(objScrip.ScripDet.MktSegId).Trim() != string.Empty)
+                    strScrip = strScrip + Convert.ToString(objScrip.ScripDet.MktSegId).Trim();
                 // Each separator is appended whether or not the field had a value; removing one
                 // would shift every later field by one slot.
                 strScrip = strScrip + "|";
@@ -231,22 +231,14 @@ namespace IxtaVel.Trading
         /// Every field starts as an empty string, not null, so the null checks in FormulateScrip
         /// only matter for values set to null later.
         /// </summary>
-        string _symbol = string.Empty;
-        string _strikePrice = string.Empty;
         string _contractCode = string.Empty;
-        string _expiryDate = string.Empty;
-        string _instrumentName = string.Empty;
         string _marketLot = string.Empty;
         string _mWScriptDesc = string.Empty;
-        string _series = string.Empty;
         string _ISIN = string.Empty;
         string _rms = string.Empty;
         string _priceTick = string.Empty;
-        string _decimalLocator = string.Empty;
         string _spos = string.Empty;
         string _contractid = string.Empty;
-        string _optionType = string.Empty;
-        string _isGlobal = string.Empty;
         string _asssetToken = string.Empty;
         string _spread = string.Empty;
         string _fIILimit = string.Empty;
@@ -265,43 +257,10 @@ namespace IxtaVel.Trading
         string _BSExec = string.Empty;
         string _STPrice = string.Empty;
 
-        /// <summary>
-        /// A details object is created with each scrip so FormulateScrip can read MktSegId and
-        /// Token without a null check, as long as ScripDet is never set to null.
-        /// </summary>
-        ScripBasicDetails _scripDet = new ScripBasicDetails();
-
         #endregion
 
         #region PROPERTY
 
-        public string Symbol
-        {
-            get
-            {
-                return _symbol;
-            }
-            set
-            {
-                // Every setter raises a change notice even when the new value equals the old one.
-                _symbol = value;
-                // The name passed to OnItemValueChanged must match the property name exactly, or
-                // bound views will not refresh.
-                OnItemValueChanged("Symbol"); // property changed
-            }
-        }
-        public string StrikePrice
-        {
-            get
-            {
-                return _strikePrice;
-            }
-            set
-            {
-                _strikePrice = value;
-                OnItemValueChanged("StrikePrice"); // property changed
-            }
-        }
         public string ContractCode
         {
             get
@@ -310,34 +269,13 @@ namespace IxtaVel.Trading
             }
             set
             {
+                // Every setter raises a change notice even when the new value equals the old one.
                 _contractCode = value;
+                // The name passed to OnItemValueChanged must match the property name exactly, or
+                // bound views will not refresh.
                 OnItemValueChanged("ContractCode"); // property changed
             }
 
-        }
-        public string ExpiryDate
-        {
-            get
-            {
-                return _expiryDate;
-            }
-            set
-            {
-                _expiryDate = value;
-                OnItemValueChanged("ExpiryDate"); // property changed
-            }
-        }
-        public string InstrumentName
-        {
-            get
-            {
-                return _instrumentName;
-            }
-            set
-            {
-                _instrumentName = value;
-                OnItemValueChanged("InstrumentName"); // property changed
-            }
         }
         public string MarketLot
         {
@@ -361,18 +299,6 @@ namespace IxtaVel.Trading
             {
                 _mWScriptDesc = value;
                 OnItemValueChanged("MWSecurityDesc"); // property changed
-            }
-        }
-        public string Series
-        {
-            get
-            {
-                return _series;
-            }
-            set
-            {
-                _series = value;
-                OnItemValueChanged("Series"); // property changed
             }
         }
         public string ISIN
@@ -411,18 +337,6 @@ namespace IxtaVel.Trading
                 OnItemValueChanged("PriceTick"); // property changed
             }
         }
-        public string DecimalLocator
-        {
-            get
-            {
-                return _decimalLocator;
-            }
-            set
-            {
-                _decimalLocator = value;
-                OnItemValueChanged("DecimalLocator"); // property changed
-            }
-        }
         public string SPOS
         {
             get
@@ -448,31 +362,7 @@ namespace IxtaVel.Trading
             }
         }
 
-        public string OptionType
-        {
-            get
-            {
-                return _optionType;
-            }
-            set
-            {
-                _optionType = value;
-                OnItemValueChanged("OptionType"); // property changed
-            }
-        }
 
-        public string IsGlobal
-        {
-            get
-            {
-                return _isGlobal;
-            }
-            set
-            {
-                _isGlobal = value;
-                OnItemValueChanged("IsGlobal"); // property changed
-            }
-        }
 
         public string AssetToken
         {
@@ -577,20 +467,6 @@ namespace IxtaVel.Trading
             }
         }
 
-        public ScripBasicDetails ScripDet
-        {
-            get
-            {
-                return _scripDet;
-            }
-            set
-            {
-                // Replacing ScripDet raises a change notice only for ScripDet itself; changes made
-                // inside the details object are not announced here.
-                _scripDet = value;
-                OnItemValueChanged("ScripDet");
-            }
-        }
 
         //*** Added for open, high, low
         public string OPENTICK

@@ -8,7 +8,7 @@ namespace IxtaVel.Trading
     /// segment ids, so ScripDet must be assigned before Series, InstrumentName, ExpiryDate,
     /// StrikePrice or DecimalLocator.
     /// </summary>
-    public class Scrip
+    public partial class Scrip
     {
         private ScripKey objScrip;
 
@@ -34,19 +34,7 @@ namespace IxtaVel.Trading
 
         private string strGlobal = "0";
 
-        private string _contractCode = string.Empty;
-
-        private string _marketLot;
-
-        private string _priceTick;
-
         private string _securityDesc;
-
-        private string _mwsecurityDesc;
-
-        private string _isin;
-
-        private string _spos;
 
         private string _pos;
 
@@ -58,8 +46,6 @@ namespace IxtaVel.Trading
 
         private string _productType;
         
-        private  string _assetToken;
-
         private  int _underlyingmktSegId;
 
         private string _futureToken;
@@ -73,17 +59,6 @@ namespace IxtaVel.Trading
         private int _gennumerator;
 
         private int _gendenominator;
-
-        private string _spread;
-
-        private string _fiilimit;
-
-        private string _fiiflag;
-
-
-        private string _marginflag;
-
-        private string _nri_limit;
 
         public Scrip()
         {
@@ -99,6 +74,7 @@ namespace IxtaVel.Trading
             set
             {
                 objScrip = value;
+                OnItemValueChanged("ScripDet");
             }
         }
         public string Symbol
@@ -113,6 +89,7 @@ namespace IxtaVel.Trading
                 // Throws NullReferenceException when assigned null, unlike the other normalising
                 // setters, which map null to a placeholder.
                 strSymbol = strSymbol.Trim(); 
+                OnItemValueChanged("Symbol");
             }
         }
 
@@ -133,6 +110,7 @@ namespace IxtaVel.Trading
                     strSeries = "NA";
                 else
                     strSeries = strSeries.Trim();
+                OnItemValueChanged("Series");
             }
         }
 
@@ -163,6 +141,7 @@ namespace IxtaVel.Trading
                     strInstrumentName = strInstrumentName.ToUpper().Trim();
 
 
+                OnItemValueChanged("InstrumentName");
             }
         }
         public string ExchangeName
@@ -201,6 +180,7 @@ namespace IxtaVel.Trading
                     else
                         strExpiryDate = strExpiryDate.ToUpper().Trim();
                 }
+                OnItemValueChanged("ExpiryDate");
             }
         }
 
@@ -220,20 +200,11 @@ namespace IxtaVel.Trading
                     strOptionType = "NA";
                 else
                     strOptionType = strOptionType.Trim();
+                OnItemValueChanged("OptionType");
             }
         }
 
-        public string MarketLot
-        {
-            get { return _marketLot; }
-            set { _marketLot = value; }
-        }
 
-        public string PriceTick
-        {
-            get { return _priceTick; }
-            set { _priceTick = value; }
-        }
 
         public string SecurityDesc
         {
@@ -241,11 +212,6 @@ namespace IxtaVel.Trading
             set { _securityDesc = value; }
         }
 
-        public string MWSecurityDesc
-        {
-            get { return _mwsecurityDesc; }
-            set { _mwsecurityDesc = value; }
-        }
 
         public string StrikePrice
         {
@@ -275,6 +241,7 @@ namespace IxtaVel.Trading
                             strStrikePrice = TradingMethods.ConvertToRe(strStrikePrice.Trim());
                     }
                 }
+                OnItemValueChanged("StrikePrice");
             }
         }
 
@@ -292,6 +259,7 @@ namespace IxtaVel.Trading
                 // assignment overwrites it, and changing InstrumentName afterwards does not
                 // refresh it.
                 strPriceFormat = TradingMethods.GetPriceFormatter(strDecimalLocator, ScripDet.MapMktSegId, InstrumentName);
+                OnItemValueChanged("DecimalLocator");
             }
         }
         public string PriceFormat
@@ -306,18 +274,8 @@ namespace IxtaVel.Trading
             }
         }
 
-        public string ISIN
-        {
-            get { return _isin; }
-            set { _isin = value; }
-        }
 
 
-        public string SPOS
-        {
-            get { return _spos; }
-            set { _spos = value; }
-        }
 
 
         public string POS
@@ -340,6 +298,7 @@ namespace IxtaVel.Trading
                 // afterwards replaces the key and drops the copy.
                 objScrip.IsGlobal = value;
 
+                OnItemValueChanged("IsGlobal");
             }
         }
 
@@ -368,11 +327,6 @@ namespace IxtaVel.Trading
             set { _productType = value; }
         }
 
-        public string AssetToken
-        {
-            get { return _assetToken; }
-            set { _assetToken = value; }
-        }
 
         public int UnderlyingMktSegId
         {
@@ -424,46 +378,10 @@ namespace IxtaVel.Trading
             set { _gendenominator = value; }
         }
 
-        public string Spread
-        {
-            get { return _spread; }
-            set { _spread = value; }
-        }
 
-        public string FIILimit
-        {
-            get { return _fiilimit; }
-            set { _fiilimit = value; }
-        }
 
-        public string FIIFlag
-        {
-            get { return _fiiflag; }
-            set { _fiiflag = value; }
-        }
 
-        public string MARGINFLAG
-        {
-            get { return _marginflag; }
-            set { _marginflag = value; }
-        }
         
-        public string NRILimit
-        {
-            get { return _nri_limit; }
-            set { _nri_limit = value; }
-        }
 
-        public string ContractCode
-        {
-            get
-            {
-                return _contractCode;
-            }
-            set
-            {
-                _contractCode = value;
-            }
-        }
     }
 }
