@@ -36,9 +36,9 @@ namespace IxtaVel.Trading
                 if (objGetTradeBookCompleted.Error == null && objGetTradeBookCompleted.Result != null && objGetTradeBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetTradeBookCompleted.Result.ByteData);
-                    // The closing price is refreshed for trade and order books, but not for net
-                    // position reports.
-                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, isRequiredToUpdateClosingPrice: true);
+                    // Prices are divided by the decimal locator for trade and order books, but not
+                    // for net position reports.
+                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, ToBeDividedByDecimalLocator: true);
                     AddExtraColumns(ReportsDataTable);
                     // ReportsDataTable is shared by every report in this class. The rows and
                     // columns are copied into this report's args in the same step, so both come
@@ -120,7 +120,7 @@ namespace IxtaVel.Trading
                 if (objGetOrderBookCompleted.Error == null && objGetOrderBookCompleted.Result != null && objGetOrderBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetOrderBookCompleted.Result.ByteData);
-                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, isRequiredToUpdateClosingPrice: true);
+                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, ToBeDividedByDecimalLocator: true);
                     // Empty rows are added before the extra columns, so the padding rows also get
                     // those columns.
                     AddEmptyRows(ReportsDataTable);
@@ -189,9 +189,9 @@ namespace IxtaVel.Trading
                 if (objGetOrderBookCompleted.Error == null && objGetOrderBookCompleted.Result != null && objGetOrderBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetOrderBookCompleted.Result.ByteData);
-                    // The same steps as the single-leg order book are used: refresh the closing
-                    // price, pad rows, then add the extra columns.
-                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, isRequiredToUpdateClosingPrice: true);
+                    // The same steps as the single-leg order book are used: scale the prices,
+                    // pad rows, then add the extra columns.
+                    ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, ToBeDividedByDecimalLocator: true);
                     AddEmptyRows(ReportsDataTable);
                     AddExtraColumns(ReportsDataTable);
                     rptMultiLegOrderBookArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
@@ -261,7 +261,7 @@ namespace IxtaVel.Trading
                     && objGetNetPositionCompleatedArgs.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetNetPositionCompleatedArgs.Result.ByteData);
-                    // No closing price refresh is done for net position.
+                    // Net position prices are not divided by the decimal locator.
                     ReportsDataTable = GenerateFormattedGridDataSet(sDataSet, false);
                     AddExtraColumns(ReportsDataTable);
                     rptNetPositionArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);

@@ -8,6 +8,7 @@ using System.Windows;
 using System.ComponentModel;
 using System.Windows.Browser;
 using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
 
 namespace IxtaVel.Trading
 {
@@ -683,7 +684,6 @@ namespace IxtaVel.Trading
         #endregion ...Public Functions...
 
         #region Delegates
-        public delegate void GetFundsSummaryCompleted(string strResponse);
         public delegate void GetScripsEvent(string strResponse);
         public delegate void GetScripDecimalLocatorEvent(string strResponse);
         #endregion
