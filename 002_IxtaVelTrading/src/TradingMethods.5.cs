@@ -312,30 +312,46 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// The rows of a grid as an Excel 2003 XML workbook. The headers name the columns, in the
-        /// order the grid shows them; only the columns that have a header are written.
+        /// The rows of a grid as an Excel 2003 XML workbook. The headers name the columns in the
+        /// order the grid holds them; only as many columns as there are headers are written.
         /// </summary>
-        public static XDocument GetExcelFile(bool bIncludeHeader, bool bSelectedRowsOnly, bool bVisibleColumnsOnly, System.Windows.Controls.DataGrid grid, string[] arrHeaders)
+        public static XDocument GetExcelFile(bool bIncludeHeader, bool bSelectedRowsOnly, bool bVisibleColumnsOnly, C1.Silverlight.FlexGrid.C1FlexGrid grid, string[] arrHeaders)
         {
             XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
-            List<System.Windows.Controls.DataGridColumn> lstColumns = grid.Columns
-                .Where(c => !bVisibleColumnsOnly || c.Visibility == System.Windows.Visibility.Visible)
-                .OrderBy(c => c.DisplayIndex).Take(arrHeaders.Length).ToList();
+            List<C1.Silverlight.FlexGrid.Column> lstColumns = grid.Columns
+                .Where(c => !bVisibleColumnsOnly || c.Visible).Take(arrHeaders.Length).ToList();
             XElement table = new XElement(ss + "Table");
             if (bIncludeHeader)
                 table.Add(new XElement(ss + "Row", arrHeaders.Take(lstColumns.Count).Select(h =>
                     new XElement(ss + "Cell", new XElement(ss + "Data", new XAttribute(ss + "Type", "String"), h)))));
-            System.Collections.IEnumerable rows = bSelectedRowsOnly ? (System.Collections.IEnumerable)grid.SelectedItems : grid.Items;
+            IEnumerable<object> rows = bSelectedRowsOnly ? grid.SelectedItems.Cast<object>() : grid.Rows.Select(r => r.DataItem);
             foreach (object item in rows)
             {
                 table.Add(new XElement(ss + "Row", lstColumns.Select(c =>
-                    new XElement(ss + "Cell", new XElement(ss + "Data", new XAttribute(ss + "Type", "String"),
-                        Convert.ToString(c.OnCopyingCellClipboardContent(item)))))));
+                    new XElement(ss + "Cell", new XElement(ss + "Data", new XAttribute(ss + "Type", "String"), GetBoundValue(item, c))))));
             }
             return new XDocument(new XDeclaration("1.0", "utf-8", null),
                 new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""),
                 new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss.NamespaceName),
                     new XElement(ss + "Worksheet", new XAttribute(ss + "Name", "Sheet1"), table)));
+        }
+
+        /// <summary>
+        /// The text of the item's property that the column is bound to (a dotted path is followed).
+        /// </summary>
+        private static string GetBoundValue(object item, C1.Silverlight.FlexGrid.Column column)
+        {
+            if (column.Binding == null || column.Binding.Path == null || string.IsNullOrEmpty(column.Binding.Path.Path))
+                return string.Empty;
+            object value = item;
+            foreach (string strPart in column.Binding.Path.Path.Split('.'))
+            {
+                if (value == null)
+                    break;
+                System.Reflection.PropertyInfo property = value.GetType().GetProperty(strPart);
+                value = property == null ? null : property.GetValue(value, null);
+            }
+            return Convert.ToString(value);
         }
     }
 }
