@@ -11,7 +11,10 @@ namespace IxtaVel.Trading
     /// behind the completion events, the request builders and the remaining service calls.
     /// Requests are "tag=value" pairs joined by "|", with the tags the other builders use
     /// (67 user id, 396 group id, 397 user code, 5004 group code, 5016 manager version,
-    /// 5015 template id, 1 segment, 7 token, 31 symbol, 200 exchange, 5024/5025 from/to date).
+    /// 5015 template id, 1 segment, 7 token, 31 symbol, 200 exchange, 5024/5025 from/to date);
+    /// fields no other builder sends take 9 gateway order no, 10 exchange order no, 40 order type,
+    /// 5030 ISIN, 5031 position type, 5032 product type, 5033 AMO licence, 5034 with seconds and
+    /// 5035 SOR flag, and lists of exchanges go comma-separated as AMExchIds.
     /// </summary>
     public partial class Reports
     {
