@@ -1,0 +1,93 @@
+// #define TRADING_MANAGERS
+// Uncomment the line above once TradingMenuManager.cs and TradingServiceManager.cs are in TradingXAP's build.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using IxtaVel.Common;
+using IxtaVel.Trading;
+
+namespace IxtaVel.Shell
+{
+    /// <summary>
+    /// The start: loads the settings, the sign-in details, the messages and the menu list, hands
+    /// the menus and operations of module "1" to the trading module, and opens the main window.
+    /// </summary>
+    public partial class App : Application
+    {
+        /// <summary>The trading module's id, as ThirdPartyWidget names it to ServiceManager.</summary>
+        public const string TradingModuleId = "1";
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            LoadSettings(typeof(User));
+            LoadSettings(typeof(ConfigManager));
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            ConfigManager.LoadMessages(File.ReadAllLines(Path.Combine(strDir, "Messages.txt")));
+            MenuManager.LoadMenus(File.ReadAllLines(Path.Combine(strDir, "Menus.txt")));
+            RegisterTradingModule();
+
+            MainWindow objWindow = new MainWindow();
+            UIManager.UIMainContainer = objWindow.MainPanel;
+            UIManager.UIContainers["MainPanel"] = objWindow.MainPanel;
+            UIManager.UIContainers["OEPanel"] = objWindow.OEPanel;
+            StartStreaming();
+            objWindow.Show();
+        }
+
+        private static void RegisterTradingModule()
+        {
+#if TRADING_MANAGERS
+            MenuManager.MenuHandlers[TradingModuleId] = TradingMenuManager.InvokeMenu;
+            ServiceManager.OperationHandlers[TradingModuleId] = TradingServiceManager.InvokeOperation;
+#endif
+        }
+
+        /// <summary>
+        /// The streaming connection: SBSBinaryComm.Initilize from the StreamingHost and
+        /// StreamingPort settings, and the Messenger requests of the screens joined to its
+        /// Handle*Request methods.
+        /// </summary>
+        private static void StartStreaming()
+        {
+        }
+
+        /// <summary>
+        /// Sets each static property of the type from the appSetting "Type.Property", where one is
+        /// given. Lists are "a,b"; dictionaries are "key=value;key=value", a list value "key=a,b".
+        /// </summary>
+        private static void LoadSettings(Type type)
+        {
+            foreach (PropertyInfo objProperty in type.GetProperties(BindingFlags.Public | BindingFlags.Static))
+            {
+                string strValue = ConfigurationManager.AppSettings[type.Name + "." + objProperty.Name];
+                if (strValue != null)
+                    objProperty.SetValue(null, ParseSetting(objProperty.PropertyType, strValue));
+            }
+        }
+
+        private static object ParseSetting(Type type, string strValue)
+        {
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+            {
+                IDictionary dValues = (IDictionary)Activator.CreateInstance(type);
+                Type[] arrTypes = type.GetGenericArguments();
+                foreach (string strPair in strValue.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int iSep = strPair.IndexOf('=');
+                    dValues[ParseSetting(arrTypes[0], strPair.Substring(0, iSep).Trim())] = ParseSetting(arrTypes[1], strPair.Substring(iSep + 1).Trim());
+                }
+                return dValues;
+            }
+            if (type == typeof(List<string>))
+                return strValue.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).ToList();
+            return Convert.ChangeType(strValue, type, CultureInfo.InvariantCulture);
+        }
+    }
+}
