@@ -1,6 +1,6 @@
 namespace IxtaVel.Trading
 {
-    public class Exchange
+    public class Exchange : IxtaVel.Common.ExchangeBase
     {
         public Exchange(int mappedMktSgmtId, string exchangeDesc)
         {
