@@ -390,7 +390,6 @@ namespace IxtaVel.Trading.TradingWCF {
 namespace IxtaVel.Trading.TradingWCF {
     
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial interface TradingWCF {
         
@@ -400,162 +399,135 @@ namespace IxtaVel.Trading.TradingWCF {
         /// same holds for every operation in this interface.
         /// </summary>
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetProfileScrips", ReplyAction="http://tempuri.org/TradingAPI/GetProfileScripsResponse")]
-        global::System.IAsyncResult BeginGetProfileScrips(long profileID, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetProfileScrips(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
         /// <summary>
         /// Completes the asynchronous call. The service's result or fault surfaces here, so End
         /// must run once for each Begin.
         /// </summary>
-        global::IxtaVelCommon.API.MarketWatchProfileScrip[] EndGetProfileScrips(global::System.IAsyncResult result);
+        WebGenericResponse EndGetProfileScrips(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/SaveMarketWatchProfile", ReplyAction="http://tempuri.org/TradingAPI/SaveMarketWatchProfileResponse")]
-        global::System.IAsyncResult BeginSaveMarketWatchProfile(string profileName, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginSaveMarketWatchProfile(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        /// <summary>
-        /// Returns the identifier the service assigns to the newly saved profile.
-        /// </summary>
-        long EndSaveMarketWatchProfile(global::System.IAsyncResult result);
+        WebGenericResponse EndSaveMarketWatchProfile(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/RenameMarketWatchProfile", ReplyAction="http://tempuri.org/TradingAPI/RenameMarketWatchProfileResponse")]
-        global::System.IAsyncResult BeginRenameMarketWatchProfile(long profileID, string newProfileName, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginRenameMarketWatchProfile(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        /// <summary>
-        /// The boolean reports the service's answer about the rename. A transport failure shows up
-        /// as an exception from End instead.
-        /// </summary>
-        bool EndRenameMarketWatchProfile(global::System.IAsyncResult result);
+        WebGenericResponse EndRenameMarketWatchProfile(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/RemoveMarketWatchProfile", ReplyAction="http://tempuri.org/TradingAPI/RemoveMarketWatchProfileResponse")]
-        global::System.IAsyncResult BeginRemoveMarketWatchProfile(long profileID, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginRemoveMarketWatchProfile(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        void EndRemoveMarketWatchProfile(global::System.IAsyncResult result);
+        WebGenericResponse EndRemoveMarketWatchProfile(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/SaveProfileSequence", ReplyAction="http://tempuri.org/TradingAPI/SaveProfileSequenceResponse")]
-        global::System.IAsyncResult BeginSaveProfileSequence(long profileID, long[] scripIDSequence, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginSaveProfileSequence(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        void EndSaveProfileSequence(global::System.IAsyncResult result);
+        WebGenericResponse EndSaveProfileSequence(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetTemplateList", ReplyAction="http://tempuri.org/TradingAPI/GetTemplateListResponse")]
-        global::System.IAsyncResult BeginGetTemplateList(global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetTemplateList(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        global::IxtaVelCommon.API.MarketWatchTemplate[] EndGetTemplateList(global::System.IAsyncResult result);
+        WebGenericResponse EndGetTemplateList(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetColumnTemplateDetails", ReplyAction="http://tempuri.org/TradingAPI/GetColumnTemplateDetailsResponse")]
-        global::System.IAsyncResult BeginGetColumnTemplateDetails(long templateID, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetColumnTemplateDetails(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        global::IxtaVelCommon.API.MarketWatchTemplateColumn[] EndGetColumnTemplateDetails(global::System.IAsyncResult result);
+        WebGenericResponse EndGetColumnTemplateDetails(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/SaveColumnTemplateDetails", ReplyAction="http://tempuri.org/TradingAPI/SaveColumnTemplateDetailsResponse")]
-        global::System.IAsyncResult BeginSaveColumnTemplateDetails(global::IxtaVelCommon.API.MarketWatchTemplateColumn[] mwtcTemplate, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginSaveColumnTemplateDetails(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        void EndSaveColumnTemplateDetails(global::System.IAsyncResult result);
+        WebGenericResponse EndSaveColumnTemplateDetails(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/DeleteColumnTemplateDetails", ReplyAction="http://tempuri.org/TradingAPI/DeleteColumnTemplateDetailsResponse")]
-        global::System.IAsyncResult BeginDeleteColumnTemplateDetails(long templateID, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginDeleteColumnTemplateDetails(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        void EndDeleteColumnTemplateDetails(global::System.IAsyncResult result);
+        WebGenericResponse EndDeleteColumnTemplateDetails(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetTradeBookTest", ReplyAction="http://tempuri.org/TradingAPI/GetTradeBookTestResponse")]
-        global::System.IAsyncResult BeginGetTradeBookTest(long accountID, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetTradeBookTest(global::System.AsyncCallback callback, object asyncState);
         
-        string EndGetTradeBookTest(global::System.IAsyncResult result);
+        WebGenericResponse EndGetTradeBookTest(global::System.IAsyncResult result);
 
-        /// <summary>
-        /// The parameter is named orderBookLite but is of type TradeBookLite. Callers pass it by
-        /// position, so the name does not affect the wire format.
-        /// </summary>
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetTradeBook", ReplyAction="http://tempuri.org/TradingAPI/GetTradeBookResponse")]
-        System.IAsyncResult BeginGetTradeBook(long accountID, IxtaVelCommon.API.apiEnums.TradeBookLite orderBookLite, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetTradeBook(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Trade[] EndGetTradeBook(System.IAsyncResult result);
+        WebGenericResponse EndGetTradeBook(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetOrderBook", ReplyAction="http://tempuri.org/TradingAPI/GetOrderBookResponse")]
-        System.IAsyncResult BeginGetOrderBook(long accountID, IxtaVelCommon.API.apiEnums.OrderBookLite orderBookLite, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetOrderBook(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Order[] EndGetOrderBook(System.IAsyncResult result);
+        WebGenericResponse EndGetOrderBook(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetStockView", ReplyAction="http://tempuri.org/TradingAPI/GetStockViewResponse")]
-        System.IAsyncResult BeginGetStockView(long accountID, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetStockView(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Security[] EndGetStockView(System.IAsyncResult result);
+        WebGenericResponse EndGetStockView(System.IAsyncResult result);
         
-        /// <summary>
-        /// enableLTPRequest is passed straight to the service, which decides what it changes in the
-        /// returned positions.
-        /// </summary>
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetNetPosition", ReplyAction="http://tempuri.org/TradingAPI/GetNetPositionResponse")]
-        System.IAsyncResult BeginGetNetPosition(long accountID, bool enableLTPRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetNetPosition(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_NetPosition[] EndGetNetPosition(System.IAsyncResult result);
+        WebGenericResponse EndGetNetPosition(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetReferenceRateData", ReplyAction="http://tempuri.org/TradingAPI/GetReferenceRateDataResponse")]
-        System.IAsyncResult BeginGetReferenceRateData(long accountID, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetReferenceRateData(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.ReferenceRates EndGetReferenceRateData(System.IAsyncResult result);
+        WebGenericResponse EndGetReferenceRateData(System.IAsyncResult result);
         
-        /// <summary>
-        /// portfolioFilterSign and enableLTPRequest travel as separate parameters in this order.
-        /// Match the contract's parameter names when editing.
-        /// </summary>
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetCombinedPortfolio", ReplyAction="http://tempuri.org/TradingAPI/GetCombinedPortfolioResponse")]
-        System.IAsyncResult BeginGetCombinedPortfolio(long accountID, IxtaVelCommon.API.apiEnums.Portfolio_Sign portfolioFilterSign, bool enableLTPRequest, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetCombinedPortfolio(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Portfolio[] EndGetCombinedPortfolio(System.IAsyncResult result);
+        WebGenericResponse EndGetCombinedPortfolio(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetHoldingPortfolio", ReplyAction="http://tempuri.org/TradingAPI/GetHoldingPortfolioResponse")]
-        System.IAsyncResult BeginGetHoldingPortfolio(long accountID, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetHoldingPortfolio(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Portfolio[] EndGetHoldingPortfolio(System.IAsyncResult result);
+        WebGenericResponse EndGetHoldingPortfolio(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetTodaysPortfolio", ReplyAction="http://tempuri.org/TradingAPI/GetTodaysPortfolioResponse")]
-        System.IAsyncResult BeginGetTodaysPortfolio(long accountID, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginGetTodaysPortfolio(string strRequest, string strOCToken, string strOCTransactionId, System.AsyncCallback callback, object asyncState);
         
-        IxtaVelCommon.API.CommResponse_Portfolio[] EndGetTodaysPortfolio(System.IAsyncResult result);
+        WebGenericResponse EndGetTodaysPortfolio(System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/ProcessCommRequest", ReplyAction="http://tempuri.org/TradingAPI/ProcessCommRequestResponse")]
-        global::System.IAsyncResult BeginProcessCommRequest(IxtaVel.Trading.TradingWCF.CommAPI commRequest, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginProcessCommRequest(string strRequest, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        IxtaVel.Trading.TradingWCF.CommAPIResponse EndProcessCommRequest(global::System.IAsyncResult result);
+        WebGenericResponse EndProcessCommRequest(global::System.IAsyncResult result);
         
-        /// <summary>
-        /// The returned long is produced by the service from the account and time-frame sign.
-        /// </summary>
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetAlertSign", ReplyAction="http://tempuri.org/TradingAPI/GetAlertSignResponse")]
-        global::System.IAsyncResult BeginGetAlertSign(long accountID, global::IxtaVelCommon.API.apiEnums.Chart_Base_TimeFrame_Sign chartBaseTimeFrameSign, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetAlertSign(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        long EndGetAlertSign(global::System.IAsyncResult result);
+        WebGenericResponse EndGetAlertSign(global::System.IAsyncResult result);
         
-        /// <summary>
-        /// Returns the identifier the service assigns to the new alert.
-        /// </summary>
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/AddAlert", ReplyAction="http://tempuri.org/TradingAPI/AddAlertResponse")]
-        global::System.IAsyncResult BeginAddAlert(global::IxtaVelCommon.API.Alert alert, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginAddAlert(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        long EndAddAlert(global::System.IAsyncResult result);
+        WebGenericResponse EndAddAlert(global::System.IAsyncResult result);
         
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/UpdateAlert", ReplyAction="http://tempuri.org/TradingAPI/UpdateAlertResponse")]
-        global::System.IAsyncResult BeginUpdateAlert(global::IxtaVelCommon.API.Alert alert, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginUpdateAlert(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        void EndUpdateAlert(global::System.IAsyncResult result);
+        WebGenericResponse EndUpdateAlert(global::System.IAsyncResult result);
 
-        /// <summary>
-        /// Pass the alert identifiers to fetch. The reply is an array of Alert objects.
-        /// </summary>
         [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/TradingAPI/GetAlertData", ReplyAction="http://tempuri.org/TradingAPI/GetAlertDataResponse")]
-        global::System.IAsyncResult BeginGetAlertData(long accountID, long[] alertIDArray, global::System.AsyncCallback callback, object asyncState);
+        global::System.IAsyncResult BeginGetAlertData(string strRequest, string strOCToken, string strOCTransactionId, global::System.AsyncCallback callback, object asyncState);
         
-        global::IxtaVelCommon.API.Alert[] EndGetAlertData(global::System.IAsyncResult result);
+        WebGenericResponse EndGetAlertData(global::System.IAsyncResult result);
     }
     
     /// <summary>
     /// Combines the contract with IClientChannel so a channel factory can create a proxy that is
     /// both callable and closable.
     /// </summary>
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface TradingWCFChannel : IxtaVel.Trading.TradingWCF.TradingWCF, global::System.ServiceModel.IClientChannel {
     }
 
+    // This part of TradingWCFClient repeats 23 events that TradingWCFClient.cs declares; that copy is built.
+#if false
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class TradingWCFClient : global::System.ServiceModel.ClientBase<TradingWCF>, TradingWCF {
@@ -618,4 +590,5 @@ namespace IxtaVel.Trading.TradingWCF {
         /// </summary>
         public event System.EventHandler<GetAlertDataCompletedEventArgs> GetAlertDataCompleted;
     }
+#endif
 }

@@ -5,8 +5,6 @@ namespace IxtaVel.Trading.TradingWCF
     using System.ServiceModel.Channels;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class TradingWCFClient : System.ServiceModel.ClientBase<TradingWCF>, TradingWCF
     {
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]

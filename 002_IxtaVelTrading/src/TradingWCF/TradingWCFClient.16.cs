@@ -2,8 +2,6 @@ namespace IxtaVel.Trading.TradingWCF {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class TradingWCFClient : System.ServiceModel.ClientBase<IxtaVel.Trading.TradingWCF.TradingWCF>, IxtaVel.Trading.TradingWCF.TradingWCF {
         
         public void SaveConditionAsync(string strRequest, string strOCToken, string strOCTransactionId, object userState) {

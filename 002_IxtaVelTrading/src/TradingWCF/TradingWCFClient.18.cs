@@ -1,15 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Net.Browser;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using SLDataContracts.DeepCopy;
-using SLDataContracts.API;
 namespace IxtaVel.Trading.TradingWCF
 {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class TradingWCFClient : System.ServiceModel.ClientBase<TradingWCF>, TradingWCF
     {
         private void OnGetMyConnectionInfoCompleted(object state)

@@ -77,6 +77,8 @@ namespace IxtaVel.Trading.TradingWCF
             }
         }
         
+        // The events below repeat those of TradingWCFClient.cs; that copy is built.
+#if false
         /// <summary>
         /// Each Completed event is raised when the reply to its matching call comes back; its event
         /// args carry the result or the error.
@@ -122,5 +124,6 @@ namespace IxtaVel.Trading.TradingWCF
         public event System.EventHandler<GetDerivativeChainCompletedEventArgs> GetDerivativeChainCompleted;
         
         public event System.EventHandler<GetOptionsChainScripsCompletedEventArgs> GetOptionsChainScripsCompleted;
+#endif
     }
 }

@@ -9,6 +9,8 @@ namespace IxtaVel.Trading.TradingWCF
 {
     public partial class TradingWCFClient : ClientBase<TradingWCF>, TradingWCF
     {
+        // The three events below repeat those of TradingWCFClient.cs; that copy is built.
+#if false
         /// <summary>
         /// Raised with the outcome of a user validation call.
         /// </summary>
@@ -17,6 +19,7 @@ namespace IxtaVel.Trading.TradingWCF
         public event EventHandler<System.ComponentModel.AsyncCompletedEventArgs> OpenCompleted;
 
         public event EventHandler<System.ComponentModel.AsyncCompletedEventArgs> CloseCompleted;
+#endif
 
         /// <summary>
         /// Explicit interface member, so it can only be reached through a TradingWCF reference.
