@@ -12,6 +12,7 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
 using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
 using C1.Silverlight.DataGrid;
 using System.ServiceModel.Security;
 using System.Windows.Browser;

@@ -8,6 +8,7 @@ using System.Windows;
 using System.ComponentModel;
 using System.Windows.Browser;
 using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
 
 namespace IxtaVel.Trading
 {
