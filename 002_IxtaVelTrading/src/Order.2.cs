@@ -15,6 +15,7 @@ using IxtaVel.Common;
 using C1.Silverlight.DataGrid;
 using System.ServiceModel.Security;
 using System.Windows.Browser;
+using IxtaVel.Trading.TradingWCF;
 using System.Security;
 
 namespace IxtaVel.Trading
