@@ -624,6 +624,8 @@ namespace IxtaVel.Trading
 
         private void BindStrikePrice()
         {
+            if (ExpiryDate.Trim() == string.Empty)
+                return;
             TradingWCFClient objClient = new TradingWCFClient();
             objClient.LoadScripStrikePriceCompleted += new EventHandler<LoadScripStrikePriceCompletedEventArgs>(client_LoadScripStrikePriceCompleted);
             objClient.LoadScripStrikePriceAsync(CreateRequest(C_TAG_EXPIRY + "=" + ExpiryDate), User.OCToken, User.OCTransactionId);
@@ -648,6 +650,8 @@ namespace IxtaVel.Trading
 
         private void GetScripDetailsForEquities()
         {
+            if (Symbol.Trim() == string.Empty)
+                return;
             TradingWCFClient objClient = new TradingWCFClient();
             objClient.LoadScripDetailsForEQCompleted += new EventHandler<LoadScripDetailsForEQCompletedEventArgs>((s, e) => SetScripDetails(e.Result, e.Error));
             objClient.LoadScripDetailsForEQAsync(CreateRequest(C_TAG_SERIES + "=" + Series), User.OCToken, User.OCTransactionId);
