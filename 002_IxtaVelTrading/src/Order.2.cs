@@ -12,10 +12,10 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
 using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
 using C1.Silverlight.DataGrid;
 using System.ServiceModel.Security;
 using System.Windows.Browser;
-using IxtaVel.Trading.TradingWCF;
 using System.Security;
 
 namespace IxtaVel.Trading
