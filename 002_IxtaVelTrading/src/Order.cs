@@ -6,7 +6,6 @@ using System.Windows;
 using IxtaVel.Trading.TradingWCF;
 using IxtaVel.Common;
 using C1.Silverlight;
-using IxtaVel.API.Entities;
 using IxtaVel.API;
 
 namespace IxtaVel.Trading
