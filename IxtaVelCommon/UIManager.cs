@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows;
-using System.Windows.Controls;
 
 namespace IxtaVel.Common
 {
@@ -44,7 +42,7 @@ namespace IxtaVel.Common
                 objUIEntity = new UIEntity
                 {
                     MenuId = objMenu.MenuId,
-                    UIControl = new TabItem { Header = objMenu.MenuHeader },
+                    UIControl = new FTSLDockTabItem { Header = objMenu.MenuHeader },
                     UIContainer = GetUIContainer(objMenu.UIContainerId)
                 };
                 UIEntityList.Add(objUIEntity);
@@ -67,9 +65,9 @@ namespace IxtaVel.Common
         /// </summary>
         public static void SetFocus()
         {
-            UIElement objContent = UIMainContainer == null ? null : UIMainContainer.SelectedContent as UIElement;
-            if (objContent != null)
-                objContent.Focus();
+            FTUserControl objScreen = UIMainContainer == null ? null : UIMainContainer.SelectedContent as FTUserControl;
+            if (objScreen != null && objScreen.DefaultFocusElement != null)
+                objScreen.DefaultFocusElement.Focus();
         }
     }
 }

@@ -11,7 +11,7 @@ namespace C1.Silverlight.Docking
         Floating
     }
 
-    public class C1DockTabControl : TabControl
+    public class C1DockTabControl : C1TabControl
     {
         public static readonly DependencyProperty DockHeightProperty =
             DependencyProperty.Register("DockHeight", typeof(double), typeof(C1DockTabControl), new PropertyMetadata(0.0));
@@ -29,5 +29,8 @@ namespace C1.Silverlight.Docking
             get { return (DockMode)GetValue(DockModeProperty); }
             set { SetValue(DockModeProperty, value); }
         }
+
+        // added for core
+        public bool CanUserDock { get; set; } = true;
     }
 }
