@@ -11,6 +11,51 @@ namespace IxtaVel.Common
     /// <summary>Helpers the screens share: price formats, names, colours, request encoding.</summary>
     public static partial class CommonMethods
     {
+        /// <summary>The reply text of the trading service when the session token is no longer valid.</summary>
+        public const string C_S_SESSION_EXPIRED = "SESSION_EXPIRED";
+
+        /// <summary>
+        /// Checks a service reply (any reply with ResponseStatus and ResponseString) for an ended
+        /// session: such a reply is logged and refused with an exception, so that its caller does
+        /// not go on with it. Other replies, and no reply, pass.
+        /// </summary>
+        public static void ValidateSession(object objResponse)
+        {
+            if (objResponse == null)
+                return;
+            Type tResponse = objResponse.GetType();
+            System.Reflection.PropertyInfo piStatus = tResponse.GetProperty("ResponseStatus");
+            System.Reflection.PropertyInfo piText = tResponse.GetProperty("ResponseString");
+            if (piStatus == null || piText == null)
+                return;
+            if (!(bool)piStatus.GetValue(objResponse, null) && Convert.ToString(piText.GetValue(objResponse, null)) == C_S_SESSION_EXPIRED)
+            {
+                InvalidOperationException ex = new InvalidOperationException("The session of user " + User.UserCode + " has ended.");
+                LogManager.WriteErrorLog("CommonMethods.cs", "ValidateSession", ex);
+                throw ex;
+            }
+        }
+
+        /// <summary>Whether the user has the client facility (on any segment).</summary>
+        public static bool IsAllowedClientFacility(string strFacility)
+        {
+            return User.ClientFacilities != null && User.ClientFacilities.ContainsKey(strFacility);
+        }
+
+        /// <summary>Whether the user has the client facility on the mapped segment.</summary>
+        public static bool IsAllowedClientFacility(string strFacility, int iMapMktSegId)
+        {
+            List<string> lstSegments;
+            if (User.ClientFacilities == null || !User.ClientFacilities.TryGetValue(strFacility, out lstSegments))
+                return false;
+            return lstSegments == null || lstSegments.Count == 0 || lstSegments.Contains(iMapMktSegId.ToString(CultureInfo.InvariantCulture));
+        }
+
+        public static bool IsAdvancedChartAllowed()
+        {
+            return IsAllowedClientFacility("ADVCHARTS");
+        }
+
         /// <summary>
         /// Format for prices sent scaled by a decimal locator: one decimal per zero of the locator,
         /// so 100 gives "F2" and 10000 "F4"; locators above 10000 give "F4". Callers read the digit

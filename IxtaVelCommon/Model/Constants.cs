@@ -51,11 +51,11 @@ namespace IxtaVel.Common
         {
             MarketSegmentId = 1,
             Token = 7,
+            Instrument = 30,
             Symbol = 31,
-            Instrument = 32,
             ExpiryDate = 33,
             StrikePriceFrom = 34,
-            StrikePriceTo = 35,
+            StrikePriceTo = 36,
             UserID = 67,
             UserCode = 397,
             SItemplateID = 5015,
@@ -74,7 +74,10 @@ namespace IxtaVel.Common
         }
     }
 
-    /// <summary>Field ids of the scrip-detail request built by ScripInfo.</summary>
+    /// <summary>
+    /// Field ids of the scrip-detail request built by ScripInfo; the same tags the order entry
+    /// reply carries (Order.PopulateOrderEntry reads 31, 32, 7, 33, 34, 35, 399).
+    /// </summary>
     public enum EnumPlaceOrderFieldIndex
     {
         MarketSegmentID = 1,
@@ -83,9 +86,18 @@ namespace IxtaVel.Common
         Series = 32,
         ExpiryDate = 33,
         StrikePrice = 34,
-        OptionType = 36,
+        OptionType = 35,
         DecimalLocator = 399,
         SITemplateID = 5015,
+    }
+
+    /// <summary>Field ids of the symbol search request.</summary>
+    public enum MessageFields
+    {
+        MktSegId = 1,
+        Instrument = 30,
+        Symbol = 31,
+        Filler = 5015,
     }
 
     /// <summary>
