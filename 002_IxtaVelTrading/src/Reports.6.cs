@@ -684,7 +684,6 @@ namespace IxtaVel.Trading
         #endregion ...Public Functions...
 
         #region Delegates
-        public delegate void GetFundsSummaryCompleted(string strResponse);
         public delegate void GetScripsEvent(string strResponse);
         public delegate void GetScripDecimalLocatorEvent(string strResponse);
         #endregion
