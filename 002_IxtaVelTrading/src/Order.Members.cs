@@ -86,17 +86,13 @@ namespace IxtaVel.Trading
         List<string> objExpiryList = new List<string>();
         #endregion
 
-        public Order(string strPanelType, string strSide)
+        public Order()
         {
-            strOrderPanelType = strPanelType;
             lstOrderSide = new List<string> { "BUY", "SELL" };
             lstSeries = new List<string>();
             lstStrikePrice = new List<string>();
             lstOptionTypes = new List<string>();
             lstFillType = new List<string>();
-            OrderSide = strSide;
-            // Only exchanges that have instruments on this panel are offered.
-            ExchangeList = User.AllowedExchangeList.Where(x => User.InstrumentMaster.ContainsKey(x + "|" + strPanelType)).ToList();
         }
 
         /// <summary>
@@ -109,7 +105,19 @@ namespace IxtaVel.Trading
         }
 
         #region Properties
-        public string OrderPanelType { get { return strOrderPanelType; } }
+        /// <summary>
+        /// SPOT or DERIVATIVES. The panel offers the exchanges that have instruments on it, and
+        /// the first one is selected.
+        /// </summary>
+        public string OrderPanelType
+        {
+            get { return strOrderPanelType; }
+            set
+            {
+                strOrderPanelType = value;
+                ExchangeList = User.AllowedExchangeList.Where(x => User.InstrumentMaster.ContainsKey(x + "|" + strOrderPanelType)).ToList();
+            }
+        }
         public string OrderMode { get { return strOrderMode; } set { strOrderMode = value; } }
         public int MarketSegID { get { return intMarketSegID; } set { intMarketSegID = value; RaisePropertyChanged("MarketSegID"); } }
         public int MapMktSegID { get { return intMapMktSegID; } set { intMapMktSegID = value; } }
