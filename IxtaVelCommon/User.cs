@@ -49,8 +49,8 @@ namespace IxtaVel.Common
         public static Dictionary<string, string> ProfileList { get; set; } = new Dictionary<string, string>();
         public static List<string> AllowedSegments { get; set; } = new List<string>();
         public static List<string> AllowedExchangeList { get; set; } = new List<string>();
-        /// <summary>Mapped segment id to market protection percentage.</summary>
-        public static Dictionary<int, double> MarketProtectionPercentage { get; set; } = new Dictionary<int, double>();
+        /// <summary>Mapped segment id to market protection percentage, in hundredths (Order divides it by 100 as an integer).</summary>
+        public static Dictionary<int, int> MarketProtectionPercentage { get; set; } = new Dictionary<int, int>();
         /// <summary>Segment id to its lists; InstrumentMaster is keyed "exchange|panel type".</summary>
         public static Dictionary<string, List<string>> ProductTypeMaster { get; set; } = new Dictionary<string, List<string>>();
         public static Dictionary<string, List<string>> FillTypeMaster { get; set; } = new Dictionary<string, List<string>>();
