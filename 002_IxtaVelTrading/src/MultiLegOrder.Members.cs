@@ -80,11 +80,14 @@ namespace IxtaVel.Trading
                 OrderType = OrderTypeList[0];
         }
 
+        /// <summary>
+        /// Leg 1 is filled last, so that in a spread its side sets leg 2 to the other side.
+        /// </summary>
         private void FillBuySellDD(string strOrderType)
         {
-            BuySellList1 = new List<string> { "BUY", "SELL" };
             BuySellList2 = new List<string> { "BUY", "SELL" };
             BuySellList3 = strOrderType == "3L" ? new List<string> { "BUY", "SELL" } : new List<string>();
+            BuySellList1 = new List<string> { "BUY", "SELL" };
         }
 
         /// <summary>
@@ -246,16 +249,20 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// COL is offered for NSE derivatives (segments 2, 13 and 38) with DAY validity.
+        /// COL is offered for the derivative segments 2, 13 and 38 with DAY validity; on
+        /// segment 2 only to users allowed it.
         /// </summary>
         private void ShowHideCOL(string strIValidity)
         {
-            if ((MarketSegID1 == 2 || MarketSegID1 == 13 || MarketSegID1 == 38) && (strIValidity == string.Empty || strIValidity == "DAY"))
+            int intMktSegId = 0;
+            if (InstrumentTypes.ContainsKey(Exchange) && InstrumentTypes[Exchange].Count > 0)
+                int.TryParse(TradingMethods.GetMarketSegmentID(Exchange, InstrumentTypes[Exchange][0]), out intMktSegId);
+            if ((intMktSegId == 2 || intMktSegId == 13 || intMktSegId == 38) && (strIValidity == string.Empty || strIValidity == "DAY"))
             {
                 IsCOLVisible = "Visible";
                 COLDisclaimer = ConfigManager.dMsgMaster["OE106"];
                 if (!ModifyFlag)
-                    IsCOLEnabled = MarketSegID1 != 2 || User.IsNSEFAOCOLAllowed;
+                    IsCOLEnabled = intMktSegId != 2 || User.IsNSEFAOCOLAllowed;
             }
             else
                 IsCOLVisible = "Collapsed";
@@ -307,7 +314,7 @@ namespace IxtaVel.Trading
             switch (intLeg)
             {
                 case 1: Quantity1 = dblQty; if (bProd) ProductType1 = OrderPref.DefaultProductType; break;
-                case 2: if (OrderType != "Spread") Quantity2 = dblQty; if (bProd) ProductType2 = OrderPref.DefaultProductType; break;
+                case 2: Quantity2 = dblQty; if (bProd) ProductType2 = OrderPref.DefaultProductType; break;
                 case 3: Quantity3 = dblQty; if (bProd) ProductType3 = OrderPref.DefaultProductType; break;
             }
         }
