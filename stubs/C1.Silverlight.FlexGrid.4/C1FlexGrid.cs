@@ -320,6 +320,43 @@ namespace C1.Silverlight.FlexGrid
             _scroll.Arrange(new Rect(arrangeBounds));
             return arrangeBounds;
         }
+
+        // added for ui
+        private int _frozenColumns;
+        private bool _frozenHooked;
+
+        // The first FrozenColumns shown columns stay in place when the grid scrolls sideways.
+        public int FrozenColumns
+        {
+            get { return _frozenColumns; }
+            set
+            {
+                _frozenColumns = value;
+                if (!_frozenHooked)
+                {
+                    _frozenHooked = true;
+                    _scroll.ScrollChanged += (s, e) => PlaceFrozenColumns();
+                    _cells.LayoutUpdated += (s, e) => PlaceFrozenColumns();
+                }
+                PlaceFrozenColumns();
+            }
+        }
+
+        private void PlaceFrozenColumns()
+        {
+            foreach (Border border in _cellBorders)
+            {
+                bool frozen = Grid.GetColumn(border) < _frozenColumns;
+                double offset = frozen ? _scroll.HorizontalOffset : 0;
+                TranslateTransform shift = border.RenderTransform as TranslateTransform;
+                if (shift == null || shift.X != offset)
+                    border.RenderTransform = new TranslateTransform(offset, 0);
+                if (Panel.GetZIndex(border) != (frozen ? 1 : 0))
+                    Panel.SetZIndex(border, frozen ? 1 : 0);
+                if (frozen && border.Background == null)
+                    border.Background = SystemColors.WindowBrush;
+            }
+        }
     }
 
     public enum CellType
