@@ -7,7 +7,6 @@ using System.Windows.Data;
 using C1.Silverlight.DataGrid;
 using IxtaVel.Common;
 using DataGridBoundColumn = C1.Silverlight.DataGrid.DataGridBoundColumn;
-using DataGridTextColumn = C1.Silverlight.DataGrid.DataGridTextColumn;
 
 namespace IxtaVel.Trading.CustomControls
 {
