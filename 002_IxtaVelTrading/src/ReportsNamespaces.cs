@@ -1,8 +1,6 @@
-// Namespaces that Reports, Reports.2, Reports.4 and TradingMethods name in a using directive and
+// Namespaces that Reports, Reports.4 and TradingMethods name in a using directive and
 // take nothing from.
 namespace IxtaVel.Forms { }
 namespace IxtaVel.CollectionConverter { }
 namespace IxtaVel.DataContracts { }
 namespace IxtaVel.Controls.SettingsEditor { }
-namespace System.Windows.Printing { }
-namespace C1.Silverlight.DataGrid.Filters { }
