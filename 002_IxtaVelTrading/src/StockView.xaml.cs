@@ -53,7 +53,7 @@ namespace IxtaVel.Trading
             try
             {
                 ftrgucStockView.progressBarSubmit.Show();
-                reports.GetStockView(User.UserId, User.GroupId, User.UserCode, User.GroupCode, string.Empty, string.Empty, User.ManagerVersion, User.SITemplateId, User.AllowedExchangeList);
+                reports.GetStockView(User.UserId, User.GroupId, User.UserCode, User.GroupCode, string.Empty, string.Empty, User.ManagerVersion, User.SITemplateId, User.AllowedSegments);
             }
             catch (Exception ex)
             {
