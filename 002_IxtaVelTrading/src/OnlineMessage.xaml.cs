@@ -63,14 +63,8 @@ namespace IxtaVel.Trading
         {
             try
             {
-                List<OnlineResponse> lstMessages;
-                // ResponseStore adds under this lock from the streaming thread.
-                lock (typeof(ResponseStore))
-                {
-                    lstMessages = new List<OnlineResponse>(ResponseStore.OnlineList);
-                }
                 Dictionary<string, IEnumerable> dictSources = new Dictionary<string, IEnumerable>();
-                dictSources["TBData"] = lstMessages;
+                dictSources["TBData"] = ResponseStore.OnlineList;
                 ftrgucOnlineMessage.SetDataGridProperties(lstColumns, dictSources);
                 ftrgucOnlineMessage.progressBarSubmit.Hide();
             }
