@@ -66,7 +66,6 @@ namespace IxtaVel.Trading
                 Dictionary<string, IEnumerable> dictSources = new Dictionary<string, IEnumerable>();
                 dictSources["TBData"] = ResponseStore.OnlineList;
                 ftrgucOnlineMessage.SetDataGridProperties(lstColumns, dictSources);
-                ftrgucOnlineMessage.progressBarSubmit.Hide();
             }
             catch (Exception ex)
             {
