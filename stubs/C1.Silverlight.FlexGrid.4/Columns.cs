@@ -16,13 +16,24 @@ namespace C1.Silverlight.FlexGrid
     {
         private bool _visible = true;
         private GridLength _width = GridLength.Auto;
+        private string _header;
 
         internal C1FlexGrid Grid { get; set; }
         internal bool IsGenerated { get; set; }
 
         public Binding Binding { get; set; }
         public string ColumnName { get; set; }
-        public string Header { get; set; }
+        public string Header
+        {
+            get { return _header; }
+            set
+            {
+                _header = value;
+                if (Grid != null)
+                    Grid.ScheduleRebuild();
+            }
+        }
+
         public Brush Foreground { get; set; }
         public DataTemplate CellTemplate { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; } = HorizontalAlignment.Left;
