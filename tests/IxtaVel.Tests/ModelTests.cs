@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using IxtaVel;
+using IxtaVel.Common;
+using IxtaVel.Trading;
+using IxtaVelTrading;
+using Xunit;
+
+namespace IxtaVel.Tests
+{
+    public class ModelTests
+    {
+        // Job: the options chain picks its segment from the exchange and instrument the chain is
+        // opened for, and shows currency chains with four decimals.
+        [Fact]
+        public void OptionsChainCriteria_ChoosesSegmentAndPriceFormatFromExchange()
+        {
+            OptionsChainCriteria criteria = new OptionsChainCriteria();
+            criteria.ScripManagerObject.Exchange = "NSECDS";
+            criteria.ScripManagerObject.Instrument = "OPTCUR";
+            criteria.UnderLying = 1;
+            Assert.Equal(C_S_EXCHMKTSEG.NSECD_VALUE, criteria.MarketSegmentId);
+            Assert.Equal("F4", criteria.PriceFormatter);
+
+            criteria.ScripManagerObject.Exchange = "NSE";
+            criteria.ScripManagerObject.Instrument = "EQUITIES";
+            criteria.UnderLying = 1;
+            Assert.Equal(C_S_EXCHMKTSEG.NSECM_VALUE, criteria.MarketSegmentId);
+            Assert.Equal("F2", criteria.PriceFormatter);
+        }
+
+        [Fact]
+        public void OptionsChainCriteria_TakesPricingModelFromPreferences()
+        {
+            OptionsChainPreferences saved = UserTradingPreferences.OptionsChainPref;
+            try
+            {
+                UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences { OptionPricingModel = 0, UnderlyingPrice = 3 };
+                OptionsChainCriteria binomial = new OptionsChainCriteria();
+                Assert.True(binomial.IsBinomial);
+                Assert.True(binomial.DisableRate);
+
+                UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences { OptionPricingModel = 1, UnderlyingPrice = 1 };
+                Assert.False(new OptionsChainCriteria().IsBinomial);
+            }
+            finally
+            {
+                UserTradingPreferences.OptionsChainPref = saved;
+            }
+        }
+
+        [Fact]
+        public void ScripKey_MapsSegmentsToTheirUniqueCodes()
+        {
+            Assert.Equal(1, new ScripKey { MktSegId = C_S_EXCHMKTSEG.NSECM_VALUE }.MapMktSegId);
+            Assert.Equal(8, new ScripKey { MktSegId = C_S_EXCHMKTSEG.BSECM_VALUE }.MapMktSegId);
+            Assert.Equal(4, new ScripKey { MktSegId = C_S_EXCHMKTSEG.BSEFO_VALUE }.MapMktSegId);
+            Assert.Equal(2097153, new ScripKey { MktSegId = C_S_EXCHMKTSEG.GBOT_SPL_INT_VALUE }.MapMktSegId);
+            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, new ScripKey { MktSegId = 99 }.MapMktSegId);
+        }
+
+        [Fact]
+        public void MarketSegmentMap_InverseReturnsTheRawSegment_ExceptSegUniqueWithoutWayBack()
+        {
+            foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 7, 9, 10, 11, 13, 15, 16, 17, 18, 19, 21, 25, 27, 28, 31, 32, 33, 38, 39 })
+                Assert.Equal(iSeg, MarketSegmentMap.GetMarketSegmentID(MarketSegmentMap.GetMappedMarketSegmentId(iSeg)));
+            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, MarketSegmentMap.GetMarketSegmentID(C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE));
+            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, MarketSegmentMap.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
+        }
+
+        [Theory]
+        [InlineData(100, "F2")]
+        [InlineData(1000, "F3")]
+        [InlineData(10000, "F4")]
+        [InlineData(10000000, "F4")]
+        [InlineData(0, "F2")]
+        public void GetPriceFormatter_GivesOneDecimalPerZeroOfTheLocator(int iLocator, string strExpected)
+        {
+            Assert.Equal(strExpected, CommonMethods.GetPriceFormatter(iLocator));
+        }
+
+        [Fact]
+        public void ReturnFormattedUseValue_UsesFourDecimalsOnCurrencySegments()
+        {
+            Assert.Equal("82.1234", CommonMethods.ReturnFormattedUseValue("LTP", C_S_EXCHMKTSEG.NSECD_UNIQUE_VALUE, 82.12341, "100"));
+            Assert.Equal("82.12", CommonMethods.ReturnFormattedUseValue("LTP", C_S_EXCHMKTSEG.NSECM_VALUE, 82.12341, "0"));
+        }
+
+        [Fact]
+        public void GridColumnNames_AreBindableIdentifiers()
+        {
+            Assert.Equal("_14", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("14")));
+            Assert.Equal("sNetQty", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("s Net-Qty")));
+        }
+
+        [Fact]
+        public void ScripManager_ResolvesExpiriesStrikesAndTokenFromStoredRows()
+        {
+            // token|symbol|option type|strike*locator|expiry seconds|series|instrument|name|lot|tick|locator|ISIN
+            ISManager<List<string>>.StoreScripList("2-Segment.txt", new List<string>
+            {
+                "501|NIFTY|CE|1050000|1577923200|XX|OPTIDX|NIFTY INDEX|50|5|100|",
+                "502|NIFTY|CE|1000000|1577923200|XX|OPTIDX|NIFTY INDEX|50|5|100|",
+                "503|NIFTY|PE|1000000|1577923200|XX|OPTIDX|NIFTY INDEX|50|5|100|",
+                "504|NIFTY|CE|1000000|1575244800|XX|OPTIDX|NIFTY INDEX|50|5|100|",
+                "505|NIFTY||0|1575244800|XX|FUTIDX|NIFTY INDEX|50|5|100|",
+            });
+            foreach (string strKey in new[] { "NNSL26", "NNSL39" })
+                if (!ConfigManager.dMsgMaster.ContainsKey(strKey))
+                    ConfigManager.dMsgMaster[strKey] = strKey;
+            ScripManager manager = new ScripManager();
+            manager.Exchange = "NSE";
+            manager.Instrument = "OPTIDX";
+            manager.Symbol = "NIFTY";
+            Assert.Equal(2, manager.MarketSegID);
+            Assert.Equal(new List<string> { "01DEC2029", "01JAN2030" }, manager.ExpiryList);
+
+            manager.ExpiryDate = "01JAN2030";
+            Assert.Equal(new List<string> { "10000", "10500" }, manager.StrikePriceList);
+            Assert.Equal(0, manager.TokenNo);
+            Assert.False(manager.ValidateScrip());
+
+            manager.StrikePrice = "10000";
+            manager.OptionType = "PE";
+            Assert.Equal(503, manager.TokenNo);
+            Assert.Equal("F2", manager.PriceFormatter);
+            Assert.True(manager.ValidateScrip());
+        }
+
+        [Theory]
+        [InlineData("EQUITIES", false, "1001")]
+        [InlineData("FUTIDX", false, "1002")]
+        [InlineData("OPTSTK", false, "1002")]
+        [InlineData("EQUITIES", true, "1002")]
+        public void GetOEMenuId_OpensSpotOrDerivativeTicket(string strInstrument, bool bSpread, string strMenuId)
+        {
+            Assert.Equal(strMenuId, OrderManager.GetOEMenuId(1, strInstrument, bSpread));
+        }
+
+        [Fact]
+        public void IsOETypeAvailable_FollowsTheUsersPanels()
+        {
+            Dictionary<string, List<string>> saved = User.InstrumentMaster;
+            try
+            {
+                User.InstrumentMaster = new Dictionary<string, List<string>> { { "NSE|SPOT", new List<string> { "EQUITIES" } } };
+                Assert.True(OrderManager.IsOETypeAvailable("1001"));
+                Assert.False(OrderManager.IsOETypeAvailable("1002"));
+            }
+            finally
+            {
+                User.InstrumentMaster = saved;
+            }
+        }
+
+        [Fact]
+        public void IsAllowedClientFacility_HonoursTheSegmentList()
+        {
+            Dictionary<string, List<string>> saved = User.ClientFacilities;
+            try
+            {
+                User.ClientFacilities = new Dictionary<string, List<string>>
+                {
+                    { "ADVCHARTS", new List<string> { "1", "2" } },
+                    { "ALERT", new List<string>() },
+                };
+                Assert.True(CommonMethods.IsAllowedClientFacility("ADVCHARTS", 2));
+                Assert.False(CommonMethods.IsAllowedClientFacility("ADVCHARTS", 8));
+                Assert.True(CommonMethods.IsAllowedClientFacility("ALERT", 8));
+                Assert.False(CommonMethods.IsAllowedClientFacility("POSCONV"));
+            }
+            finally
+            {
+                User.ClientFacilities = saved;
+            }
+        }
+
+        [Fact]
+        public void ValidateSession_RefusesOnlyAnEndedSession()
+        {
+            CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = "No data" });
+            CommonMethods.ValidateSession(null);
+            Assert.Throws<InvalidOperationException>(() =>
+                CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = CommonMethods.C_S_SESSION_EXPIRED }));
+        }
+
+        [Fact]
+        public void Replace_PutsTheNewItemInTheOldOnesPlace()
+        {
+            ObservableCollection<string> items = new ObservableCollection<string> { "a", "b", "c" };
+            items.Replace("b", "x");
+            items.Replace("zz", "y");
+            items.AddRange(new[] { "d" });
+            Assert.Equal(new[] { "a", "x", "c", "d" }, items);
+        }
+    }
+}
