@@ -70,11 +70,12 @@ namespace IxtaVel.Common
 
         /// <summary>
         /// Builds the scrip of a token from the stored rows of its segment and hands it to the
-        /// callback; null when the segment was not downloaded or has no such token.
+        /// callback: the module's IxtaVel.Trading.Scrip (known here by name only, so the callback
+        /// takes it as dynamic), or null when the segment was not downloaded or has no such token.
         /// </summary>
-        public void GetScripDetails(int iMktSegId, string strToken, Action<Scrip> callback)
+        public void GetScripDetails(int iMktSegId, string strToken, Action<dynamic> callback)
         {
-            Scrip objScrip = null;
+            object objScrip = null;
             try
             {
                 List<string> lstRows = ISManager<List<string>>.RetrieveScripList(GetSegmentFileName(iMktSegId.ToString()));
@@ -82,7 +83,7 @@ namespace IxtaVel.Common
                 {
                     string[] arrRow = lstRows.Select(x => x.Split('|')).FirstOrDefault(x => x[ScripRow.Token] == strToken);
                     if (arrRow != null)
-                        objScrip = ScripRow.ToScrip(arrRow, iMktSegId);
+                        objScrip = ScripRow.ToScrip(Type.GetType("IxtaVel.Trading.Scrip, TradingXAP", false) ?? typeof(Scrip), arrRow, iMktSegId);
                 }
             }
             catch (Exception ex)
@@ -155,24 +156,40 @@ namespace IxtaVel.Common
             return (dStrike / Convert.ToDouble(DecimalLocatorOf(arrRow))).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        public static Scrip ToScrip(string[] arrRow, int iMktSegId)
+        /// <summary>
+        /// A scrip of type tScrip filled from the row by property name. The key (ScripDet) is set
+        /// first, since the module's scrip reads its segment while the other fields are set.
+        /// </summary>
+        public static object ToScrip(Type tScrip, string[] arrRow, int iMktSegId)
         {
-            Scrip objScrip = new Scrip();
-            objScrip.ScripDet.MktSegId = iMktSegId;
-            objScrip.ScripDet.Token = Field(arrRow, Token);
-            objScrip.Symbol = Field(arrRow, Symbol);
-            objScrip.Series = Field(arrRow, Series);
-            objScrip.InstrumentName = Field(arrRow, Instrument);
-            objScrip.ExpiryDate = ExpiryText(Field(arrRow, Expiry));
-            objScrip.StrikePrice = Field(arrRow, StrikePrice);
-            objScrip.OptionType = Field(arrRow, OptionType);
-            objScrip.MarketLot = Field(arrRow, MarketLot);
-            objScrip.PriceTick = Field(arrRow, PriceTick);
-            objScrip.DecimalLocator = DecimalLocatorOf(arrRow);
-            objScrip.ISIN = Field(arrRow, ISIN);
-            objScrip.SPOS = Field(arrRow, SPOS);
-            objScrip.ExchangeName = ScripManager.GetExchangeName(iMktSegId);
+            object objScrip = Activator.CreateInstance(tScrip);
+            System.Reflection.PropertyInfo piKey = tScrip.GetProperty("ScripDet");
+            object objKey = Activator.CreateInstance(piKey.PropertyType);
+            SetField(objKey, "MktSegId", iMktSegId.ToString());
+            SetField(objKey, "Token", Field(arrRow, Token));
+            piKey.SetValue(objScrip, objKey, null);
+            SetField(objScrip, "Symbol", Field(arrRow, Symbol));
+            SetField(objScrip, "Series", Field(arrRow, Series));
+            SetField(objScrip, "InstrumentName", Field(arrRow, Instrument));
+            SetField(objScrip, "ExpiryDate", ExpiryText(Field(arrRow, Expiry)));
+            SetField(objScrip, "StrikePrice", Field(arrRow, StrikePrice));
+            SetField(objScrip, "OptionType", Field(arrRow, OptionType));
+            SetField(objScrip, "MarketLot", Field(arrRow, MarketLot));
+            SetField(objScrip, "PriceTick", Field(arrRow, PriceTick));
+            SetField(objScrip, "DecimalLocator", DecimalLocatorOf(arrRow));
+            SetField(objScrip, "ISIN", Field(arrRow, ISIN));
+            SetField(objScrip, "SPOS", Field(arrRow, SPOS));
+            SetField(objScrip, "ExchangeName", ScripManager.GetExchangeName(iMktSegId));
             return objScrip;
+        }
+
+        /// <summary>Sets a writable property from text, converted to the property's type; others are left.</summary>
+        static void SetField(object objTarget, string strName, string strValue)
+        {
+            System.Reflection.PropertyInfo pi = objTarget.GetType().GetProperty(strName);
+            if (pi == null || !pi.CanWrite || pi.GetSetMethod() == null)
+                return;
+            pi.SetValue(objTarget, Convert.ChangeType(strValue, pi.PropertyType, System.Globalization.CultureInfo.InvariantCulture), null);
         }
     }
 }
