@@ -80,8 +80,21 @@ namespace IxtaVel.Common
             Func<ICommonTradingService, IAsyncResult, ServiceResponse> end, Action<ServiceResponse> completed)
         {
             SynchronizationContext context = SynchronizationContext.Current;
-            ChannelFactory<ICommonTradingService> factory = new ChannelFactory<ICommonTradingService>("*");
-            ICommonTradingService channel = factory.CreateChannel();
+            ChannelFactory<ICommonTradingService> factory = null;
+            ICommonTradingService channel;
+            try
+            {
+                factory = new ChannelFactory<ICommonTradingService>("*");
+                channel = factory.CreateChannel();
+            }
+            catch (Exception ex)
+            {
+                if (factory != null)
+                    factory.Abort();
+                LogManager.WriteErrorLog("CommonTradingService.cs", "Invoke", ex);
+                completed(null);
+                return;
+            }
             begin(channel, ar =>
             {
                 ServiceResponse response = null;
