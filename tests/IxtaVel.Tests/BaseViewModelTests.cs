@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using IxtaVel.Common;
 using IxtaVel.Trading;
 using Xunit;
 
@@ -55,6 +57,31 @@ namespace IxtaVel.Tests
             Assert.Contains("TheoreticalPrice", raised);
             Assert.Contains("ImpliedVolatility", raised);
             Assert.Equal(13.2697, row.TheoreticalPrice, 3);
+        }
+            // The pivot point check keeps one error, on the first field that fails, and a later check
+        // that passes leaves none.
+        [Fact]
+        public void PivotPointCheckNamesTheFirstFieldInErrorAndALaterPassClearsIt()
+        {
+            if (!ConfigManager.dMsgMaster.ContainsKey("NNSL297"))
+                ConfigManager.dMsgMaster["NNSL297"] = "Open cannot be above High";
+            PivotPointData data = new PivotPointData { PrevDayOpen = 110, PrevDayHigh = 105, PrevDayLow = 90, PrevDayClose = 100 };
+            List<string> changed = new List<string>();
+            data.ErrorsChanged += (s, e) => changed.Add(e.PropertyName);
+
+            data.CheckPrimaryValidations();
+
+            Assert.True(data.HasErrors);
+            Assert.Equal(new[] { "PrevDayOpen" }, data.GetErrorFieldList("PivotPoint"));
+            Assert.Equal(ConfigManager.dMsgMaster["NNSL297"], ((IEnumerable<string>)data.GetErrors("PrevDayOpen")).Single());
+            Assert.Equal(new[] { "PrevDayOpen" }, changed);
+
+            data.PrevDayOpen = 100;
+            data.CheckPrimaryValidations();
+
+            Assert.False(data.HasErrors);
+            Assert.Null(data.GetErrors("PrevDayOpen"));
+            Assert.Equal(new[] { "PrevDayOpen", "PrevDayOpen" }, changed);
         }
     }
 }
