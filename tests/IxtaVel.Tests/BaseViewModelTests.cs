@@ -58,7 +58,8 @@ namespace IxtaVel.Tests
             Assert.Contains("ImpliedVolatility", raised);
             Assert.Equal(13.2697, row.TheoreticalPrice, 3);
         }
-            // The pivot point check keeps one error, on the first field that fails, and a later check
+
+        // The pivot point check keeps one error, on the first field that fails, and a later check
         // that passes leaves none.
         [Fact]
         public void PivotPointCheckNamesTheFirstFieldInErrorAndALaterPassClearsIt()
