@@ -10,7 +10,7 @@ namespace IxtaVel
 
         public int MktSegId { get; set; }
 
-        public bool IsGlobal { get; set; }
+        public string IsGlobal { get; set; }
 
         public int MapMktSegId
         {
