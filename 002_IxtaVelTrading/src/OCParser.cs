@@ -1,9 +1,76 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
 
 namespace IxtaVel.Trading
 {
+    /// <summary>
+    /// Builds the text messages of a channel: "tag=value" fields joined by '|', headed by the
+    /// message code in tag 64. Comm sends what these return.
+    /// </summary>
     public abstract partial class OCParser
     {
+        protected abstract StringBuilder CreateRequestMessageHeader(string strMessageCode);
+
+        protected abstract string CalculateMessageLength(StringBuilder sbRequest);
+
+        public abstract string CreateLoginRequest();
+
+        public abstract string CreateTouchLineRequest(int intOperationType, List<ScripKey> lstTLRequest);
+
+        public abstract string CreateMoreIndicesInfoRequest(int OperationType, List<ScripKey> lstScripList);
+
+        public abstract string CreateIndexInfoRequest(IndexInfoRequest objIndexInfoRequest);
+
+        public abstract string CreateBestFiveRequest(BestFiveRequest objBestFiveRequest);
+
+        // The message code and fields of the requests below are given nowhere; a parser whose
+        // channel carries one of them overrides it.
+
+        public virtual string CreateTradeTickerRequest(int intOperationType, List<ScripKey> lstScripList)
+        {
+            throw new NotSupportedException("CreateTradeTickerRequest");
+        }
+
+        public virtual string CreateIndexDetailsRequest(IndexDetailRequest objIndexDetailRequest)
+        {
+            throw new NotSupportedException("CreateIndexDetailsRequest");
+        }
+
+        public virtual string CreateMostActiveRequest(MostActiveRequest objMostActiveRequest)
+        {
+            throw new NotSupportedException("CreateMostActiveRequest");
+        }
+
+        public virtual string CreateTopGainerRequest(TopGainerRequest objTopGainerRequest)
+        {
+            throw new NotSupportedException("CreateTopGainerRequest");
+        }
+
+        public virtual string CreateOrderEntryRequest(OrderEntryRequest objOrderEntryRequest)
+        {
+            throw new NotSupportedException("CreateOrderEntryRequest");
+        }
+
+        public virtual string CreateSmartOrderRequest(SmartOrderRequest objSmartOrderRequest)
+        {
+            throw new NotSupportedException("CreateSmartOrderRequest");
+        }
+
+        public virtual string CreateMultiLegOERequest(MultiLegOERequest objMultiLegOERequest)
+        {
+            throw new NotSupportedException("CreateMultiLegOERequest");
+        }
+
+        public virtual string CreateExchStatisticsRequest(ExchnageStatisticsRequest objExchStatisticsRequest)
+        {
+            throw new NotSupportedException("CreateExchStatisticsRequest");
+        }
+
+        public virtual string CreateKeepAliveRequest()
+        {
+            throw new NotSupportedException("CreateKeepAliveRequest");
+        }
     }
 
     /// <summary>

@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using GalaSoft.MvvmLight.Messaging;
+using IxtaVel;
+using IxtaVel.API;
+using IxtaVel.Common;
+using IxtaVel.Trading;
+using Xunit;
+
+namespace IxtaVel.Tests
+{
+    public class StreamingTests
+    {
+        /// <summary>
+        /// The binary channel with its parser made, as Initilize makes it, without a connection.
+        /// </summary>
+        class BinaryCommUnderTest : SBSBinaryComm
+        {
+            public BinaryCommUnderTest() { objSBSParser = new SBSBinaryParser(); }
+            public void Receive(byte[] baData) { HandleCompressedData(baData); }
+            public byte[] OldData { get { return baOldData; } }
+            public void Process(byte[] baMessage)
+            {
+                typeof(SBSBinaryComm).GetMethod("ProcessPacketString", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(byte[]) }, null)
+                    .Invoke(this, new object[] { baMessage });
+            }
+        }
+
+        class LogCapture : TraceListener
+        {
+            public readonly StringBuilder Text = new StringBuilder();
+            public override void Write(string message) { lock (Text) Text.Append(message); }
+            public override void WriteLine(string message) { lock (Text) Text.AppendLine(message); }
+        }
+
+        static string ReadText(Socket objSocket, int intLength)
+        {
+            byte[] baBuffer = new byte[intLength];
+            int intRead = 0;
+            objSocket.ReceiveTimeout = 5000;
+            while (intRead < intLength)
+            {
+                int n = objSocket.Receive(baBuffer, intRead, intLength - intRead, SocketFlags.None);
+                if (n == 0) break;
+                intRead += n;
+            }
+            return Encoding.UTF8.GetString(baBuffer, 0, intRead);
+        }
+
+        static void WaitFor(Func<bool> fnDone)
+        {
+            for (int i = 0; i < 100 && !fnDone(); i++)
+                Thread.Sleep(50);
+        }
+
+        [Fact]
+        public void TouchLineRequestThroughRequestStoreReachesTheListenerAsTheParserBuiltIt()
+        {
+            TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
+            objListener.Start();
+            int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
+            User.OCToken = "TK1";
+            User.SITemplateId = "7";
+            ScripKey sk = new ScripKey { MktSegId = 1, Token = "880011" };
+
+            OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
+            objComm.Initilize("127.0.0.1", intPort, "1");
+            using (Socket objServer = objListener.AcceptSocket())
+            {
+                string strLogin = objComm.Parser.CreateLoginRequest();
+                Assert.Equal(strLogin, ReadText(objServer, Encoding.UTF8.GetByteCount(strLogin)));
+                Assert.True(objComm.IsConnected);
+
+                RequestStore.RegisterComm(objComm);
+                try
+                {
+                    Messenger.Default.Send(new MultiTouchLineRequest { OperationType = 1, ScripList = new List<ScripKey> { sk } });
+
+                    string strExpected = objComm.Parser.CreateTouchLineRequest(1, new List<ScripKey> { sk });
+                    Assert.Equal("64=206|4=TK1|1=1$7=880011|230=1|5015=7", strExpected);
+                    Assert.Equal(strExpected, ReadText(objServer, Encoding.UTF8.GetByteCount(strExpected)));
+                }
+                finally
+                {
+                    RequestStore.UnregisterComm();
+                    RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk });
+                    objListener.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void TouchLineStartsAndStopsOnlyForTheFirstAndLastSubscriber()
+        {
+            ScripKey sk = new ScripKey { MktSegId = 1, Token = "880022" };
+            Assert.Single(RequestStore.GetTouchLineScripList(1, new List<ScripKey> { sk }));
+            Assert.Empty(RequestStore.GetTouchLineScripList(1, new List<ScripKey> { new ScripKey { MktSegId = 1, Token = "880022" } }));
+            Assert.Empty(RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk }));
+            Assert.True(RequestStore.IsScripExistinTouchLineReqList(sk));
+            Assert.Single(RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk }));
+            Assert.False(RequestStore.IsScripExistinTouchLineReqList(sk));
+            Assert.Empty(RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk }));
+        }
+
+        [Fact]
+        public void ApiTouchLineCountsShareOneSubscriptionAndDropTheStoredReplyWithTheLast()
+        {
+            ScripKey sk = new ScripKey { MktSegId = 1, Token = "880033" };
+            List<MultiTouchLineResponse_API> lstRepublished = new List<MultiTouchLineResponse_API>();
+            object objRecipient = new object();
+            Messenger.Default.Register<MultiTouchLineResponse_API>(objRecipient, r => { if (r.ScripKey.Token == "880033") lstRepublished.Add(r); });
+            try
+            {
+                Assert.Single(RequestStore_API.GetTouchLineScripList(1, new List<ScripKey> { sk }));
+                Assert.Empty(RequestStore_API.GetTouchLineScripList(1, new List<ScripKey> { new ScripKey { MktSegId = 1, Token = "880033" } }));
+                Assert.Single(lstRepublished);
+                Assert.NotNull(ResponseStore_API.GetTouchLineResponseObject(sk, "100"));
+
+                Assert.Empty(RequestStore_API.GetTouchLineScripList(2, new List<ScripKey> { sk }));
+                Assert.True(RequestStore_API.IsScripExistinTouchLineReqList(sk));
+                Assert.Single(RequestStore_API.GetTouchLineScripList(2, new List<ScripKey> { sk }));
+                Assert.False(RequestStore_API.IsScripExistinTouchLineReqList(sk));
+                Assert.Null(ResponseStore_API.GetTouchLineResponseObject(sk, "100"));
+            }
+            finally
+            {
+                Messenger.Default.Unregister<MultiTouchLineResponse_API>(objRecipient);
+            }
+        }
+
+        static byte[] TouchLineReply(int intSegment, int intToken, params int[] intValues)
+        {
+            byte[] baMessage = new byte[15 + intValues.Length * 4];
+            Buffer.BlockCopy(BitConverter.GetBytes((short)31037), 0, baMessage, 7, 2);
+            Buffer.BlockCopy(BitConverter.GetBytes((short)intSegment), 0, baMessage, 9, 2);
+            Buffer.BlockCopy(BitConverter.GetBytes(intToken), 0, baMessage, 11, 4);
+            for (int i = 0; i < intValues.Length; i++)
+                Buffer.BlockCopy(BitConverter.GetBytes(intValues[i]), 0, baMessage, 15 + i * 4, 4);
+            return baMessage;
+        }
+
+        [Fact]
+        public void CompressedPacketStopsAtTheLicenceAndNothingIsDelivered()
+        {
+            BinaryCommUnderTest objComm = new BinaryCommUnderTest();
+            int intDelivered = 0;
+            object objRecipient = new object();
+            LogCapture objLog = new LogCapture();
+            Trace.Listeners.Add(objLog);
+            Messenger.Default.Register<MultiTouchLineResponse>(objRecipient, r => intDelivered++);
+            try
+            {
+                byte[] baPacket = Encoding.UTF8.GetBytes("00004" + "abcd");
+                // A cut-off frame waits in baOldData for the rest.
+                objComm.Receive(new byte[] { baPacket[0], baPacket[1], baPacket[2] });
+                Assert.Equal(3, objComm.OldData.Length);
+                objComm.Receive(new byte[] { baPacket[3], baPacket[4], baPacket[5] });
+                Assert.Equal(6, objComm.OldData.Length);
+
+                objComm.Receive(new byte[] { baPacket[6], baPacket[7], baPacket[8] });
+                Assert.Null(objComm.OldData);
+                Assert.Contains("DeCompressData", objLog.Text.ToString());
+                Assert.Contains("LicenseException", objLog.Text.ToString());
+                Assert.Equal(0, intDelivered);
+            }
+            finally
+            {
+                Trace.Listeners.Remove(objLog);
+                Messenger.Default.Unregister<MultiTouchLineResponse>(objRecipient);
+            }
+        }
+
+        [Fact]
+        public void BinaryLoginIsRefusedAtTheLicenceAndNothingLeavesTheSocket()
+        {
+            TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
+            objListener.Start();
+            int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
+            LogCapture objLog = new LogCapture();
+            Trace.Listeners.Add(objLog);
+            try
+            {
+                SBSBinaryComm objComm = new SBSBinaryComm();
+                objComm.Initilize("127.0.0.1", intPort, "2");
+                using (Socket objServer = objListener.AcceptSocket())
+                {
+                    WaitFor(() => objLog.Text.ToString().Contains("SocketConnectCompleted"));
+                    Assert.True(objComm.IsConnected);
+                    string strLog = objLog.Text.ToString();
+                    Assert.Contains("CompressData", strLog);
+                    Assert.Contains("LicenseException", strLog);
+                    Thread.Sleep(200);
+                    Assert.Equal(0, objServer.Available);
+                }
+            }
+            finally
+            {
+                Trace.Listeners.Remove(objLog);
+                objListener.Stop();
+            }
+        }
+
+        [Fact]
+        public void BinaryTouchLineReplyIsDeliveredAsTheStoredQuoteOfTheScrip()
+        {
+            BinaryCommUnderTest objComm = new BinaryCommUnderTest();
+            ScripKey sk = new ScripKey { MktSegId = 1, Token = "880044" };
+            List<MultiTouchLineResponse> lstDelivered = new List<MultiTouchLineResponse>();
+            object objRecipient = new object();
+            Messenger.Default.Register<MultiTouchLineResponse>(objRecipient, r => { if (r.Scrip.Token == "880044") lstDelivered.Add(r); });
+            try
+            {
+                // Not asked for: nothing is delivered.
+                objComm.Process(TouchLineReply(1, 880044, 10150));
+                Assert.Empty(lstDelivered);
+
+                RequestStore.GetTouchLineScripList(1, new List<ScripKey> { sk });
+                MultiTouchLineResponse objStored = ResponseStore.GetTouchLineResponseObject(sk);
+                objStored.DecimalLocator = 100;
+                objComm.Process(TouchLineReply(1, 880044, 10150, 25, 40, 10140, 60, 10160, 10000, 10010, 10200, 9990, 123456, 10100, 900, 800, 12000, 8000));
+
+                MultiTouchLineResponse objResponse = Assert.Single(lstDelivered);
+                Assert.Same(objStored, objResponse);
+                Assert.Equal(1, objResponse.Scrip.MktSegId);
+                Assert.Equal(101.50m, objResponse.LTP);
+                Assert.Equal(25, objResponse.LTQ);
+                Assert.Equal(101.40m, objResponse.BuyPrice);
+                Assert.Equal(60, objResponse.SellQty);
+                Assert.Equal(100.00m, objResponse.ClosePrice);
+                Assert.Equal(123456, objResponse.Volume);
+                Assert.Equal(1.50m, objResponse.PercNetChange);
+            }
+            finally
+            {
+                Messenger.Default.Unregister<MultiTouchLineResponse>(objRecipient);
+                RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk });
+            }
+        }
+    }
+}
