@@ -52,10 +52,16 @@ namespace IxtaVel.Shell
         /// <summary>
         /// The streaming connection: SBSBinaryComm.Initilize from the StreamingHost and
         /// StreamingPort settings, and the Messenger requests of the screens joined to its
-        /// Handle*Request methods.
+        /// Handle*Request methods; the subscriptions held before the channel came up are sent once
+        /// it is. DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
         /// </summary>
         private static void StartStreaming()
         {
+            GalaSoft.MvvmLight.Threading.DispatcherHelper.Initialize();
+            SBSBinaryComm objComm = new SBSBinaryComm();
+            objComm.evtChannelConnected += strChannelId => RequestStore.SubscribeRequests();
+            RequestStore.RegisterComm(objComm);
+            objComm.Initilize(ConfigurationManager.AppSettings["StreamingHost"], Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]), "SBS");
         }
 
         /// <summary>
