@@ -194,5 +194,38 @@ namespace IxtaVel.Tests
             items.AddRange(new[] { "d" });
             Assert.Equal(new[] { "a", "x", "c", "d" }, items);
         }
+
+        // The module's segment tables (TradingMethods) and the shared library's copy behind
+        // ScripKey.MapMktSegId must give the same unique code for every exchange segment.
+        [Fact]
+        public void TradingMethodsSegmentMapping_AgreesWithScripKey()
+        {
+            foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 25, 26, 27, 28, 31, 32, 33, 38, 39, 99 })
+            {
+                int iMapped = TradingMethods.GetMappedMarketSegmentId(iSeg);
+                Assert.Equal(iMapped, new ScripKey { MktSegId = iSeg }.MapMktSegId);
+                Assert.Equal(MarketSegmentMap.GetMarketSegmentID(iMapped), TradingMethods.GetMarketSegmentID(iMapped));
+            }
+        }
+
+        [Fact]
+        public void GetValdDesc_UsesEachExchangesWording()
+        {
+            Assert.Equal("EOSESS", TradingMethods.GetValdDesc(C_S_EXCHID.BSECM_ID, 1));
+            Assert.Equal("GTD", TradingMethods.GetValdDesc(C_S_EXCHID.DFM_ID, 2));
+            Assert.Equal(string.Empty, TradingMethods.GetValdDesc(C_S_EXCHID.ADX_ID, 13));
+            Assert.Equal("FOK", TradingMethods.GetValdDesc(C_S_EXCHID.DGCX_ID, 6));
+            Assert.Equal("FillOrKill", TradingMethods.GetValdDesc(C_S_EXCHID.MCXEQ_ID, 6));
+            Assert.Equal("AT BEST", TradingMethods.GetFillDesc(C_S_EXCHID.DFM_ID, 12));
+        }
+
+        [Fact]
+        public void GetOrderType_KeepsCallAuctionOnlyOnNseCash()
+        {
+            Assert.Equal("CA", TradingMethods.GetOrderType((int)C_S_ORDTYPE.CA, C_S_EXCHID.NSECM_ID));
+            Assert.Equal("RL", TradingMethods.GetOrderType((int)C_S_ORDTYPE.CA, C_S_EXCHID.BSECM_ID));
+            Assert.Equal((int)C_S_ORDTYPE.RL_MKT, TradingMethods.GetOrderType("RL", 0.0, "EQUITIES", "M", "0", false));
+            Assert.Equal((int)C_S_ORDTYPE.BACK_WITH_OB, TradingMethods.GetOrderType("RL", 10.0, "AUCBI", "M", "0", false));
+        }
     }
 }
