@@ -15,5 +15,30 @@ namespace IxtaVel.Trading
             if (handler != null)
                 handler(this, new PropertyChangedEventArgs(strPropertyName));
         }
+
+        // added for model
+        /// <summary>The shared library's view of this scrip (TradingMenuManager hands it to the shared screens).</summary>
+        public static implicit operator IxtaVel.Common.Scrip(Scrip objScrip)
+        {
+            if (objScrip == null)
+                return null;
+            return new IxtaVel.Common.Scrip
+            {
+                ScripDet = objScrip.ScripDet,
+                ExchangeName = objScrip.ExchangeName,
+                InstrumentName = objScrip.InstrumentName,
+                Symbol = objScrip.Symbol,
+                Series = objScrip.Series,
+                ExpiryDate = objScrip.ExpiryDate,
+                StrikePrice = objScrip.StrikePrice,
+                OptionType = objScrip.OptionType,
+                ISIN = objScrip.ISIN,
+                MarketLot = objScrip.MarketLot,
+                PriceTick = objScrip.PriceTick,
+                DecimalLocator = objScrip.DecimalLocator,
+                SPOS = objScrip.SPOS,
+                ContractCode = objScrip.ContractCode
+            };
+        }
     }
 }

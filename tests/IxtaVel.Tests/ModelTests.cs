@@ -227,5 +227,27 @@ namespace IxtaVel.Tests
             Assert.Equal((int)C_S_ORDTYPE.RL_MKT, TradingMethods.GetOrderType("RL", 0.0, "EQUITIES", "M", "0", false));
             Assert.Equal((int)C_S_ORDTYPE.BACK_WITH_OB, TradingMethods.GetOrderType("RL", 10.0, "AUCBI", "M", "0", false));
         }
+
+        // Job: a recommendation opens the order entry with the scrip fetched by segment and token
+        // from the downloaded scrip master; the module's Scrip comes back filled.
+        [Fact]
+        public void ScripMasterGetScripDetails_BuildsTheModulesScripFromTheStoredRow()
+        {
+            ISManager<List<string>>.StoreScripList("13-Segment.txt", new List<string>
+            {
+                "4711|USDINR|CE|8250000|1577923200|XX|OPTCUR|USD INR|1000|25|10000|",
+            });
+            object objResult = null;
+            new ScripMaster().GetScripDetails(13, "4711", x => { objResult = x; });
+            IxtaVel.Trading.Scrip objScrip = Assert.IsType<IxtaVel.Trading.Scrip>(objResult);
+            Assert.Equal(13, objScrip.ScripDet.MktSegId);
+            Assert.Equal("4711", objScrip.ScripDet.Token);
+            Assert.Equal("USDINR", objScrip.Symbol);
+            Assert.Equal("10000", objScrip.DecimalLocator);
+
+            objResult = "unset";
+            new ScripMaster().GetScripDetails(13, "9999", x => { objResult = x; });
+            Assert.Null(objResult);
+        }
     }
 }
