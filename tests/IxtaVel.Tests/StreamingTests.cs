@@ -12,6 +12,7 @@ using IxtaVel.API;
 using IxtaVel.Common;
 using IxtaVel.Trading;
 using Xunit;
+using Scrip = IxtaVel.Trading.Scrip;
 
 namespace IxtaVel.Tests
 {
@@ -67,9 +68,18 @@ namespace IxtaVel.Tests
             int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
             User.OCToken = "TK1";
             User.SITemplateId = "7";
-            ScripKey sk = new ScripKey { MktSegId = 1, Token = "880011" };
+            List<ScripKey> lstScrips = new List<ScripKey>
+            {
+                new ScripKey { MktSegId = 1, Token = "880011" },
+                new ScripKey { MktSegId = 1, Token = "880012" },
+                new ScripKey { MktSegId = 3, Token = "880013" }
+            };
 
+            // The batch size is read when the Comm is made: three scrips go as two and one.
+            int intBatchCount = ConfigManager.SCRIPS_BATCH_COUNT;
+            ConfigManager.SCRIPS_BATCH_COUNT = 2;
             OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
+            ConfigManager.SCRIPS_BATCH_COUNT = intBatchCount;
             objComm.Initilize("127.0.0.1", intPort, "1");
             using (Socket objServer = objListener.AcceptSocket())
             {
@@ -80,19 +90,40 @@ namespace IxtaVel.Tests
                 RequestStore.RegisterComm(objComm);
                 try
                 {
-                    Messenger.Default.Send(new MultiTouchLineRequest { OperationType = 1, ScripList = new List<ScripKey> { sk } });
+                    Messenger.Default.Send(new MultiTouchLineRequest { OperationType = 1, ScripList = lstScrips });
 
-                    string strExpected = objComm.Parser.CreateTouchLineRequest(1, new List<ScripKey> { sk });
-                    Assert.Equal("64=206|4=TK1|1=1$7=880011|230=1|5015=7", strExpected);
-                    Assert.Equal(strExpected, ReadText(objServer, Encoding.UTF8.GetByteCount(strExpected)));
+                    string strFirst = objComm.Parser.CreateTouchLineRequest(1, lstScrips.GetRange(0, 2));
+                    string strSecond = objComm.Parser.CreateTouchLineRequest(1, lstScrips.GetRange(2, 1));
+                    Assert.Equal("64=206|4=TK1|1=1$7=880011|1=1$7=880012|230=1|5015=7", strFirst);
+                    Assert.Equal("64=206|4=TK1|1=3$7=880013|230=1|5015=7", strSecond);
+                    // Each batch is sent from the thread pool, so either may arrive first.
+                    string strReceived = ReadText(objServer, Encoding.UTF8.GetByteCount(strFirst + strSecond));
+                    Assert.True(strReceived == strFirst + strSecond || strReceived == strSecond + strFirst, strReceived);
                 }
                 finally
                 {
                     RequestStore.UnregisterComm();
-                    RequestStore.GetTouchLineScripList(2, new List<ScripKey> { sk });
+                    RequestStore.GetTouchLineScripList(2, lstScrips);
                     objListener.Stop();
                 }
             }
+        }
+
+        [Fact]
+        public void DepthIsAskedForByTheFirstSubscriberAndStoppedByTheLast()
+        {
+            Scrip objScrip = new Scrip();
+            objScrip.ScripDet = new ScripKey { MktSegId = 1, Token = "880055" };
+            Scrip objSame = new Scrip();
+            objSame.ScripDet = new ScripKey { MktSegId = 1, Token = "880055" };
+
+            Assert.Equal(1, RequestStore.GetBest5ScripList(1, objScrip));
+            Assert.Equal(0, RequestStore.GetBest5ScripList(1, objSame));
+            Assert.Equal(0, RequestStore.GetBest5ScripList(2, objSame));
+            Assert.True(RequestStore.IsScripExistinBest5ReqList(objScrip));
+            Assert.Equal(1, RequestStore.GetBest5ScripList(2, objScrip));
+            Assert.False(RequestStore.IsScripExistinBest5ReqList(objScrip));
+            Assert.Equal(0, RequestStore.GetBest5ScripList(2, objScrip));
         }
 
         [Fact]
