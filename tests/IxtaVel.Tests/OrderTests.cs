@@ -1,0 +1,199 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using IxtaVel.Common;
+using IxtaVel.Trading;
+using Xunit;
+
+namespace IxtaVel.Tests
+{
+    /// <summary>
+    /// The order entry rules of Order.2's CheckSecondaryValidations, reached as the screen
+    /// reaches them: SendOrderRequest validates and raises evOrderRequest. The masters are an
+    /// NSE cash panel and the messages of the start's message list.
+    /// </summary>
+    public class OrderTests
+    {
+        private static string RepoFile(params string[] parts)
+        {
+            DirectoryInfo objDir = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(objDir.FullName, "IxtaVel.slnx")))
+                objDir = objDir.Parent;
+            return Path.Combine(new[] { objDir.FullName }.Concat(parts).ToArray());
+        }
+
+        private static string Msg(string strCode)
+        {
+            return ConfigManager.dMsgMaster[strCode];
+        }
+
+        private static Order NewNseEquityOrder()
+        {
+            lock (ConfigManager.dMsgMaster)
+                ConfigManager.LoadMessages(File.ReadAllLines(RepoFile("IxtaVelShell", "Messages.txt")));
+            ConfigManager.ISOLATEDSTORAGEFLAG = "OFF";
+            User.AllowedExchangeList = new List<string> { "NSE" };
+            User.InstrumentMaster["NSE|SPOT"] = new List<string> { "EQUITIES" };
+            User.OrderTypeMaster["1"] = new List<string> { "RL", "RL MKT", "SL", "SL MKT" };
+            User.ProductTypeMaster["1"] = new List<string> { "DELIVERY", "MARGIN", Constants.C_S_PRODUCTTYPE_MP_TEXT };
+            User.ValidityMaster["1"] = new List<string> { "DAY", "IOC", "GTD" };
+
+            Order order = new Order { OrderPanelType = "SPOT", OrderSide = "BUY" };
+            order.TokenNo = "2885";
+            order.MarketLot = "1";
+            order.PriceTick = "5";
+            order.DecimalLocator = 100;
+            return order;
+        }
+
+        private static List<string> Errors(Order order, string field)
+        {
+            IEnumerable errors = order.GetErrors(field);
+            return errors == null ? new List<string>() : errors.Cast<string>().ToList();
+        }
+
+        private static Order Send(Order order)
+        {
+            Order raised = null;
+            order.evOrderRequest += o => raised = o;
+            order.SendOrderRequest();
+            Assert.Same(order, raised);
+            return order;
+        }
+
+        [Fact]
+        public void ValidOrderRaisesTheRequestAndFillsTheFinalOrder()
+        {
+            Order order = NewNseEquityOrder();
+            order.Quantity = 100;
+            order.Price = 101.25;
+
+            Send(order);
+            OrderEntryRequest request = order.FillFinalOrder();
+
+            Assert.False(order.HasErrors);
+            Assert.Equal("NSE", request.Exchange);
+            Assert.Equal("EQUITIES", request.Instrument);
+            Assert.Equal("BUY", request.OrderSide);
+            Assert.Equal("RL", request.OrderType);
+            Assert.Equal("DAY", request.Validity);
+            Assert.Equal(1, request.MarketSegID);
+            Assert.Equal(100, request.Quantity);
+            Assert.Equal(101.25, request.Price);
+            Assert.Equal("2885", request.TokenNo);
+        }
+
+        [Fact]
+        public void QuantityMustBeAWholeNumberOfLots()
+        {
+            Order order = NewNseEquityOrder();
+            order.MarketLot = "10";
+            order.Quantity = 15;
+
+            Send(order);
+
+            Assert.Contains(Msg("NNSL46") + "10", Errors(order, "Quantity"));
+        }
+
+        [Fact]
+        public void DisclosedQuantityBelowATenthIsRejected()
+        {
+            Order order = NewNseEquityOrder();
+            order.Quantity = 1000;
+            order.DiscQty = 50;
+
+            Send(order);
+
+            Assert.Contains(Msg("NNSL49"), Errors(order, "DiscQty"));
+        }
+
+        [Fact]
+        public void PriceMustBeAMultipleOfTheTick()
+        {
+            Order order = NewNseEquityOrder();
+            order.Quantity = 1;
+            order.Price = 101.23;
+
+            Send(order);
+
+            Assert.Contains(Msg("NNSL62") + "5" + Msg("NNSL63"), Errors(order, "Price"));
+        }
+
+        [Fact]
+        public void StopLossNeedsATriggerNotAboveTheLimitOnABuy()
+        {
+            Order order = NewNseEquityOrder();
+            order.OrderType = "SL";
+            order.Quantity = 1;
+            order.Price = 100;
+
+            Send(order);
+            Assert.Contains(Msg("NNSL65"), Errors(order, "TriggerPrice"));
+
+            order.TriggerPrice = 100.5;
+            Send(order);
+            Assert.Contains(Msg("NNSL71"), Errors(order, "TriggerPrice"));
+        }
+
+        [Fact]
+        public void GoodTillDaysMustBeBetweenOneAndAHundred()
+        {
+            Order order = NewNseEquityOrder();
+            order.Quantity = 1;
+            order.Validity = "GTD";
+            order.Days = "101";
+
+            Send(order);
+
+            Assert.Contains(Msg("NNSL78"), Errors(order, "Days"));
+        }
+
+        [Fact]
+        public void EmptyMarketLotStillRaisesTheRequestWithItsError()
+        {
+            Order order = NewNseEquityOrder();
+            order.MarketLot = string.Empty;
+            order.Quantity = 10;
+
+            Send(order);
+
+            Assert.True(order.HasErrors);
+            Assert.NotEmpty(Errors(order, "MarketLot"));
+        }
+        [Fact]
+        public void MarginPlusBuyWantsTheSecondLegTriggerAtOrAboveItsLimit()
+        {
+            Order order = NewNseEquityOrder();
+            order.ProductType = Constants.C_S_PRODUCTTYPE_MP_TEXT;
+            order.Quantity = 1;
+            order.PriceMP = 100;
+            order.TriggerPriceMP = 99.5;
+
+            Send(order);
+
+            Assert.Equal("SL", order.OrderTypeMP);
+            Assert.Contains(Msg("NNSL70"), Errors(order, "TriggerPriceMP"));
+            Assert.Empty(Errors(order, "TriggerPrice"));
+        }
+
+        [Fact]
+        public void SpreadLegsTakeOppositeSidesTheSameInstrumentAndQuantity()
+        {
+            ConfigManager.ISOLATEDSTORAGEFLAG = "OFF";
+            User.AllowedExchangeList = new List<string> { "MCX" };
+            User.InstrumentMaster["MCX|DERIVATIVES"] = new List<string> { "FUTCOM", "OPTFUT" };
+            User.ProductTypeMaster["5"] = new List<string> { "MARGIN" };
+
+            MultiLegOrder order = new MultiLegOrder(string.Empty, "BUY", double.NaN, false, new MultiLegOERequest(), "MCX");
+            order.Quantity1 = 20;
+
+            Assert.Equal("Spread", order.OrderType);
+            Assert.Equal(new List<string> { "FUTCOM" }, order.InstrumentList1);
+            Assert.Equal("FUTCOM", order.Instrument2);
+            Assert.Equal("SELL", order.BuySell1);
+            Assert.Equal("BUY", order.BuySell2);
+            Assert.Equal(20, order.Quantity2);
+        }
+    }
+}
