@@ -1,12 +1,89 @@
 using System;
 using System.Collections.Generic;
 using IxtaVel.Trading;
+using Scrip = IxtaVel.Trading.Scrip;
 using Xunit;
 
 namespace IxtaVel.Tests
 {
     public class ReportsTests
     {
+        [Fact]
+        public void OrderBookRequestCarriesEveryFilterInOrder()
+        {
+            string strRequest = new Reports().CreateOrderBookRequest("UC1", "2", "4711", "GW9", "ACC", "EX7", "10.0.0.5", "RL", "T1", 1);
+
+            Assert.Equal("397=UC1|1=2|7=4711|9=GW9|31=ACC|10=EX7|5016=10.0.0.5|40=RL|5015=T1|5033=1", strRequest);
+        }
+
+        [Fact]
+        public void LimitsSetRequestSendsOnlyTheExchangesSwitchedOn()
+        {
+            Dictionary<string, string> dictAllowed = new Dictionary<string, string> { { "1", "ON" }, { "2", "OFF" }, { "8", "ON" } };
+
+            string strRequest = new Reports().CreateLimitsSetRequest("U1", "G1", dictAllowed, "T1");
+
+            Assert.Equal("67=U1|396=G1|5015=T1|AMExchIds=1,8", strRequest);
+        }
+
+        [Fact]
+        public void PriceInSmallestUnitIsDividedByTheSegmentsLocator()
+        {
+            // Paise to rupees; a currency segment without a locator falls back to 10000 and four decimals.
+            Assert.Equal("123.45", TradingMethods.ConvertToRe("12345"));
+            Assert.Equal("12.3450", TradingMethods.ConvertToRe("123450", 1024, "0"));
+            Assert.Equal("0.00", TradingMethods.ConvertToRe("abc", 1024, "0"));
+        }
+
+        [Fact]
+        public void ReportCellIsScaledOnlyForPriceColumnsWhenAsked()
+        {
+            // Column 34 is the strike price, column 2 is not a price.
+            Assert.Equal("725.00", TradingMethods.GetConvertedObject(true, true, 34, string.Empty, string.Empty, 1, "72500",
+                string.Empty, string.Empty, string.Empty, string.Empty, "100", 1, 0, 0));
+            Assert.Equal("72500", TradingMethods.GetConvertedObject(true, false, 34, string.Empty, string.Empty, 1, "72500",
+                string.Empty, string.Empty, string.Empty, string.Empty, "100", 1, 0, 0));
+            Assert.Equal("72500", TradingMethods.GetConvertedObject(true, true, 2, string.Empty, string.Empty, 1, "72500",
+                string.Empty, string.Empty, string.Empty, string.Empty, "100", 1, 0, 0));
+        }
+
+        [Fact]
+        public void ScripNormalisesItsFieldsByTheSegmentAndAnnouncesThem()
+        {
+            // Segment 15 maps to 512, where instrument and expiry are not shown.
+            Scrip objScrip = new Scrip();
+            objScrip.ScripDet = new ScripKey { MktSegId = 15, Token = "11" };
+            List<string> lstChanged = new List<string>();
+            objScrip.PropertyChanged += (s, e) => lstChanged.Add(e.PropertyName);
+
+            objScrip.Symbol = " ABC ";
+            objScrip.InstrumentName = "FUTCOM";
+            objScrip.ExpiryDate = "25JAN2026";
+            objScrip.OptionType = "XX";
+            objScrip.StrikePrice = "-1";
+
+            Assert.Equal("ABC", objScrip.Symbol);
+            Assert.Equal("EQUITIES", objScrip.InstrumentName);
+            Assert.Equal("NA", objScrip.ExpiryDate);
+            Assert.Equal("NA", objScrip.OptionType);
+            Assert.Equal("NA", objScrip.StrikePrice);
+            Assert.Equal(new[] { "Symbol", "InstrumentName", "ExpiryDate", "OptionType", "StrikePrice" }, lstChanged);
+        }
+
+        [Fact]
+        public void ScripStrikeOfACurrencyOptionIsScaledByTenThousand()
+        {
+            // Segment 11 maps to 1024.
+            Scrip objScrip = new Scrip();
+            objScrip.ScripDet = new ScripKey { MktSegId = 11 };
+            objScrip.InstrumentName = "OPTCUR";
+            objScrip.StrikePrice = "725000";
+            objScrip.Series = null;
+
+            Assert.Equal("72.5000", objScrip.StrikePrice);
+            Assert.Equal("NA", objScrip.Series);
+        }
+
         [Fact]
         public void CurrencyCrossRateAndReverseConversion()
         {
