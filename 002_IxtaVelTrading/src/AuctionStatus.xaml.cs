@@ -56,6 +56,9 @@ namespace IxtaVel.Trading {
             this.grdData = ((System.Windows.Controls.Grid)(this.FindName("grdData")));
             this.lstMsgs = ((System.Windows.Controls.ListBox)(this.FindName("lstMsgs")));
             this.btnRefresh = ((System.Windows.Controls.Button)(this.FindName("btnRefresh")));
+            this.c1Exch.SelectedItemChanged += this.c1Exch_SelectedItemChanged;
+            this.lstMsgs.SelectionChanged += this.lstMsgs_SelectionChanged;
+            this.btnRefresh.Click += this.btnRefresh_Click;
         }
 
         public AuctionStatus() {
