@@ -1098,6 +1098,19 @@ namespace IxtaVel.Trading
             this.lblHiphen2 = ((System.Windows.Controls.Label)(this.FindName("lblHiphen2")));
             this.lblTPRHigh = ((System.Windows.Controls.Label)(this.FindName("lblTPRHigh")));
             this.lblBlank2 = ((System.Windows.Controls.Label)(this.FindName("lblBlank2")));
+            this.txtSymbol.TextChanged += this.txtSymbol_TextChanged;
+            this.txtSymbol.KeyDown += this.txtSymbol_KeyDown;
+            this.txtSymbol.LostFocus += this.txtSymbol_LostFocus;
+            this.lnkPurchase.Click += this.lnkPurchase_Click;
+            this.lnkNetPos.Click += this.lnkNetPos_Click;
+            this.lnkHoldings.Click += this.lnkHoldings_Click;
+            this.lnkQtyCal.Click += this.lnkQtyCal_Click;
+            this.c1OrderSide.SelectedItemChanged += this.c1OrderSide_SelectedItemChanged;
+            this.c1Price.LostFocus += this.Price_LostFocus;
+            this.c1LimitPrice.LostFocus += this.c1Price_LostFocus;
+            this.c1TrigPriceMP.LostFocus += this.c1TrigPrice_LostFocus;
+            this.btnSubmit.Click += this.btnSubmit_Click;
+            this.btnClear.Click += this.btnClear_Click;
         }
 
         /// <summary>
