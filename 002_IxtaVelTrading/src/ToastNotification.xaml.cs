@@ -16,6 +16,8 @@ namespace IxtaVel.Trading
         public ToastNotification()
         {
             InitializeComponent();
+            Storyboard.SetTarget(FaderStory, NotificationPopUpBorder);
+            Storyboard.SetTarget(HiddenFaderStory, NotificationPopUpBorder);
             InitTimerLoad();
             MessageQueue = new Queue<OnlineResponse>();
         }
