@@ -1,0 +1,199 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Text;
+using C1.Silverlight.FlexGrid;
+using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
+
+namespace IxtaVel.Trading
+{
+    /// <summary>
+    /// The market watch screen (menu 201) and, with page source 7, the pivot point watch (menu
+    /// 250): the user's profiles, the lookup that adds scrips and the grid of the selected
+    /// profile's rows, whose quotes are subscribed while the screen is loaded.
+    /// </summary>
+    public partial class MarketWatchUI : FTUserControl
+    {
+        public const int PIVOT_POINT_PAGE = 7;
+
+        private readonly MarketWatch marketWatch;
+        private readonly int intPageSourceId;
+        private MarketWatchUC mwUC;
+        private PivotPointWatchUI ppwUI;
+        private ProfileList objSelectedProfile;
+
+        public MarketWatchUI()
+            : this(1, "Market Watch")
+        {
+        }
+
+        public MarketWatchUI(int iPageSourceId, string strHeader)
+        {
+            InitializeComponent();
+            intPageSourceId = iPageSourceId;
+            tbHeader.Text = strHeader;
+            marketWatch = new MarketWatch();
+            DataContext = marketWatch;
+            marketWatch.evtMWScripsLoaded += new MarketWatch.MWScripsLoaded(marketWatch_evtMWScripsLoaded);
+            marketWatch.evtProfilesLoaded += new MarketWatch.ProfilesLoaded(marketWatch_evtProfilesLoaded);
+            ctlLookup.PageSourceId = iPageSourceId;
+            ctlLookup.evtAddScripHandler += new LookUp.AddScripHandler(ctlLookup_evtAddScripHandler);
+            if (iPageSourceId == PIVOT_POINT_PAGE)
+            {
+                ppwUI = new PivotPointWatchUI();
+                mwUC = ppwUI.mktPPWatch;
+                ccWatch.Content = ppwUI;
+            }
+            else
+            {
+                mwUC = new MarketWatchUC();
+                ccWatch.Content = mwUC;
+            }
+            mwUC.GetMWColumnList();
+            DefaultFocusElement = mwUC.mwGrid;
+            Loaded += new RoutedEventHandler(MarketWatchUI_Loaded);
+            Unloaded += new RoutedEventHandler(MarketWatchUI_Unloaded);
+        }
+
+        /// <summary>The grid takes the focus.</summary>
+        public void SetFocus()
+        {
+            mwUC.mwGrid.Focus();
+        }
+
+        private void MarketWatchUI_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                marketWatch.MWUId = Convert.ToString(intPageSourceId);
+                marketWatch.RegisterResponse();
+                if (marketWatch.Profiles.Count == 0)
+                    marketWatch.LoadProfileList();
+                else
+                    marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 1);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "MarketWatchUI_Loaded", ex);
+            }
+        }
+
+        private void MarketWatchUI_Unloaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 2);
+                marketWatch.UnRegisterResponse();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "MarketWatchUI_Unloaded", ex);
+            }
+        }
+
+        private void marketWatch_evtProfilesLoaded()
+        {
+            spProfiles.Children.Clear();
+            objSelectedProfile = null;
+            foreach (MWProfile objProfile in marketWatch.Profiles)
+            {
+                ProfileList objProfList = new ProfileList(objProfile.ProfileId, objProfile.ProfileName, false);
+                objProfList.AllowSave = objProfList.AllowLookUp = true;
+                objProfList.AllowDelete = objProfile.ProfileId != "100";
+                objProfList.evtProfileClick += new ProfileList.ProfileClick(objProfList_evtProfileClick);
+                objProfList.evtProfileLookUpClick += new ProfileList.ProfileLookUpClick(ctlLookup.ShowHide);
+                objProfList.evtProfileSave += new ProfileList.ProfileSave(objProfList_evtProfileSave);
+                objProfList.evtProfileRemove += new ProfileList.ProfileRemove(objProfList_evtProfileRemove);
+                spProfiles.Children.Add(objProfList);
+            }
+            ProfileList objFirst = spProfiles.Children.OfType<ProfileList>().FirstOrDefault();
+            if (objFirst != null)
+                objProfList_evtProfileClick(objFirst, objFirst.MarketWatchProfile);
+        }
+
+        private void objProfList_evtProfileClick(ProfileList objProfList, MWProfile objMWProfile)
+        {
+            foreach (ProfileList objEntry in spProfiles.Children.OfType<ProfileList>())
+                objEntry.IsSelected = objEntry == objProfList;
+            objSelectedProfile = objProfList;
+            marketWatch.LoadProfileScrips(objMWProfile.ProfileId);
+        }
+
+        private void objProfList_evtProfileSave()
+        {
+            if (objSelectedProfile == null)
+                return;
+            MWProfile objProfile = objSelectedProfile.MarketWatchProfile;
+            marketWatch.MWProfile.SaveProfile(objProfile.ProfileId, objProfile.ProfileName, marketWatch.ScripKey, marketWatch.TemplateId, marketWatch.ColumnLayout);
+            marketWatch.IsProfileModified = false;
+        }
+
+        private void objProfList_evtProfileRemove()
+        {
+            if (objSelectedProfile == null)
+                return;
+            try
+            {
+                StringBuilder sb = new StringBuilder();
+                sb.Append((int)CommonConstants.QTInputs.UserID + "=" + User.UserId + "|");
+                sb.Append((int)CommonConstants.QTInputs.SItemplateID + "=" + User.SITemplateId + "|");
+                sb.Append("5016=" + objSelectedProfile.ProfileId + "|");
+                TradingWCFClient objClient = new TradingWCFClient();
+                objClient.RemoveMarketWatchProfileCompleted += new EventHandler<RemoveMarketWatchProfileCompletedEventArgs>(objClient_RemoveMarketWatchProfileCompleted);
+                objClient.RemoveMarketWatchProfileAsync(sb.ToString(), User.OCToken, User.OCTransactionId);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "objProfList_evtProfileRemove", ex);
+            }
+        }
+
+        private void objClient_RemoveMarketWatchProfileCompleted(object sender, RemoveMarketWatchProfileCompletedEventArgs e)
+        {
+            CommonMethods.ValidateSession(e.Result);
+            if (e.Result.ResponseStatus)
+            {
+                marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 2);
+                marketWatch.LoadProfileList();
+            }
+            else
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "objClient_RemoveMarketWatchProfileCompleted", e.Result.ResponseString);
+        }
+
+        private void ctlLookup_evtAddScripHandler(Scrip obj)
+        {
+            if (marketWatch.AddScrip(obj))
+                marketWatch.OnMWScripsLoaded();
+        }
+
+        /// <summary>Shows the rows in the profile's layout, sort and frozen columns; the pivot watch then loads their pivot data.</summary>
+        private void marketWatch_evtMWScripsLoaded()
+        {
+            try
+            {
+                mwUC.mwGrid.ItemsSource = marketWatch.MWView;
+                mwUC.mwGrid.ColumnLayout = mwUC.SetMWColumnLayout(marketWatch.ColumnLayout);
+                mwUC.MWSortData(marketWatch.MWProfile.SortColumnOn);
+                mwUC.MWFreezeData(marketWatch.MWProfile.ColumnFreezeTill, marketWatch.ColumnLayout);
+                if (ppwUI != null)
+                    ppwUI.LoadPPW(marketWatch);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "marketWatch_evtMWScripsLoaded", ex);
+            }
+        }
+
+        private void txtFilter_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            marketWatch.FilterText = txtFilter.Text;
+        }
+
+        private void btnRemoveScrip_Click(object sender, RoutedEventArgs e)
+        {
+            marketWatch.RemoveScrip(mwUC.mwGrid.SelectedItem as MWData);
+        }
+    }
+}
