@@ -308,44 +308,12 @@ namespace IxtaVel.Trading
 
         #region Profiles
 
-        /// <summary>Asks for the user's profiles; evtProfilesLoaded tells when Profiles holds them ("id$name" records, '#' separated).</summary>
+        /// <summary>Takes the user's profiles (User.ProfileList: id to name) and tells the screen.</summary>
         public void LoadProfileList()
         {
-            try
-            {
-                TradingWCFClient objClient = new TradingWCFClient();
-                objClient.GetProfileListCompleted += new EventHandler<GetProfileListCompletedEventArgs>(objClient_GetProfileListCompleted);
-                objClient.GetProfileListAsync(UserRequest().ToString(), User.OCToken, User.OCTransactionId);
-            }
-            catch (Exception ex)
-            {
-                LogManager.WriteErrorLog("MarketWatch.cs", "LoadProfileList", ex);
-            }
-        }
-
-        private void objClient_GetProfileListCompleted(object sender, GetProfileListCompletedEventArgs e)
-        {
-            try
-            {
-                CommonMethods.ValidateSession(e.Result);
-                Profiles = new List<MWProfile>();
-                if (e.Result.ResponseStatus)
-                {
-                    foreach (string strRecord in (e.Result.ResponseString ?? string.Empty).Split('#').Where(x => x.Trim().Length > 0))
-                    {
-                        string[] arr = strRecord.Split('$');
-                        Profiles.Add(new MWProfile { ProfileId = arr[0], ProfileName = arr.Length > 1 ? arr[1] : arr[0] });
-                    }
-                }
-                else
-                    LogManager.WriteErrorLog("MarketWatch.cs", "objClient_GetProfileListCompleted", e.Result.ResponseString);
-                if (evtProfilesLoaded != null)
-                    evtProfilesLoaded();
-            }
-            catch (Exception ex)
-            {
-                LogManager.WriteErrorLog("MarketWatch.cs", "objClient_GetProfileListCompleted", ex);
-            }
+            Profiles = User.ProfileList.Select(kvp => new MWProfile { ProfileId = kvp.Key, ProfileName = kvp.Value }).ToList();
+            if (evtProfilesLoaded != null)
+                evtProfilesLoaded();
         }
 
         /// <summary>Loads a profile's rows; the old rows' quotes are stopped and the new ones' asked for.</summary>

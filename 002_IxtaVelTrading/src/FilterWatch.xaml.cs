@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using IxtaVel.Common;
+using IxtaVel.Trading.TradingWCF;
+
+namespace IxtaVel.Trading
+{
+    /// <summary>
+    /// The filter watch (menu 292): the filter conditions (GetConditionsList, one FilterWatchData
+    /// per row) and the segment of the filter panel; its Refresh sends the ticked conditions as '#'
+    /// separated "id$from$to$re-occurrence" records, with the segment, to StartFilterWatch, whose
+    /// rows (FilterWatchResponse) fill the result grid.
+    /// </summary>
+    public partial class FilterWatch : FTUserControl
+    {
+        private List<FilterWatchData> lstConditions = new List<FilterWatchData>();
+
+        public FilterWatch()
+        {
+            InitializeComponent();
+            DefaultFocusElement = dgConditions;
+            ctlFilter.OnRefresh += new RoutedEventHandler(ctlFilter_OnRefresh);
+            Loaded += new RoutedEventHandler(FilterWatch_Loaded);
+        }
+
+        private void FilterWatch_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (lstConditions.Count > 0)
+                return;
+            try
+            {
+                TradingWCFClient objClient = new TradingWCFClient();
+                objClient.GetConditionsListCompleted += new EventHandler<GetConditionsListCompletedEventArgs>(objClient_GetConditionsListCompleted);
+                objClient.GetConditionsListAsync(EventScanner.UserRequest(), User.OCToken, User.OCTransactionId);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("FilterWatch.xaml.cs", "FilterWatch_Loaded", ex);
+            }
+        }
+
+        private void objClient_GetConditionsListCompleted(object sender, GetConditionsListCompletedEventArgs e)
+        {
+            try
+            {
+                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
+                {
+                    lstConditions = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, false).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchData>).ToList();
+                    dgConditions.ItemsSource = lstConditions;
+                }
+                else
+                    LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_GetConditionsListCompleted", e.Result.ResponseString);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_GetConditionsListCompleted", ex);
+            }
+        }
+
+        private void ctlFilter_OnRefresh(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string strConditions = string.Join("#", lstConditions.Where(x => x.IsSelected).Select(x => x.ID + "$" + x.SrcPrice + "$" + x.TargetPrice + "$" + x.ReOccuranceFlag));
+                if (strConditions.Length == 0)
+                    return;
+                string strRequest = EventScanner.UserRequest() + (int)CommonConstants.QTInputs.MarketSegmentId + "=" + ctlFilter.SelectedSegmentId + "|";
+                TradingWCFClient objClient = new TradingWCFClient();
+                objClient.StartFilterWatchCompleted += new EventHandler<StartFilterWatchCompletedEventArgs>(objClient_StartFilterWatchCompleted);
+                objClient.StartFilterWatchAsync(strRequest, User.OCToken, User.OCTransactionId, strConditions, string.Empty, new Dictionary<string, string>());
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("FilterWatch.xaml.cs", "ctlFilter_OnRefresh", ex);
+            }
+        }
+
+        private void objClient_StartFilterWatchCompleted(object sender, StartFilterWatchCompletedEventArgs e)
+        {
+            try
+            {
+                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
+                    dgResults.ItemsSource = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchResponse>).ToList();
+                else
+                    LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", e.Result.ResponseString);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", ex);
+            }
+        }
+    }
+}
