@@ -4,7 +4,7 @@ using IxtaVel.Common;
 
 using System.Linq;
 using System.Collections.Generic;
-using MWData=IxtaVel.Trading.MarketWatchUI.MWData;
+using MWData=IxtaVel.Trading.MWData;
 
 
 namespace IxtaVel.Trading
@@ -91,7 +91,7 @@ namespace IxtaVel.Trading
             
             if (OrderDetails != null)
             {
-                if (OrderDetails is MarketWatchUI.MWData)
+                if (OrderDetails is MWData)
                 {
                     MWData obj = OrderDetails as MWData;
                     OrderEntryRequest objOERequest = new OrderEntryRequest(obj.ScripDetail, WinID, Convert.ToString(obj.BuyPrice), Convert.ToString(obj.SellPrice), Convert.ToString(obj.BuyQty), Convert.ToString(obj.SellQty), Convert.ToString(obj.LTP), Convert.ToString(obj.ClosePrice), false, "",0,"");
