@@ -11,17 +11,20 @@ namespace IxtaVel.Trading
     /// The filter watch (menu 292): the filter conditions (GetConditionsList, one FilterWatchData
     /// per row) and the segment of the filter panel; its Refresh sends the ticked conditions as '#'
     /// separated "id$from$to$re-occurrence" records, with the segment, to StartFilterWatch, whose
-    /// rows (FilterWatchResponse) fill the result grid.
+    /// rows (FilterWatchResponse) fill the result grid, and the heat map shows those whose change
+    /// lies in the range slider's range.
     /// </summary>
     public partial class FilterWatch : FTUserControl
     {
         private List<FilterWatchData> lstConditions = new List<FilterWatchData>();
+        private List<FilterWatchResponse> lstResults = new List<FilterWatchResponse>();
 
         public FilterWatch()
         {
             InitializeComponent();
             DefaultFocusElement = dgConditions;
             ctlFilter.OnRefresh += new RoutedEventHandler(ctlFilter_OnRefresh);
+            hmRange.OnRangeChange += new EventHandler(hmRange_OnRangeChange);
             Loaded += new RoutedEventHandler(FilterWatch_Loaded);
         }
 
@@ -84,7 +87,11 @@ namespace IxtaVel.Trading
             {
                 CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
-                    dgResults.ItemsSource = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchResponse>).ToList();
+                {
+                    lstResults = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchResponse>).ToList();
+                    dgResults.ItemsSource = lstResults;
+                    hmRange_OnRangeChange(hmRange, EventArgs.Empty);
+                }
                 else
                     LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", e.Result.ResponseString);
             }
@@ -92,6 +99,11 @@ namespace IxtaVel.Trading
             {
                 LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", ex);
             }
+        }
+
+        private void hmRange_OnRangeChange(object sender, EventArgs e)
+        {
+            icHeatMap.ItemsSource = lstResults.Where(x => x.PerChange >= hmRange.LowerRange && x.PerChange <= hmRange.UpperRange).ToList();
         }
     }
 }
