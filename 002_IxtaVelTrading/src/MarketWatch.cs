@@ -417,19 +417,21 @@ namespace IxtaVel.Trading
 
         /// <summary>
         /// Asks for the next page once the last loaded row is in view, while fewer rows than the
-        /// profile holds are loaded; a page already asked for is not asked again.
+        /// profile holds are loaded; a page already asked for is not asked again. True when a page
+        /// is asked for.
         /// </summary>
-        public void GetNextMarketWatchPageFromServer(int iLastVisibleRow, int iPageSize, int iMaxRecords)
+        public bool GetNextMarketWatchPageFromServer(int iLastVisibleRow, int iPageSize, int iMaxRecords)
         {
             if (MWScripList == null || iPageSize <= 0)
-                return;
+                return false;
             int iLoaded = MWScripList.Count;
             if (iLoaded >= iMaxRecords || iLastVisibleRow < iLoaded - 1)
-                return;
+                return false;
             int iNextPage = iLoaded / iPageSize + 1;
             if (iNextPage <= intRequestedPage)
-                return;
+                return false;
             LoadPredefinedScripList(SelectedPredefinedProfile, iNextPage, iPageSize);
+            return true;
         }
 
         #endregion
