@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Text;
-using C1.Silverlight.FlexGrid;
+using C1.Silverlight;
 using IxtaVel.Common;
 using IxtaVel.Trading.TradingWCF;
 
@@ -194,6 +194,37 @@ namespace IxtaVel.Trading
         private void btnRemoveScrip_Click(object sender, RoutedEventArgs e)
         {
             marketWatch.RemoveScrip(mwUC.mwGrid.SelectedItem as MWData);
+        }
+
+        /// <summary>The market watch's column templates (column profile 3); the one chosen is applied to the grid.</summary>
+        private void btnColumnView_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                string strProfileName = objSelectedProfile == null ? string.Empty : objSelectedProfile.MarketWatchProfile.ProfileName;
+                ColumnView objColumnView = new ColumnView(3, strProfileName, marketWatch.TemplateId);
+                objColumnView.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
+                objColumnView.evtColumnViewClose += new ColumnView.ColumnViewClose(objColumnView_evtColumnViewClose);
+                objColumnView.ShowModal();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "btnColumnView_Click", ex);
+            }
+        }
+
+        private void objColumnView_evtColumnViewClose(bool bResult, string strTemplateName, string strColumnLayout, string strColumnSortOn, string strColumnFreezeOn, bool bIsDefaultTemplate)
+        {
+            if (!bResult)
+                return;
+            marketWatch.MWProfile.TemplateId = marketWatch.TemplateId = strTemplateName;
+            marketWatch.MWProfile.IsDefaultTemplate = marketWatch.IsDefaultTemplate = bIsDefaultTemplate;
+            marketWatch.MWProfile.SortColumnOn = strColumnSortOn;
+            marketWatch.MWProfile.ColumnFreezeTill = strColumnFreezeOn;
+            if (!string.IsNullOrEmpty(strColumnLayout))
+                marketWatch.MWProfile.ColumnLayout = marketWatch.ColumnLayout = strColumnLayout;
+            marketWatch.IsTemplateModified = true;
+            marketWatch_evtMWScripsLoaded();
         }
     }
 }
