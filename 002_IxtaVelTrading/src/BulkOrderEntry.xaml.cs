@@ -300,7 +300,7 @@ namespace IxtaVel.Trading
                 {
                     if (objOEParams.Instrument == "EQUITIES")
                     {
-                        var tblSymbols = from scripdetail in objOEParams.ScripList
+                        var qrySymbols = from scripdetail in objOEParams.ScripList
                                          let scriparr = scripdetail.Split('|')
                                          select new ScripDetails()
                                          {
@@ -313,12 +313,12 @@ namespace IxtaVel.Trading
                                          orderby tblSymbols.Symbol.StartsWith(text) ? 1 : 0 descending
                                          select tblSymbols.Symbol + "|" + tblSymbols.SecurityName + "|" + tblSymbols.code;
 
-                        strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                        strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
 
                     }
                     else
                     {
-                        var tblSymbols = from scripdetail in objOEParams.ScripList
+                        var qrySymbols = from scripdetail in objOEParams.ScripList
                                          let scriparr = scripdetail.Split('|')
                                          select new ScripDetails()
                                          {
@@ -329,7 +329,7 @@ namespace IxtaVel.Trading
                                          where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (tblSymbols.InstrumentName == string.Empty ? string.Empty : objOEParams.Instrument))))
                                          select tblSymbols.Symbol + "|" + string.Empty + "|" + string.Empty;
 
-                        strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                        strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
 
                     }
                 }

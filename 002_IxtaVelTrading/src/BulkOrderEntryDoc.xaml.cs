@@ -405,7 +405,7 @@ namespace IxtaVel.Trading
                 // its own record layout.
                 if ((objScripInfo.Instrument == "EQUITIES" || objScripInfo.Exchange == "NSEL" || objScripInfo.Instrument == "AUCBI" || objScripInfo.Instrument == "AUCSO" || objScripInfo.Instrument == "AUCTBI" || objScripInfo.Instrument == "AUCTSO" || objScripInfo.Instrument == "COMDTY") && objScripInfo.MapMktSegID != 536870912)
                 {
-                    var tblSymbols = from scripdetail in objScripInfo.ScripList
+                    var qrySymbols = from scripdetail in objScripInfo.ScripList
                                      let scriparr = scripdetail.Split('|')
                                      select new ScripDetails()
                                      {
@@ -424,11 +424,11 @@ namespace IxtaVel.Trading
                                      where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (objScripInfo.Instrument == "EQUITIES" ? string.Empty : objScripInfo.Instrument) && (tblSymbols.Series == objScripInfo.Series || objScripInfo.Instrument !="EQUITIES"))))
                                      select tblSymbols.TokenNo + "|" + tblSymbols.PriceTick + "|" + tblSymbols.MarketLot + "|" + tblSymbols.DecimalLocator;
 
-                    strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                    strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
                 }
                 else if (objScripInfo.MapMktSegID == 536870912)
                 {
-                    var tblSymbols = from scripdetail in objScripInfo.ScripList
+                    var qrySymbols = from scripdetail in objScripInfo.ScripList
                                      let scriparr = scripdetail.Split('|')
                                      select new ScripDetails()
                                      {
@@ -450,13 +450,13 @@ namespace IxtaVel.Trading
                                      where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (objScripInfo.Instrument == "EQUITIES" ? string.Empty : objScripInfo.Instrument) && (tblSymbols.Series == objScripInfo.Series || objScripInfo.Instrument != "EQUITIES"))))
                                      select tblSymbols.TokenNo + "|" + tblSymbols.PriceTick + "|" + tblSymbols.MarketLot + "|" + tblSymbols.DecimalLocator + "|" + tblSymbols.AVMBuyMargin + "|" + tblSymbols.AVMSellMargin + "|" + tblSymbols.CutOffAllowed;
 
-                    strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                    strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
                 }
                 else
                 {
                     if (objScripInfo.Instrument == "FUTIDX" || objScripInfo.Instrument == "FUTSTK" || objScripInfo.Instrument == "FUTIVX" || objScripInfo.Instrument == "FUTCOM" || objScripInfo.Instrument == "FUTCUR" || objScripInfo.Instrument == "FUTINT" || objScripInfo.Instrument == "FUTIRD" || objScripInfo.Instrument == "FUTIRT" || objScripInfo.Instrument == "COMCFD" || objScripInfo.Instrument == "CURCFD" || objScripInfo.Instrument == "FUTIRC" || objScripInfo.Instrument == "FUTIRF")
                     {
-                        var tblSymbols = from scripdetail in objScripInfo.ScripList
+                        var qrySymbols = from scripdetail in objScripInfo.ScripList
                                          let scriparr = scripdetail.Split('|')
                                          select new ScripDetails()
                                          {
@@ -474,11 +474,11 @@ namespace IxtaVel.Trading
                                          where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (objScripInfo.Instrument == "EQUITIES" ? string.Empty : objScripInfo.Instrument) && tblSymbols.ExpiryDate == objScripInfo.ExpiryDatesList.Where(x => x.Value == objScripInfo.ExpiryDate).FirstOrDefault().Key)))
                                          select tblSymbols.TokenNo + "|" + tblSymbols.PriceTick + "|" + tblSymbols.MarketLot + "|" + tblSymbols.DecimalLocator;
 
-                        strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                        strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
                     }
                     else
                     {
-                        var tblSymbols = from scripdetail in objScripInfo.ScripList
+                        var qrySymbols = from scripdetail in objScripInfo.ScripList
                                          let scriparr = scripdetail.Split('|')
                                          select new ScripDetails()
                                          {
@@ -496,7 +496,7 @@ namespace IxtaVel.Trading
                                          where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (objScripInfo.Instrument == "EQUITIES" ? string.Empty : objScripInfo.Instrument) && tblSymbols.ExpiryDate == objScripInfo.ExpiryDatesList.Where(x => x.Value == objScripInfo.ExpiryDate).FirstOrDefault().Key && Convert.ToDouble(string.IsNullOrEmpty(tblSymbols.StrikePrice) ? "0" : (Convert.ToDouble(tblSymbols.StrikePrice) / (Convert.ToInt32(tblSymbols.DecimalLocator) > 0 ? Convert.ToInt32(tblSymbols.DecimalLocator) : 100)).ToString()) == Convert.ToDouble(string.IsNullOrEmpty(objScripInfo.StrikePrice) ? "0" : objScripInfo.StrikePrice) && tblSymbols.OptionType == objScripInfo.OptionType)))
                                          select tblSymbols.TokenNo + "|" + tblSymbols.PriceTick + "|" + tblSymbols.MarketLot + "|" + tblSymbols.DecimalLocator;
 
-                        strContain.AddRange(tblSymbols.Distinct().Take(_maxItems).ToList());
+                        strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
                     }
                 }
             }

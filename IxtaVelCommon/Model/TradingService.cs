@@ -45,6 +45,11 @@ namespace IxtaVel.Common
         [OperationContract(AsyncPattern = true)]
         IAsyncResult BeginSaveMarketWatchProfile(string strRequest, string strOCToken, string strOCTransactionId, AsyncCallback callback, object asyncState);
         ServiceResponse EndSaveMarketWatchProfile(IAsyncResult result);
+
+        // added for orders2
+        [OperationContract(AsyncPattern = true)]
+        IAsyncResult BeginValidateUser(string strRequest, AsyncCallback callback, object asyncState);
+        ServiceResponse EndValidateUser(IAsyncResult result);
     }
 
     /// <summary>The status and text parts of the service's WebGenericResponse.</summary>

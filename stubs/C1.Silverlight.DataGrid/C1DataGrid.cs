@@ -142,6 +142,12 @@ namespace C1.Silverlight.DataGrid
         {
             get { return _grid == null ? null : _grid.ItemContainerGenerator.ContainerFromItem(_item) as DataGridRowPresenter; }
         }
+
+        // added for orders2
+        public Visibility DetailsVisibility
+        {
+            get { DataGridRowPresenter p = Presenter; return p == null ? Visibility.Collapsed : p.DetailsVisibility; }
+        }
     }
 
     public class DataGridRowCollection
