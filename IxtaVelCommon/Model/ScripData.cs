@@ -48,6 +48,22 @@ namespace IxtaVel.Common
     /// <summary>The end-of-day (bhav copy) prices an alert reply carries for its scrip.</summary>
     public class BhavCopyData
     {
+        // added for calc
+        readonly Dictionary<string, string> dPrices;
+
+        public BhavCopyData(Dictionary<string, string> dictPrices)
+        {
+            dPrices = dictPrices ?? new Dictionary<string, string>();
+        }
+
+        /// <summary>The price named as shown ("Prev Close" reads PrevClose); 0 when the copy lacks it.</summary>
+        public decimal GetPrice(string strName)
+        {
+            string strValue;
+            if (strName == null || !dPrices.TryGetValue(strName.Replace(" ", ""), out strValue) || string.IsNullOrEmpty(strValue))
+                return 0M;
+            return Convert.ToDecimal(strValue, System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
     /// <summary>
