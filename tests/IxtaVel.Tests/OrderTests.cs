@@ -30,8 +30,16 @@ namespace IxtaVel.Tests
 
         private static Order NewNseEquityOrder()
         {
+            // Only missing messages are added, so a text another test reads is never replaced.
             lock (ConfigManager.dMsgMaster)
-                ConfigManager.LoadMessages(File.ReadAllLines(RepoFile("IxtaVelShell", "Messages.txt")));
+            {
+                foreach (string strLine in File.ReadAllLines(RepoFile("IxtaVelShell", "Messages.txt")))
+                {
+                    int iSep = strLine.IndexOf('|');
+                    if (iSep > 0 && !strLine.StartsWith("#") && !ConfigManager.dMsgMaster.ContainsKey(strLine.Substring(0, iSep).Trim()))
+                        ConfigManager.dMsgMaster[strLine.Substring(0, iSep).Trim()] = strLine.Substring(iSep + 1);
+                }
+            }
             ConfigManager.ISOLATEDSTORAGEFLAG = "OFF";
             User.AllowedExchangeList = new List<string> { "NSE" };
             User.InstrumentMaster["NSE|SPOT"] = new List<string> { "EQUITIES" };
@@ -175,6 +183,37 @@ namespace IxtaVel.Tests
             Assert.Equal("SL", order.OrderTypeMP);
             Assert.Contains(Msg("NNSL70"), Errors(order, "TriggerPriceMP"));
             Assert.Empty(Errors(order, "TriggerPrice"));
+        }
+
+        // Brokerage 0.1 % + 5 on 10000 is 15, under the minimum of 50, so the minimum comes
+        // off the value first: floor((10000 - 50) / 99) = 100.
+        [Fact]
+        public void ValueBasedQuantityTakesTheMinimumBrokerageOffTheValue()
+        {
+            Order order = NewNseEquityOrder();
+            User.BrokerageDetailsCollection = new List<BrokerageDetails>
+            {
+                new BrokerageDetails { OrderSide = "BUY", BrokeragePercent = 0.1, FlatValue = 5, MinFlatValue = 50 }
+            };
+            order.Price = 99;
+
+            order.CalculateQuantity(10000);
+
+            Assert.Equal(100, order.Quantity);
+        }
+
+        // 100 x 10 at 0.5 % plus 5 is 10 brokerage, raised to the minimum 25: a buy costs 1025.
+        [Fact]
+        public void BuyOrderValueAddsAtLeastTheMinimumBrokerage()
+        {
+            Order order = NewNseEquityOrder();
+            User.BrokerageDetailsCollection = new List<BrokerageDetails>
+            {
+                new BrokerageDetails { OrderSide = "BUY", BrokeragePercent = 0.5, FlatValue = 5, MinFlatValue = 25 }
+            };
+            order.Quantity = 100;
+
+            Assert.Equal(1025.ToString("F2") + " AED", order.CalculateOrderValue(10));
         }
 
         [Fact]
