@@ -162,6 +162,13 @@ namespace C1.Silverlight.DataGrid
         {
             get { return new DataGridRow(_grid, _grid.Items[index]); }
         }
+
+        // added for views
+        // The row of a data item (NetPosition recolours the row of an updated item).
+        public DataGridRow this[object item]
+        {
+            get { return new DataGridRow(_grid, item); }
+        }
     }
 
     public class DataGridCell
