@@ -30,7 +30,7 @@ namespace IxtaVel.Trading
         /// <summary>A scrip as the shared library hands it over.</summary>
         public void PopulateScripDetails(IxtaVel.Common.Scrip objScrip)
         {
-            PopulateScripDetails(ToScrip(objScrip));
+            PopulateScripDetails((Scrip)objScrip);
         }
 
         /// <summary>Shows a scrip: the old one's depth is given up and the new one's asked for.</summary>
@@ -64,27 +64,6 @@ namespace IxtaVel.Trading
         public void SetHeaderVisibility(Visibility visibility)
         {
             spHeader.Visibility = visibility;
-        }
-
-        /// <summary>The module's Scrip of a scrip of the shared library; the key is set first, as Scrip's setters read it.</summary>
-        public static Scrip ToScrip(IxtaVel.Common.Scrip objScrip)
-        {
-            if (objScrip == null)
-                return null;
-            Scrip scrip = new Scrip();
-            scrip.ScripDet = objScrip.ScripDet;
-            scrip.Symbol = objScrip.Symbol;
-            scrip.Series = objScrip.Series;
-            scrip.InstrumentName = objScrip.InstrumentName;
-            scrip.ExpiryDate = objScrip.ExpiryDate;
-            scrip.DecimalLocator = objScrip.DecimalLocator;
-            scrip.StrikePrice = objScrip.StrikePrice;
-            scrip.OptionType = objScrip.OptionType;
-            scrip.ISIN = objScrip.ISIN;
-            scrip.MarketLot = objScrip.MarketLot;
-            scrip.PriceTick = objScrip.PriceTick;
-            scrip.SPOS = objScrip.SPOS;
-            return scrip;
         }
 
         private void Best5_Loaded(object sender, RoutedEventArgs e)

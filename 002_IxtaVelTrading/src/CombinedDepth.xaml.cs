@@ -27,7 +27,7 @@ namespace IxtaVel.Trading
 
         public void PopulateScripDetails(IxtaVel.Common.Scrip objScripDetails)
         {
-            ShowScrip(Best5.ToScrip(objScripDetails));
+            ShowScrip(objScripDetails);
         }
 
         private void ShowScrip(Scrip scrip)

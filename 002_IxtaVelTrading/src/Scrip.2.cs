@@ -40,5 +40,28 @@ namespace IxtaVel.Trading
                 ContractCode = objScrip.ContractCode
             };
         }
+
+        // added for watch
+        /// <summary>The module's scrip of a scrip of the shared library (TradingMenuManager hands those to the module's screens); the key is set first, as the setters read it.</summary>
+        public static implicit operator Scrip(IxtaVel.Common.Scrip objScrip)
+        {
+            if (objScrip == null)
+                return null;
+            Scrip scrip = new Scrip();
+            scrip.ScripDet = objScrip.ScripDet;
+            scrip.Symbol = objScrip.Symbol;
+            scrip.Series = objScrip.Series;
+            scrip.InstrumentName = objScrip.InstrumentName;
+            scrip.ExpiryDate = objScrip.ExpiryDate;
+            scrip.DecimalLocator = objScrip.DecimalLocator;
+            scrip.StrikePrice = objScrip.StrikePrice;
+            scrip.OptionType = objScrip.OptionType;
+            scrip.ISIN = objScrip.ISIN;
+            scrip.MarketLot = objScrip.MarketLot;
+            scrip.PriceTick = objScrip.PriceTick;
+            scrip.SPOS = objScrip.SPOS;
+            scrip.ContractCode = objScrip.ContractCode;
+            return scrip;
+        }
     }
 }
