@@ -168,17 +168,17 @@ namespace IxtaVel.Trading
                 marketWatch.OnMWScripsLoaded();
         }
 
-        /// <summary>Shows the rows in the profile's layout, sort and frozen columns; the pivot watch then loads their pivot data.</summary>
+        /// <summary>Shows the rows (the pivot watch first loads their pivot data and its columns) in the profile's layout, sort and frozen columns.</summary>
         private void marketWatch_evtMWScripsLoaded()
         {
             try
             {
                 mwUC.mwGrid.ItemsSource = marketWatch.MWView;
+                if (ppwUI != null)
+                    ppwUI.LoadPPW(marketWatch);
                 mwUC.mwGrid.ColumnLayout = mwUC.SetMWColumnLayout(marketWatch.ColumnLayout);
                 mwUC.MWSortData(marketWatch.MWProfile.SortColumnOn);
                 mwUC.MWFreezeData(marketWatch.MWProfile.ColumnFreezeTill, marketWatch.ColumnLayout);
-                if (ppwUI != null)
-                    ppwUI.LoadPPW(marketWatch);
             }
             catch (Exception ex)
             {
