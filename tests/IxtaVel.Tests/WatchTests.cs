@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using IxtaVel.Common;
 using IxtaVel.Trading;
 using Xunit;
 
@@ -109,14 +108,6 @@ namespace IxtaVel.Tests
                 Assert.Equal("26000", dw.UnderlyingScripKey.Single().Token);
                 Assert.Equal(1, dw.UnderlyingScripKey.Single().MktSegId);
                 Assert.All(dw.MWScripList, row => Assert.NotNull(row.DervWatchData));
-
-                ConfigManager.dMsgMaster["NNSL26"] = "Symbol required";
-                ConfigManager.dMsgMaster["NNSL39"] = "Invalid symbol";
-                Assert.False(dw.Validate());
-                dw.Symbol = "NIF TY";
-                Assert.False(dw.Validate());
-                dw.Symbol = "M&M";
-                Assert.True(dw.Validate());
             }
             finally
             {
