@@ -83,7 +83,10 @@ namespace IxtaVel.Trading
             objPPData.Reset();
             objPPData.Clear();
             objPPData.ClearErrors();
-            objPPData.FillPPGridViewDataCollection();
+            // Clear leaves the midpoints, so the level rows are emptied rather than rebuilt.
+            if (objPPData.PPGridViewDataCollection != null)
+                objPPData.PPGridViewDataCollection.Clear();
+            icPPLevels.Items.Refresh();
         }
 
         private void btnLookUp_Checked(object sender, RoutedEventArgs e)
