@@ -226,5 +226,33 @@ namespace IxtaVel.Trading
             marketWatch.IsTemplateModified = true;
             marketWatch_evtMWScripsLoaded();
         }
+
+        /// <summary>The scrips ticked in a predefined profile are added to the watch.</summary>
+        private void btnPredefined_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                PredefinedProfiles objPredefined = new PredefinedProfiles();
+                // The window raises its event with no sender, so the handler is given the window.
+                objPredefined.OnLoadPredefinedScrip += (s, args) => LoadPredefinedScrips(objPredefined);
+                objPredefined.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
+                objPredefined.ShowModal();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "btnPredefined_Click", ex);
+            }
+        }
+
+        private void LoadPredefinedScrips(PredefinedProfiles objPredefined)
+        {
+            if (objPredefined.PredefinedMWScripList == null)
+                return;
+            bool bAdded = false;
+            foreach (MWData row in objPredefined.PredefinedMWScripList)
+                bAdded |= marketWatch.AddScrip(row.ScripDetail);
+            if (bAdded)
+                marketWatch.OnMWScripsLoaded();
+        }
     }
 }
