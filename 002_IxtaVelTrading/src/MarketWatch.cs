@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Windows.Data;
+using System.Windows.Threading;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Threading;
 using IxtaVel.Common;
@@ -285,10 +286,14 @@ namespace IxtaVel.Trading
                     && row.ScripDetail.ScripDet.MktSegId == scrip.ScripDet.MktSegId);
         }
 
-        /// <summary>Builds the view over the rows and tells the screen they are loaded.</summary>
+        /// <summary>
+        /// Builds the view over the rows (again when the view was made on another thread, as the
+        /// options chain makes it on its worker) and tells the screen they are loaded.
+        /// </summary>
         public void OnMWScripsLoaded()
         {
-            if (MWView == null || MWView.SourceCollection != MWScripList)
+            DispatcherObject objView = objMWView as DispatcherObject;
+            if (MWView == null || MWView.SourceCollection != MWScripList || (objView != null && !objView.CheckAccess()))
                 BuildView();
             if (evtMWScripsLoaded != null)
                 evtMWScripsLoaded();
