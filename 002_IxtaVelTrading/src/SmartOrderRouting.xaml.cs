@@ -60,7 +60,7 @@ namespace IxtaVel.Trading
             {
                 if (objScrip == null || objScrip.ScripDet == null)
                     return;
-                SetScrip(Best5.ToScrip(objScrip));
+                SetScrip((Scrip)objScrip);
                 tbSymbol.Text = objScrip.Symbol;
                 tbScripDesc.Text = objScrip.ISIN;
             }
