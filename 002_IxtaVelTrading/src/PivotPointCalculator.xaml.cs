@@ -83,10 +83,10 @@ namespace IxtaVel.Trading
             objPPData.Reset();
             objPPData.Clear();
             objPPData.ClearErrors();
-            // Clear leaves the midpoints, so the level rows are emptied rather than rebuilt.
-            if (objPPData.PPGridViewDataCollection != null)
-                objPPData.PPGridViewDataCollection.Clear();
-            icPPLevels.Items.Refresh();
+            // Clear leaves the midpoints, so the level rows are emptied rather than rebuilt; a new
+            // list, since a watch row's list is shared after SynchWithMWData.
+            objPPData.PPGridViewDataCollection = new System.Collections.Generic.List<PPGridViewData>();
+            icPPLevels.GetBindingExpression(System.Windows.Controls.ItemsControl.ItemsSourceProperty).UpdateTarget();
         }
 
         private void btnLookUp_Checked(object sender, RoutedEventArgs e)
