@@ -168,17 +168,17 @@ namespace IxtaVel.Trading
                 marketWatch.OnMWScripsLoaded();
         }
 
-        /// <summary>Shows the rows in the profile's layout, sort and frozen columns; the pivot watch then loads their pivot data.</summary>
+        /// <summary>Shows the rows (the pivot watch first loads their pivot data and its columns) in the profile's layout, sort and frozen columns.</summary>
         private void marketWatch_evtMWScripsLoaded()
         {
             try
             {
                 mwUC.mwGrid.ItemsSource = marketWatch.MWView;
+                if (ppwUI != null)
+                    ppwUI.LoadPPW(marketWatch);
                 mwUC.mwGrid.ColumnLayout = mwUC.SetMWColumnLayout(marketWatch.ColumnLayout);
                 mwUC.MWSortData(marketWatch.MWProfile.SortColumnOn);
                 mwUC.MWFreezeData(marketWatch.MWProfile.ColumnFreezeTill, marketWatch.ColumnLayout);
-                if (ppwUI != null)
-                    ppwUI.LoadPPW(marketWatch);
             }
             catch (Exception ex)
             {
@@ -225,6 +225,34 @@ namespace IxtaVel.Trading
                 marketWatch.MWProfile.ColumnLayout = marketWatch.ColumnLayout = strColumnLayout;
             marketWatch.IsTemplateModified = true;
             marketWatch_evtMWScripsLoaded();
+        }
+
+        /// <summary>The scrips ticked in a predefined profile are added to the watch.</summary>
+        private void btnPredefined_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                PredefinedProfiles objPredefined = new PredefinedProfiles();
+                // The window raises its event with no sender, so the handler is given the window.
+                objPredefined.OnLoadPredefinedScrip += (s, args) => LoadPredefinedScrips(objPredefined);
+                objPredefined.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
+                objPredefined.ShowModal();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "btnPredefined_Click", ex);
+            }
+        }
+
+        private void LoadPredefinedScrips(PredefinedProfiles objPredefined)
+        {
+            if (objPredefined.PredefinedMWScripList == null)
+                return;
+            bool bAdded = false;
+            foreach (MWData row in objPredefined.PredefinedMWScripList)
+                bAdded |= marketWatch.AddScrip(row.ScripDetail);
+            if (bAdded)
+                marketWatch.OnMWScripsLoaded();
         }
     }
 }
