@@ -44,7 +44,7 @@ namespace IxtaVel.Trading
                 objBestFive.Clear();
                 objBestFive.Scrip = objScrip;
                 objBestFive.DecimalLocator = ParseInt(objScrip.DecimalLocator);
-                objBestFive.ScripDescription = objScrip.SecurityDesc;
+                objBestFive.ScripDescription = string.IsNullOrEmpty(objScrip.SecurityDesc) ? TradingMethods.FormatScripDescForMW(objScrip) : objScrip.SecurityDesc;
                 if (IsLoaded)
                     SendRequest(1);
                 if (objScrip.ScripDet != null && !string.IsNullOrEmpty(objScrip.ScripDet.Token))

@@ -35,7 +35,7 @@ namespace IxtaVel.Trading
             if (scrip == null || scrip.ScripDet == null)
                 return;
             objScrip = scrip;
-            tbScrip.Text = scrip.SecurityDesc;
+            tbScrip.Text = string.IsNullOrEmpty(scrip.SecurityDesc) ? TradingMethods.FormatScripDescForMW(scrip) : scrip.SecurityDesc;
             GetCombinedDepth();
         }
 
