@@ -2,14 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
-using System.Threading;
+using System.Xml.Linq;
 
 namespace IxtaVel.Common
 {
     /// <summary>
-    /// Loads add-on packages (ConfigManager.DYNAMIC_XAP_NAME): each name is an assembly file in the
-    /// application's folder, read off the caller's thread; LoadXapCompleted is raised back on it.
+    /// Loads add-on packages (.xap): each is a zip whose AppManifest.xaml lists its assemblies as
+    /// AssemblyPart Source entries. Names resolve against the application's folder. The assemblies
+    /// of all packages, in manifest order, arrive through LoadXapCompleted on the caller's thread.
     /// </summary>
     public class LoadXap
     {
@@ -17,19 +20,33 @@ namespace IxtaVel.Common
 
         public void LoadXapAsync(List<string> lstXapNames, object userState)
         {
-            SynchronizationContext objContext = SynchronizationContext.Current ?? new SynchronizationContext();
-            ThreadPool.QueueUserWorkItem(o =>
+            BackgroundWorker bgw = new BackgroundWorker();
+            bgw.DoWork += (s, e) => e.Result = lstXapNames.SelectMany(name => ReadPackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name))).ToList();
+            bgw.RunWorkerCompleted += (s, e) =>
             {
+                if (LoadXapCompleted != null)
+                    LoadXapCompleted(this, new LoadXapCompletedEventArgs(e.Error == null ? (List<Assembly>)e.Result : new List<Assembly>(), e.Error, userState));
+            };
+            bgw.RunWorkerAsync();
+        }
+
+        private static IEnumerable<Assembly> ReadPackage(string strPath)
+        {
+            using (ZipArchive xap = ZipFile.OpenRead(strPath))
+            {
+                XDocument manifest = XDocument.Load(xap.GetEntry("AppManifest.xaml").Open());
                 List<Assembly> lstAssemblies = new List<Assembly>();
-                Exception error = null;
-                try
+                foreach (XElement part in manifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
                 {
-                    foreach (string strName in lstXapNames)
-                        lstAssemblies.Add(Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strName)));
+                    using (Stream stream = xap.GetEntry((string)part.Attribute("Source")).Open())
+                    using (MemoryStream bytes = new MemoryStream())
+                    {
+                        stream.CopyTo(bytes);
+                        lstAssemblies.Add(Assembly.Load(bytes.ToArray()));
+                    }
                 }
-                catch (Exception ex) { error = ex; }
-                objContext.Post(s => LoadXapCompleted?.Invoke(this, new LoadXapCompletedEventArgs(lstAssemblies, error, userState)), null);
-            });
+                return lstAssemblies;
+            }
         }
     }
 
