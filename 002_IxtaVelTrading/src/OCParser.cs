@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using IxtaVel.Common;
+using IxtaVelTrading;
 
 namespace IxtaVel.Trading
 {
@@ -24,52 +26,248 @@ namespace IxtaVel.Trading
 
         public abstract string CreateBestFiveRequest(BestFiveRequest objBestFiveRequest);
 
-        // The message code and fields of the requests below are given nowhere; a parser whose
-        // channel carries one of them overrides it.
+        // The requests below share the channel's framing: "4=" OC token first, "5015=" template
+        // last. Fields take the tags the code gives (EnumPlaceOrderFieldIndex, MessageFields, 1
+        // segment, 7 token, 47 lot, 48 tick, 200 exchange, 230 operation, 368 product type); a
+        // field no code gives a tag goes by its property name. A leg or scrip joins its fields
+        // with '$', as the touchline does.
+
+        protected const string strTradeTickerCode = "207";
+        protected const string strIndexDetailsCode = "1003";
+        protected const string strOrderEntryCode = "122";
+        protected const string strSmartOrderCode = "256";
+        protected const string strMultiLegOECode = "257";
+        protected const string strExchStatisticsCode = "258";
+        protected const string strKeepAliveCode = "259";
+
+        private static void AppendField(StringBuilder sbRequest, object objTag, object objValue)
+        {
+            sbRequest.Append(objTag + "=" + objValue + "|");
+        }
+
+        private string CloseRequest(StringBuilder sbRequest, string strLogFile)
+        {
+            sbRequest.Append((int)EnumPlaceOrderFieldIndex.SITemplateID + "=" + User.SITemplateId);
+            string strRequest = CalculateMessageLength(sbRequest);
+            LogManager.WriteLog(strRequest, strFileName: strLogFile);
+            return strRequest;
+        }
+
+        /// <summary>
+        /// New 1, modify 2, cancel 3, as the order reply reads it (TradingMethods.GetRequestType).
+        /// </summary>
+        private static int GetRequestType(bool bModifyFlag, bool bCancelFlag)
+        {
+            if (bCancelFlag)
+                return (int)C_S_ORDR_REQUEST_TYPE.ORDER_REQUEST_TYPE_CANCEL;
+            if (bModifyFlag)
+                return (int)C_S_ORDR_REQUEST_TYPE.ORDER_REQUEST_TYPE_MODIFY;
+            return (int)C_S_ORDR_REQUEST_TYPE.ORDER_REQUEST_TYPE_NEW;
+        }
 
         public virtual string CreateTradeTickerRequest(int intOperationType, List<ScripKey> lstScripList)
         {
-            throw new NotSupportedException("CreateTradeTickerRequest");
+            // Code chosen (none given): 207, after the touchline's 206, whose form it takes.
+            StringBuilder sbRequest = CreateRequestMessageHeader(strTradeTickerCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            foreach (ScripKey sk in lstScripList)
+                sbRequest.Append("1=" + sk.MktSegId + "$7=" + sk.Token + "|");
+            AppendField(sbRequest, 230, intOperationType);
+            return CloseRequest(sbRequest, "TradeTicker");
         }
 
         public virtual string CreateIndexDetailsRequest(IndexDetailRequest objIndexDetailRequest)
         {
-            throw new NotSupportedException("CreateIndexDetailsRequest");
+            // Code chosen (none given): 1003, after the index info's 1002; the request has no field.
+            StringBuilder sbRequest = CreateRequestMessageHeader(strIndexDetailsCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            return CloseRequest(sbRequest, "IndexInfo");
         }
 
+        /// <summary>
+        /// Asked with the code of the reply it wants: 30038 by volume (BroadcastReqType "1"),
+        /// 30041 by value, as SBSBinaryParser asks.
+        /// </summary>
         public virtual string CreateMostActiveRequest(MostActiveRequest objMostActiveRequest)
         {
-            throw new NotSupportedException("CreateMostActiveRequest");
+            StringBuilder sbRequest = CreateRequestMessageHeader(objMostActiveRequest.BroadcastReqType == "1" ? "30038" : "30041");
+            AppendListFields(sbRequest, objMostActiveRequest.SegmentId, objMostActiveRequest.Series, objMostActiveRequest.MarketType,
+                objMostActiveRequest.NoOfRecords, objMostActiveRequest.MinValue, objMostActiveRequest.MaxValue);
+            return CloseRequest(sbRequest, "MostActive");
         }
 
+        /// <summary>
+        /// Asked with the code of the reply it wants: 30074 gainers (BroadcastReqType "1"), 30077
+        /// losers.
+        /// </summary>
         public virtual string CreateTopGainerRequest(TopGainerRequest objTopGainerRequest)
         {
-            throw new NotSupportedException("CreateTopGainerRequest");
+            StringBuilder sbRequest = CreateRequestMessageHeader(objTopGainerRequest.BroadcastReqType == "1" ? "30074" : "30077");
+            AppendListFields(sbRequest, objTopGainerRequest.SegmentId, objTopGainerRequest.Series, objTopGainerRequest.MarketType,
+                objTopGainerRequest.NoOfRecords, objTopGainerRequest.MinValue, objTopGainerRequest.MaxValue);
+            return CloseRequest(sbRequest, "TopGainer");
+        }
+
+        private static void AppendListFields(StringBuilder sbRequest, string strSegmentId, string strSeries, short shtMarketType, string strNoOfRecords, string strMinValue, string strMaxValue)
+        {
+            AppendField(sbRequest, 4, User.OCToken);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, strSegmentId);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, strSeries);
+            AppendField(sbRequest, "MarketType", shtMarketType);
+            AppendField(sbRequest, "NoOfRecords", strNoOfRecords);
+            AppendField(sbRequest, "MinValue", strMinValue);
+            AppendField(sbRequest, "MaxValue", strMaxValue);
         }
 
         public virtual string CreateOrderEntryRequest(OrderEntryRequest objOrderEntryRequest)
         {
-            throw new NotSupportedException("CreateOrderEntryRequest");
+            // Code chosen (none given): 122, the code of the order reply (TradingMethods.FormReqType).
+            OrderEntryRequest o = objOrderEntryRequest;
+            StringBuilder sbRequest = CreateRequestMessageHeader(strOrderEntryCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            AppendField(sbRequest, "RequestType", GetRequestType(o.ModifyFlag, o.CancelFlag));
+            AppendField(sbRequest, 200, o.Exchange);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, o.MarketSegID);
+            AppendField(sbRequest, "MapMktSegID", o.MapMktSegID);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, o.TokenNo);
+            AppendField(sbRequest, (int)MessageFields.Instrument, o.Instrument);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, o.Symbol);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, o.Series);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.ExpiryDate, o.ExpiryDate);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.StrikePrice, o.StrikePrice);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.OptionType, o.OptionType);
+            AppendField(sbRequest, 47, o.MarketLot);
+            AppendField(sbRequest, 48, o.PriceTick);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.DecimalLocator, o.DecimalLocator);
+            AppendField(sbRequest, 368, o.ProductType);
+            AppendField(sbRequest, "OrderSide", o.OrderSide);
+            AppendField(sbRequest, "OrderType", o.OrderType);
+            AppendField(sbRequest, "Quantity", o.Quantity);
+            AppendField(sbRequest, "Price", o.Price);
+            AppendField(sbRequest, "DiscQty", o.DiscQty);
+            AppendField(sbRequest, "TriggerPrice", o.TriggerPrice);
+            AppendField(sbRequest, "Validity", o.Validity);
+            AppendField(sbRequest, "Days", o.Days);
+            AppendField(sbRequest, "TimeField", o.TimeField);
+            AppendField(sbRequest, "ProtPerc", o.ProtPerc);
+            AppendField(sbRequest, "MPFirstLegPrice", o.MPFirstLegPrice);
+            AppendField(sbRequest, "MPBasePrice", o.MPBasePrice);
+            AppendField(sbRequest, "AMOID", o.AMOID);
+            AppendField(sbRequest, "ExchangeOrderNo", o.ExchangeOrderNo);
+            AppendField(sbRequest, "GatewayOrderNo", o.GatewayOrderNo);
+            AppendField(sbRequest, "OrderTime", o.OrderTime);
+            AppendField(sbRequest, "ParticipantID", o.ParticipantID);
+            AppendField(sbRequest, "ClientOrderNumber", o.ClientOrderNumber);
+            AppendField(sbRequest, "OrigQty", o.OrigQty);
+            AppendField(sbRequest, "SPOSType", o.SPOSType);
+            AppendField(sbRequest, "POSType", o.POSType);
+            AppendField(sbRequest, "COL", o.COL);
+            return CloseRequest(sbRequest, "OrderEntry");
         }
 
         public virtual string CreateSmartOrderRequest(SmartOrderRequest objSmartOrderRequest)
         {
-            throw new NotSupportedException("CreateSmartOrderRequest");
+            // Code chosen (none given): 256; the fields go by the request's own names, SESSION in 4.
+            SmartOrderRequest o = objSmartOrderRequest;
+            StringBuilder sbRequest = CreateRequestMessageHeader(strSmartOrderCode);
+            AppendField(sbRequest, 4, o.SESSION);
+            AppendField(sbRequest, "GSORID", o.GSORID);
+            AppendField(sbRequest, "NSE_C", o.NSE_C);
+            AppendField(sbRequest, "NSEToken", o.NSEToken);
+            AppendField(sbRequest, "sNSEQty", o.sNSEQty);
+            AppendField(sbRequest, "sNSEPrice", o.sNSEPrice);
+            AppendField(sbRequest, "sNSELUT", o.sNSELUT);
+            AppendField(sbRequest, "BSE_C", o.BSE_C);
+            AppendField(sbRequest, "BSEToken", o.BSEToken);
+            AppendField(sbRequest, "sBSEQty", o.sBSEQty);
+            AppendField(sbRequest, "sBSEPrice", o.sBSEPrice);
+            AppendField(sbRequest, "sBSELUT", o.sBSELUT);
+            AppendField(sbRequest, "sDateTime", o.sDateTime);
+            AppendField(sbRequest, "sOrderPrice", o.sOrderPrice);
+            AppendField(sbRequest, "orderType", o.orderType);
+            AppendField(sbRequest, "sSORUserPreference", o.sSORUserPreference);
+            AppendField(sbRequest, "enteredQuantity", o.enteredQuantity);
+            AppendField(sbRequest, "enteredWAP", o.enteredWAP);
+            AppendField(sbRequest, "estQuantity", o.estQuantity);
+            AppendField(sbRequest, "estPrice", o.estPrice);
+            AppendField(sbRequest, "GDepthData", o.GDepthData);
+            return CloseRequest(sbRequest, "SmartOrder");
         }
 
+        /// <summary>
+        /// One '|' field per leg that has a token (a two-leg order leaves the third empty), its
+        /// fields joined by '$'; then the order's own fields.
+        /// </summary>
         public virtual string CreateMultiLegOERequest(MultiLegOERequest objMultiLegOERequest)
         {
-            throw new NotSupportedException("CreateMultiLegOERequest");
+            // Code chosen (none given): 257.
+            MultiLegOERequest o = objMultiLegOERequest;
+            StringBuilder sbRequest = CreateRequestMessageHeader(strMultiLegOECode);
+            AppendField(sbRequest, 4, User.OCToken);
+            AppendField(sbRequest, "RequestType", GetRequestType(o.ModifyFlag, o.CancelFlag));
+            AppendField(sbRequest, 200, o.Exchange);
+            AppendLeg(sbRequest, o.MarketSegID1, o.MapMktSegID1, o.TokenNo1, o.Instrument1, o.Symbol1, o.ExpiryDate1, o.StrikePrice1, o.OptionType1,
+                o.MarketLot1, o.PriceTick1, o.DecimalLocator1, o.ProductType1, o.BuySell1, o.Quantity1, o.Price1, o.ExOrdNo1, o.IncrementLot1, o.IncrementPriceTick1);
+            AppendLeg(sbRequest, o.MarketSegID2, o.MapMktSegID2, o.TokenNo2, o.Instrument2, o.Symbol2, o.ExpiryDate2, o.StrikePrice2, o.OptionType2,
+                o.MarketLot2, o.PriceTick2, o.DecimalLocator2, o.ProductType2, o.BuySell2, o.Quantity2, o.Price2, o.ExOrdNo2, o.IncrementLot2, o.IncrementPriceTick2);
+            AppendLeg(sbRequest, o.MarketSegID3, o.MapMktSegID3, o.TokenNo3, o.Instrument3, o.Symbol3, o.ExpiryDate3, o.StrikePrice3, o.OptionType3,
+                o.MarketLot3, o.PriceTick3, o.DecimalLocator3, o.ProductType3, o.BuySell3, o.Quantity3, o.Price3, o.ExOrdNo3, o.IncrementLot3, o.IncrementPriceTick3);
+            AppendField(sbRequest, "OrderType", o.OrderType);
+            AppendField(sbRequest, "Validity", o.Validity);
+            AppendField(sbRequest, "BookType", o.BookType);
+            AppendField(sbRequest, "SpreadPrice1", o.SpreadPrice1);
+            AppendField(sbRequest, "SpreadPrice2", o.SpreadPrice2);
+            AppendField(sbRequest, "GatewayOrderNo", o.GatewayOrderNo);
+            AppendField(sbRequest, "OrderTime", o.OrderTime);
+            AppendField(sbRequest, "ParticipantID", o.ParticipantID);
+            AppendField(sbRequest, "ClientOrderNumber", o.ClientOrderNumber);
+            AppendField(sbRequest, "SPOSType", o.SPOSType);
+            AppendField(sbRequest, "COL", o.COL);
+            return CloseRequest(sbRequest, "MultiLegOrderEntry");
+        }
+
+        private static void AppendLeg(StringBuilder sbRequest, int intMarketSegID, int intMapMktSegID, string strTokenNo, string strInstrument, string strSymbol,
+            string strExpiryDate, string strStrikePrice, string strOptionType, string strMarketLot, string strPriceTick, int intDecimalLocator, string strProductType,
+            string strBuySell, double dblQuantity, double dblPrice, string strExOrdNo, int intIncrementLot, double dblIncrementPriceTick)
+        {
+            if (string.IsNullOrEmpty(strTokenNo))
+                return;
+            sbRequest.Append((int)EnumPlaceOrderFieldIndex.MarketSegmentID + "=" + intMarketSegID);
+            sbRequest.Append("$MapMktSegID=" + intMapMktSegID);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.Token + "=" + strTokenNo);
+            sbRequest.Append("$" + (int)MessageFields.Instrument + "=" + strInstrument);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.Symbol + "=" + strSymbol);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.ExpiryDate + "=" + strExpiryDate);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.StrikePrice + "=" + strStrikePrice);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.OptionType + "=" + strOptionType);
+            sbRequest.Append("$47=" + strMarketLot);
+            sbRequest.Append("$48=" + strPriceTick);
+            sbRequest.Append("$" + (int)EnumPlaceOrderFieldIndex.DecimalLocator + "=" + intDecimalLocator);
+            sbRequest.Append("$368=" + strProductType);
+            sbRequest.Append("$BuySell=" + strBuySell);
+            sbRequest.Append("$Quantity=" + dblQuantity);
+            sbRequest.Append("$Price=" + dblPrice);
+            sbRequest.Append("$ExOrdNo=" + strExOrdNo);
+            sbRequest.Append("$IncrementLot=" + intIncrementLot);
+            sbRequest.Append("$IncrementPriceTick=" + dblIncrementPriceTick);
+            sbRequest.Append("|");
         }
 
         public virtual string CreateExchStatisticsRequest(ExchnageStatisticsRequest objExchStatisticsRequest)
         {
-            throw new NotSupportedException("CreateExchStatisticsRequest");
+            // Code chosen (none given): 258.
+            StringBuilder sbRequest = CreateRequestMessageHeader(strExchStatisticsCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            AppendField(sbRequest, 200, objExchStatisticsRequest.Exchange);
+            AppendField(sbRequest, 230, objExchStatisticsRequest.OperationType);
+            return CloseRequest(sbRequest, "ExchStatistics");
         }
 
         public virtual string CreateKeepAliveRequest()
         {
-            throw new NotSupportedException("CreateKeepAliveRequest");
+            // Code chosen (none given): 259; like the login (255), the header alone.
+            string strRequest = CalculateMessageLength(CreateRequestMessageHeader(strKeepAliveCode));
+            return strRequest;
         }
     }
 

@@ -78,12 +78,13 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// No function code is given for index details, which come over the WCF call
-        /// (Reports.GetIndexDetails).
+        /// The text channel's index details request (OCParser): the token and template, no field of
+        /// its own.
         /// </summary>
         public byte[] CreateIndexDetailsRequest(IndexDetailRequest objIndexDetailRequest)
         {
-            throw new NotSupportedException("CreateIndexDetailsRequest");
+            // Code chosen (none given), as the text channel's: 1003, after the index info's 1002.
+            return CreateMessage(1003, "4=" + User.OCToken + "|5015=" + User.SITemplateId);
         }
 
         /// <summary>
