@@ -110,6 +110,49 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
+        public void OrderEntryRequestSentAsTheScreenSendsItReachesTheListenerAsTheParserBuiltIt()
+        {
+            TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
+            objListener.Start();
+            int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
+            User.OCToken = "TK1";
+            User.SITemplateId = "7";
+            OrderEntryRequest objRequest = new OrderEntryRequest
+            {
+                OrderSide = "BUY", Exchange = "NSE", Instrument = "EQUITIES", Symbol = "ACME", Series = "EQ",
+                OrderType = "RL", Quantity = 100, Price = 101.25, Validity = "DAY", ProductType = "DELIVERY",
+                MarketSegID = 1, MapMktSegID = 1, TokenNo = "2885", MarketLot = "1", PriceTick = "5",
+                ModifyFlag = true, ExchangeOrderNo = "X77", ClientOrderNumber = 3
+            };
+
+            OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
+            objComm.Initilize("127.0.0.1", intPort, "1");
+            using (Socket objServer = objListener.AcceptSocket())
+            {
+                string strLogin = objComm.Parser.CreateLoginRequest();
+                Assert.Equal(strLogin, ReadText(objServer, Encoding.UTF8.GetByteCount(strLogin)));
+
+                RequestStore.RegisterComm(objComm);
+                try
+                {
+                    Messenger.Default.Send<OrderEntryRequest>(objRequest);
+
+                    string strOrder = objComm.Parser.CreateOrderEntryRequest(objRequest);
+                    // A modify goes as request type 2 on the order code, with the scrip's tags.
+                    Assert.StartsWith("64=122|4=TK1|RequestType=2|200=NSE|1=1|MapMktSegID=1|7=2885|30=EQUITIES|31=ACME|32=EQ|", strOrder);
+                    Assert.Contains("|OrderSide=BUY|OrderType=RL|Quantity=100|Price=101.25|", strOrder);
+                    Assert.EndsWith("|ExchangeOrderNo=X77|GatewayOrderNo=|OrderTime=|ParticipantID=|ClientOrderNumber=3|OrigQty=0|SPOSType=|POSType=|COL=|5015=7", strOrder);
+                    Assert.Equal(strOrder, ReadText(objServer, Encoding.UTF8.GetByteCount(strOrder)));
+                }
+                finally
+                {
+                    RequestStore.UnregisterComm();
+                    objListener.Stop();
+                }
+            }
+        }
+
+        [Fact]
         public void DepthIsAskedForByTheFirstSubscriberAndStoppedByTheLast()
         {
             Scrip objScrip = new Scrip();
