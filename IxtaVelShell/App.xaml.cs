@@ -51,17 +51,19 @@ namespace IxtaVel.Shell
 
         /// <summary>
         /// The streaming connection: SBSBinaryComm.Initilize from the StreamingHost and
-        /// StreamingPort settings, and the Messenger requests of the screens joined to its
+        /// StreamingPort settings (OCComm, the text channel, when User.IsSBSBinaryMode is off), and the Messenger requests of the screens joined to its
         /// Handle*Request methods; the subscriptions held before the channel came up are sent once
         /// it is. DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
         /// </summary>
         private static void StartStreaming()
         {
             GalaSoft.MvvmLight.Threading.DispatcherHelper.Initialize();
-            SBSBinaryComm objComm = new SBSBinaryComm();
+            string strHost = ConfigurationManager.AppSettings["StreamingHost"];
+            int intPort = Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]);
+            SocketComm objComm = User.IsSBSBinaryMode ? new SBSBinaryComm() : (SocketComm)new OCComm(strHost, intPort, "OC");
             objComm.evtChannelConnected += strChannelId => RequestStore.SubscribeRequests();
             RequestStore.RegisterComm(objComm);
-            objComm.Initilize(ConfigurationManager.AppSettings["StreamingHost"], Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]), "SBS");
+            objComm.Initilize(strHost, intPort, User.IsSBSBinaryMode ? "SBS" : "OC");
         }
 
         /// <summary>

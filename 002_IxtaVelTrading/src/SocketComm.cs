@@ -35,6 +35,15 @@ namespace IxtaVel.Trading
         private readonly object objSendLock = new object();
         private const int intReceiveBufferSize = 8192;
 
+        /// <summary>
+        /// Requests that a channel's own parser doesn't build (orders, tickers, statistics) go out
+        /// as the text parser builds them.
+        /// </summary>
+        protected SocketComm()
+        {
+            objOCParser = new WCFParser();
+        }
+
         public virtual void Initilize(string strHostName, int intPort, string strChannelId)
         {
             strSocketHostAddress = strHostName;
