@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+
+namespace IxtaVel.Common
+{
+    /// <summary>
+    /// Loads add-on packages (.xap): each is a zip whose AppManifest.xaml lists its assemblies as
+    /// AssemblyPart Source entries. Names resolve against the application's folder. The assemblies
+    /// of all packages, in manifest order, arrive through LoadXapCompleted on the caller's thread.
+    /// </summary>
+    public class LoadXap
+    {
+        public event EventHandler<LoadXapCompletedEventArgs> LoadXapCompleted;
+
+        public void LoadXapAsync(List<string> lstXapNames, object userState)
+        {
+            BackgroundWorker bgw = new BackgroundWorker();
+            bgw.DoWork += (s, e) => e.Result = lstXapNames.SelectMany(name => ReadPackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name))).ToList();
+            bgw.RunWorkerCompleted += (s, e) =>
+            {
+                if (LoadXapCompleted != null)
+                    LoadXapCompleted(this, new LoadXapCompletedEventArgs(e.Error == null ? (List<Assembly>)e.Result : new List<Assembly>(), e.Error, userState));
+            };
+            bgw.RunWorkerAsync();
+        }
+
+        private static IEnumerable<Assembly> ReadPackage(string strPath)
+        {
+            using (ZipArchive xap = ZipFile.OpenRead(strPath))
+            {
+                XDocument manifest = XDocument.Load(xap.GetEntry("AppManifest.xaml").Open());
+                List<Assembly> lstAssemblies = new List<Assembly>();
+                foreach (XElement part in manifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
+                {
+                    using (Stream stream = xap.GetEntry((string)part.Attribute("Source")).Open())
+                    using (MemoryStream bytes = new MemoryStream())
+                    {
+                        stream.CopyTo(bytes);
+                        lstAssemblies.Add(Assembly.Load(bytes.ToArray()));
+                    }
+                }
+                return lstAssemblies;
+            }
+        }
+    }
+
+    public class LoadXapCompletedEventArgs : AsyncCompletedEventArgs
+    {
+        public LoadXapCompletedEventArgs(List<Assembly> lstAssemblies, Exception error, object userState)
+            : base(error, false, userState)
+        {
+            Assemblies = lstAssemblies;
+        }
+
+        public List<Assembly> Assemblies { get; private set; }
+    }
+}
