@@ -1,2 +1,0 @@
-// Namespace that SecurityInfo names in a using directive and takes nothing from.
-namespace IxtaVel.Concurrency { }
