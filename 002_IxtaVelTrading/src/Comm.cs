@@ -481,5 +481,11 @@ namespace IxtaVel.Trading
                 throw;
             }
         }
+
+        // added for leftovers
+        public virtual void HandlePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)
+        {
+            SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));
+        }
     }
 }

@@ -269,6 +269,23 @@ namespace IxtaVel.Trading
             string strRequest = CalculateMessageLength(CreateRequestMessageHeader(strKeepAliveCode));
             return strRequest;
         }
+
+        // added for leftovers
+        public virtual string CreatePositionConversionRequest(PositionConversionRequest o)
+        {
+            // Code chosen (none given): 260, the next after the keep-alive's; net position fields by their ids (1, 7, 31, 32, 368).
+            StringBuilder sbRequest = CreateRequestMessageHeader("260");
+            AppendField(sbRequest, 4, User.OCToken);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, o.MktSegID);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, o.Token);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, o.Symbol);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, o.Series);
+            AppendField(sbRequest, "BuySell", o.BuySell);
+            AppendField(sbRequest, "Quantity", o.Quantity);
+            AppendField(sbRequest, 368, o.ProductType);
+            AppendField(sbRequest, "SourceProductType", o.SourceProductType);
+            return CloseRequest(sbRequest, "PositionConversion");
+        }
     }
 
     /// <summary>
