@@ -1,5 +1,3 @@
-// #define TRADING_MANAGERS
-// Uncomment the line above once TradingMenuManager.cs and TradingServiceManager.cs are in TradingXAP's build.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,10 +41,8 @@ namespace IxtaVel.Shell
 
         private static void RegisterTradingModule()
         {
-#if TRADING_MANAGERS
             MenuManager.MenuHandlers[TradingModuleId] = TradingMenuManager.InvokeMenu;
             ServiceManager.OperationHandlers[TradingModuleId] = TradingServiceManager.InvokeOperation;
-#endif
         }
 
         /// <summary>
