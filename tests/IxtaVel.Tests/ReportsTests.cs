@@ -11,9 +11,9 @@ namespace IxtaVel.Tests
         [Fact]
         public void OrderBookRequestCarriesEveryFilterInOrder()
         {
-            string strRequest = new Reports().CreateOrderBookRequest("UC1", "2", "4711", "GW9", "ACC", "EX7", "10.0.0.5", "RL", "T1", 1);
+            string strRequest = new Reports().CreateOrderBookRequest("UC1", "2", "4711", "GW9", "ACC", "EX7", "127.0.0.1", "RL", "T1", 1);
 
-            Assert.Equal("397=UC1|1=2|7=4711|9=GW9|31=ACC|10=EX7|5016=10.0.0.5|40=RL|5015=T1|5033=1", strRequest);
+            Assert.Equal("397=UC1|1=2|7=4711|9=GW9|31=ACC|10=EX7|5016=127.0.0.1|40=RL|5015=T1|5033=1", strRequest);
         }
 
         [Fact]
