@@ -796,8 +796,6 @@ namespace IxtaVel.Trading
                 this.intDecimalLocator = 100;
             if (SelectedScripClosePrice.Length > 0)
                 ScripClosePrice = Convert.ToDecimal(SelectedScripClosePrice);
-            // MapMktSegId was never assigned on the new ScripKey. Protection below therefore
-            // depends on that key's default rather than on segId.
             this.intMapMktSegID = scrip.ScripDet.MapMktSegId;
             this.intMarketSegID = scrip.ScripDet.MktSegId;
             // Lot and tick come from the parameters here, not from the Scrip.
