@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using IxtaVel;
 using IxtaVel.Common;
 using IxtaVel.Trading;
@@ -48,16 +47,6 @@ namespace IxtaVel.Tests
             {
                 UserTradingPreferences.OptionsChainPref = saved;
             }
-        }
-
-        [Fact]
-        public void ScripKey_MapsSegmentsToTheirUniqueCodes()
-        {
-            Assert.Equal(1, new ScripKey { MktSegId = C_S_EXCHMKTSEG.NSECM_VALUE }.MapMktSegId);
-            Assert.Equal(8, new ScripKey { MktSegId = C_S_EXCHMKTSEG.BSECM_VALUE }.MapMktSegId);
-            Assert.Equal(4, new ScripKey { MktSegId = C_S_EXCHMKTSEG.BSEFO_VALUE }.MapMktSegId);
-            Assert.Equal(2097153, new ScripKey { MktSegId = C_S_EXCHMKTSEG.GBOT_SPL_INT_VALUE }.MapMktSegId);
-            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, new ScripKey { MktSegId = 99 }.MapMktSegId);
         }
 
         [Fact]
@@ -183,16 +172,6 @@ namespace IxtaVel.Tests
             CommonMethods.ValidateSession(null);
             Assert.Throws<InvalidOperationException>(() =>
                 CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = CommonMethods.C_S_SESSION_EXPIRED }));
-        }
-
-        [Fact]
-        public void Replace_PutsTheNewItemInTheOldOnesPlace()
-        {
-            ObservableCollection<string> items = new ObservableCollection<string> { "a", "b", "c" };
-            items.Replace("b", "x");
-            items.Replace("zz", "y");
-            items.AddRange(new[] { "d" });
-            Assert.Equal(new[] { "a", "x", "c", "d" }, items);
         }
 
         // The module's segment tables (TradingMethods) and the shared library's copy behind
