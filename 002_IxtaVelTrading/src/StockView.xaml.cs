@@ -10,8 +10,6 @@ namespace IxtaVel.Trading
     /// </summary>
     public partial class StockView : FTUserControl
     {
-        public int StockType { get; set; }
-
         private Reports reports = null;
 
         public StockView(int iStockType)
@@ -19,7 +17,6 @@ namespace IxtaVel.Trading
             try
             {
                 InitializeComponent();
-                StockType = iStockType;
                 reports = new Reports();
                 reports.GetStockViewCompleted += new EventHandler<ReportEventArgs>(reports_GetStockViewCompleted);
                 GetStockView();
