@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows;
 using IxtaVel.Common;
 using IxtaVel.Trading.TradingWCF;
@@ -112,11 +111,7 @@ namespace IxtaVel.Trading
 
         internal static string UserRequest()
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append((int)CommonConstants.QTInputs.UserID + "=" + User.UserId + "|");
-            sb.Append((int)CommonConstants.QTInputs.UserCode + "=" + User.UserCode + "|");
-            sb.Append((int)CommonConstants.QTInputs.SItemplateID + "=" + User.SITemplateId + "|");
-            return sb.ToString();
+            return MarketWatch.UserRequest().ToString();
         }
     }
 }

@@ -81,7 +81,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                StringBuilder sb = UserRequest();
+                StringBuilder sb = MarketWatch.UserRequest();
                 sb.Append(CreateIndexRecords(IndexList));
                 TradingWCFClient objClient = new TradingWCFClient();
                 objClient.SaveMoreAndGlobalIndexInfoDetailsCompleted += new EventHandler<SaveMoreAndGlobalIndexInfoDetailsCompletedEventArgs>(objClient_SaveMoreAndGlobalIndexInfoDetailsCompleted);
@@ -106,7 +106,7 @@ namespace IxtaVel.Trading
             {
                 TradingWCFClient objClient = new TradingWCFClient();
                 objClient.RetrieveIndexInfoDetailsCompleted += new EventHandler<RetrieveIndexInfoDetailsCompletedEventArgs>(objClient_RetrieveIndexInfoDetailsCompleted);
-                objClient.RetrieveIndexInfoDetailsAsync(UserRequest().ToString(), User.OCToken, User.OCTransactionId);
+                objClient.RetrieveIndexInfoDetailsAsync(MarketWatch.UserRequest().ToString(), User.OCToken, User.OCTransactionId);
             }
             catch (Exception ex)
             {
@@ -184,15 +184,6 @@ namespace IxtaVel.Trading
         private static bool IsSame(Scrip a, Scrip b)
         {
             return a != null && b != null && a.ScripDet.Token == b.ScripDet.Token && a.ScripDet.MktSegId == b.ScripDet.MktSegId;
-        }
-
-        private static StringBuilder UserRequest()
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append((int)CommonConstants.QTInputs.UserID + "=" + User.UserId + "|");
-            sb.Append((int)CommonConstants.QTInputs.UserCode + "=" + User.UserCode + "|");
-            sb.Append((int)CommonConstants.QTInputs.SItemplateID + "=" + User.SITemplateId + "|");
-            return sb;
         }
     }
 

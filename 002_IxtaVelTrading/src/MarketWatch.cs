@@ -475,7 +475,7 @@ namespace IxtaVel.Trading
 
         #endregion
 
-        private static StringBuilder UserRequest()
+        internal static StringBuilder UserRequest()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append((int)CommonConstants.QTInputs.UserID + "=" + User.UserId + "|");

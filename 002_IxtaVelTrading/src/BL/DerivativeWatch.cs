@@ -54,10 +54,7 @@ namespace IxtaVel.Trading.BL
                 }
                 else
                     SelectedScrip = new Scrip { ScripDet = new ScripKey { MktSegId = MarketSegID }, Symbol = strSymbol, InstrumentName = strInstrument };
-                StringBuilder sb = new StringBuilder();
-                sb.Append((int)CommonConstants.QTInputs.UserID + "=" + User.UserId + "|");
-                sb.Append((int)CommonConstants.QTInputs.UserCode + "=" + User.UserCode + "|");
-                sb.Append((int)CommonConstants.QTInputs.SItemplateID + "=" + User.SITemplateId + "|");
+                StringBuilder sb = UserRequest();
                 sb.Append((int)CommonConstants.QTInputs.Symbol + "=" + strSymbol + "|");
                 sb.Append((int)CommonConstants.QTInputs.Instrument + "=" + strInstrument + "|");
                 sb.Append((int)CommonConstants.QTInputs.MarketSegmentId + "=" + iMktSegId);
