@@ -468,7 +468,7 @@ namespace IxtaVel.Trading
         /// Builds the order request from the row's plain field names. Any field that fails to read
         /// is logged, and the partly filled request is still returned.
         /// </summary>
-        private OrderEntryRequest CreateOrderEntryRequestObject(GridDataRow clickedRow)
+        internal static OrderEntryRequest CreateOrderEntryRequestObject(GridDataRow clickedRow)
         {
             OrderEntryRequest orderRequest = new OrderEntryRequest();
             try

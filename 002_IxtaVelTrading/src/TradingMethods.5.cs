@@ -280,34 +280,10 @@ namespace IxtaVel.Trading
         /// </summary>
         public static OrderEntryRequest CreateOrderEntryRequest(GridDataRow clickedRow, bool bModifyFlag, bool bCancelFlag, int intPageSource)
         {
-            OrderEntryRequest orderRequest = new OrderEntryRequest();
-            try
-            {
-                orderRequest.ModifyFlag = bModifyFlag;
-                orderRequest.CancelFlag = bCancelFlag;
-                orderRequest.PageSource = intPageSource.ToString();
-                orderRequest.Symbol = clickedRow["Symbol"].ToString();
-                orderRequest.Series = clickedRow["Series"].ToString();
-                orderRequest.ExpiryDate = clickedRow["ExpDate"].ToString();
-                double dStrPrice = 0;
-                double.TryParse(clickedRow["StrPrice"].ToString(), out dStrPrice);
-                orderRequest.StrikePrice = dStrPrice > 0 ? dStrPrice.ToString() : "";
-                orderRequest.OptionType = clickedRow["OptType"].ToString();
-                orderRequest.OrderType = clickedRow["Instru"].ToString();
-                orderRequest.ProductType = GetProductTypeValue(clickedRow["ProductType"].ToString());
-                orderRequest.DecimalLocator = Convert.ToInt32(clickedRow["nDecimalLocator"]);
-                orderRequest.Quantity = Convert.ToDouble(clickedRow["NetQty"]);
-                orderRequest.Instrument = clickedRow["Instru"].ToString();
-                orderRequest.MapMktSegID = Convert.ToInt32(clickedRow["SegmentId"]);
-                orderRequest.MarketSegID = GetMarketSegmentID(orderRequest.MapMktSegID);
-                orderRequest.MarketLot = clickedRow["RegularLot"].ToString();
-                orderRequest.TokenNo = clickedRow["Token"].ToString();
-                orderRequest.PriceTick = clickedRow["PriceTick"].ToString();
-            }
-            catch (Exception ex)
-            {
-                LogManager.WriteErrorLog("TradingMethods.cs", "CreateOrderEntryRequest", ex);
-            }
+            OrderEntryRequest orderRequest = NetPosition.CreateOrderEntryRequestObject(clickedRow);
+            orderRequest.ModifyFlag = bModifyFlag;
+            orderRequest.CancelFlag = bCancelFlag;
+            orderRequest.PageSource = intPageSource.ToString();
             return orderRequest;
         }
 
