@@ -184,11 +184,4 @@ namespace TradingXAP.ScripWCFService
     {
         public string InstrumentName { get; set; }
     }
-
-    /// <summary>The segment and token of a scrip, as text.</summary>
-    public class ScripBasicDetails
-    {
-        public string MktSegId { get; set; }
-        public string Token { get; set; }
-    }
 }
