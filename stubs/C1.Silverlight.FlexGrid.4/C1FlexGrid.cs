@@ -359,14 +359,14 @@ namespace C1.Silverlight.FlexGrid
         }
 
         // added for views
-        // The cells the scrolled view shows: the first and last data rows (Row..Row2) and shown
-        // columns (Column..Column2) that lie at least partly inside the viewport; -1 when none.
+        // The cells the scrolled view shows: the first and last data rows (Row..Row2) and the first
+        // shown column (Column) that lie at least partly inside the viewport; -1 when none.
         public CellRange ViewRange
         {
             get
             {
                 List<Column> visible = _columns.Where(c => c.Visible).ToList();
-                int row = -1, row2 = -1, column = -1, column2 = -1;
+                int row = -1, row2 = -1, column = -1;
                 double y = 0;
                 for (int r = 0; r < _cells.RowDefinitions.Count; r++)
                 {
@@ -383,15 +383,11 @@ namespace C1.Silverlight.FlexGrid
                 for (int c = 0; c < _cells.ColumnDefinitions.Count && c < visible.Count; c++)
                 {
                     double width = _cells.ColumnDefinitions[c].ActualWidth;
-                    if (x + width > _scroll.HorizontalOffset && x < _scroll.HorizontalOffset + _scroll.ViewportWidth)
-                    {
-                        if (column < 0)
-                            column = _columns.IndexOf(visible[c]);
-                        column2 = _columns.IndexOf(visible[c]);
-                    }
+                    if (column < 0 && x + width > _scroll.HorizontalOffset && x < _scroll.HorizontalOffset + _scroll.ViewportWidth)
+                        column = _columns.IndexOf(visible[c]);
                     x += width;
                 }
-                return new CellRange(row, column) { Row2 = row2, Column2 = column2 };
+                return new CellRange(row, column) { Row2 = row2 };
             }
         }
     }
@@ -444,6 +440,5 @@ namespace C1.Silverlight.FlexGrid
 
         // added for views
         public int Row2 { get; internal set; }
-        public int Column2 { get; internal set; }
     }
 }
