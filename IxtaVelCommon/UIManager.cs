@@ -17,7 +17,7 @@ namespace IxtaVel.Common
         public static List<UIEntity> UIEntityList = new List<UIEntity>();
 
         /// <summary>Menus whose screen is an order entry.</summary>
-        private static readonly string[] OEMenuIds = { "1001", "1002" };
+        private static readonly string[] OEMenuIds = { OrderManager.C_S_OE_SPOT_MENUID, OrderManager.C_S_OE_DERIVATIVES_MENUID };
 
         /// <summary>
         /// The panel registered under the id, or the main panel.
