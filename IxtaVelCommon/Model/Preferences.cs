@@ -78,16 +78,7 @@ namespace IxtaVel.Common
                 (svc, ar) => svc.EndSaveUserOrderPreferences(ar),
                 response =>
                 {
-                    bool bSuccess = false;
-                    try
-                    {
-                        CommonMethods.ValidateSession(response);
-                        bSuccess = response != null && response.ResponseStatus;
-                    }
-                    catch (Exception ex)
-                    {
-                        LogManager.WriteErrorLog("OrderPreferences.cs", "SaveOrderPreferences", ex);
-                    }
+                    bool bSuccess = PreferenceSave.Succeeded(response, "OrderPreferences.cs", "SaveOrderPreferences");
                     if (evtSaveUserOrderPreferences != null)
                         evtSaveUserOrderPreferences(bSuccess);
                 });
@@ -134,6 +125,24 @@ namespace IxtaVel.Common
                     if (evtRestoreOrderPreference != null)
                         evtRestoreOrderPreference();
                 });
+        }
+    }
+
+    static class PreferenceSave
+    {
+        /// <summary>Whether the service took the save; an ended session or a failed check is logged and counts as not taken.</summary>
+        internal static bool Succeeded(ServiceResponse response, string strFile, string strMethod)
+        {
+            try
+            {
+                CommonMethods.ValidateSession(response);
+                return response != null && response.ResponseStatus;
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog(strFile, strMethod, ex);
+                return false;
+            }
         }
     }
 
@@ -257,16 +266,7 @@ namespace IxtaVel.Common
                 (svc, ar) => svc.EndSaveUserPivotPointPreferences(ar),
                 response =>
                 {
-                    bool bSuccess = false;
-                    try
-                    {
-                        CommonMethods.ValidateSession(response);
-                        bSuccess = response != null && response.ResponseStatus;
-                    }
-                    catch (Exception ex)
-                    {
-                        LogManager.WriteErrorLog("PivotPointPreferences.cs", "SavePivotPointPreferences", ex);
-                    }
+                    bool bSuccess = PreferenceSave.Succeeded(response, "PivotPointPreferences.cs", "SavePivotPointPreferences");
                     if (evtSaveUserPPPreferences != null)
                         evtSaveUserPPPreferences(bSuccess);
                 });
