@@ -158,7 +158,8 @@ namespace IxtaVel.Common
 
         /// <summary>
         /// A scrip of type tScrip filled from the row by property name. The key (ScripDet) is set
-        /// first, since the module's scrip reads its segment while the other fields are set.
+        /// first, since the module's scrip reads its segment while the other fields are set, and
+        /// the decimal locator before the strike, which some segments scale by it.
         /// </summary>
         public static object ToScrip(Type tScrip, string[] arrRow, int iMktSegId)
         {
@@ -172,11 +173,11 @@ namespace IxtaVel.Common
             SetField(objScrip, "Series", Field(arrRow, Series));
             SetField(objScrip, "InstrumentName", Field(arrRow, Instrument));
             SetField(objScrip, "ExpiryDate", ExpiryText(Field(arrRow, Expiry)));
+            SetField(objScrip, "DecimalLocator", DecimalLocatorOf(arrRow));
             SetField(objScrip, "StrikePrice", Field(arrRow, StrikePrice));
             SetField(objScrip, "OptionType", Field(arrRow, OptionType));
             SetField(objScrip, "MarketLot", Field(arrRow, MarketLot));
             SetField(objScrip, "PriceTick", Field(arrRow, PriceTick));
-            SetField(objScrip, "DecimalLocator", DecimalLocatorOf(arrRow));
             SetField(objScrip, "ISIN", Field(arrRow, ISIN));
             SetField(objScrip, "SPOS", Field(arrRow, SPOS));
             SetField(objScrip, "ExchangeName", ScripManager.GetExchangeName(iMktSegId));
