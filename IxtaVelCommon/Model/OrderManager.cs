@@ -25,7 +25,7 @@ namespace IxtaVel.Common
         static readonly string[] arrPopulatedFields =
         {
             "Exchange", "Instrument", "Symbol", "Series", "ExpiryDate", "StrikePrice", "OptionType", "OrderSide", "ProductType",
-            "OrderType", "Validity", "Quantity", "DiscQty", "Price", "TriggerPrice", "IsHoldingPortfolio", "OldOrderType", "OldValidity"
+            "OrderType", "Validity", "Quantity", "DiscQty", "Price", "TriggerPrice", "IsHoldingPortfolio", "OldOrderType", "OldValidity", "ModifyFlag"
         };
 
         /// <summary>The order entry menu of a request: derivatives and spreads on 1002, the rest on 1001.</summary>
