@@ -38,6 +38,9 @@ namespace IxtaVel.Trading
         public string AlertNumber { get; set; }
         public string PredefinedId { get; set; }
 
+        /// <summary>The alert is shown in a message box ("MessageBox" checked in the alert modes; nMessageBox).</summary>
+        public bool MessageBoxMode { get; set; } = true;
+
         /// <summary>The value Param1 is compared with, as sent (fVal1).</summary>
         public double AlertValue { get; set; }
 
@@ -211,7 +214,7 @@ namespace IxtaVel.Trading
                 StringBuilder sb = new StringBuilder();
                 sb.Append(MessageFlags.UserCode + "=" + User.UserCode + "|");
                 sb.Append("nAlertNumber=" + AlertNumber + "|");
-                sb.Append("nMarketSegmentId=" + ScripData.MktSegId + "|");
+                sb.Append("nMarketSegmentId=" + ScripData.MapMktSegId + "|");
                 sb.Append("nToken=" + ScripData.Token + "|");
                 sb.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
                 TradingWCFClient objClient = new TradingWCFClient();
@@ -230,7 +233,7 @@ namespace IxtaVel.Trading
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(MessageFlags.UserCode + "=" + User.UserCode + "|");
-            sb.Append("nMarketSegmentId=" + ScripData.MktSegId + "|");
+            sb.Append("nMarketSegmentId=" + ScripData.MapMktSegId + "|");
             sb.Append("nToken=" + ScripData.Token + "|");
             sb.Append("pSymbol=" + Symbol + "|");
             sb.Append("pInstrumentName=" + InstName + "|");
@@ -241,7 +244,7 @@ namespace IxtaVel.Trading
             sb.Append("bParam2=" + Param2 + "|");
             sb.Append("fVal1=" + AlertValue.ToString(CultureInfo.InvariantCulture) + "|");
             sb.Append("nGTC=" + (GTC ? "1" : "0") + "|");
-            sb.Append("nMessageBox=1|");
+            sb.Append("nMessageBox=" + (MessageBoxMode ? "1" : "0") + "|");
             sb.Append("pRemarks=" + Remark + "|");
             sb.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
             return sb.ToString();

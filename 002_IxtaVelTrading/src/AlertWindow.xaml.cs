@@ -31,6 +31,7 @@ namespace IxtaVel.Trading
             alertData.InsertAlertCompleted += new EventHandler<AlertEventArgs>(alertData_InsertAlertCompleted);
             alertData.FetchBhavCopyDataCompleted += new EventHandler<AlertEventArgs>(GetBhavCopyData);
             vsAlertErrors.Target = AlertLayout;
+            chklstModes.SelectedItems.Add("MessageBox");
 
             if (objScrip != null)
             {
@@ -154,6 +155,7 @@ namespace IxtaVel.Trading
             alertData.FetchBhavCopyDataCompleted += new EventHandler<AlertEventArgs>(GetBhavCopyData);
             alertData.AlertModificationCompleted += new EventHandler<AlertEventArgs>(alertData_AlertModificationCompleted);
             vsAlertErrors.Target = AlertLayout;
+            if (alertData.MessageBoxMode) chklstModes.SelectedItems.Add("MessageBox");
             btnAddAlert.Content = "Update";
             Header = "Edit Alert";
         }
@@ -179,6 +181,7 @@ namespace IxtaVel.Trading
                 else { alertData.Decimals = scripManager.DecimalLocator; }
                 alertData.InstName = scripManager.Instrument;
             }
+            alertData.MessageBoxMode = chklstModes.SelectedItems.Contains("MessageBox");
             // Validation runs in two stages: these primary checks first, then secondary checks
             // once the bhav copy data has arrived.
             alertData.CheckPrimaryValidations(updateAlert);

@@ -164,22 +164,22 @@ namespace IxtaVel.Tests
         }
 
         // A typed value passes the secondary check and goes into the request as fVal1, with the
-        // choices and the scrip.
+        // choices, the chosen alert modes and the scrip under its mapped segment (BSE cash 3 -> 8).
         [Fact]
         public void AlertRequestCarriesTheTypedValue()
         {
             AlertData alert = new AlertData
             {
-                ScripData = new ScripKey { MktSegId = 1, Token = "22" },
-                Param1 = "LTP", Operator = "<=", Param2 = AlertData.USE_VALUE, UseValue = 250.5, GTC = true
+                ScripData = new ScripKey { MktSegId = 3, Token = "22" },
+                Param1 = "LTP", Operator = "<=", Param2 = AlertData.USE_VALUE, UseValue = 250.5, GTC = true, MessageBoxMode = false
             };
 
             alert.CheckSecondaryValidations();
             string strRequest = alert.CreateAlertRequest();
 
             Assert.False(alert.HasErrors);
-            Assert.Contains("nMarketSegmentId=1|nToken=22|", strRequest);
-            Assert.Contains("bParam1=LTP|bOperator=<=|bParam2=Use Value|fVal1=250.5|nGTC=1|", strRequest);
+            Assert.Contains("nMarketSegmentId=8|nToken=22|", strRequest);
+            Assert.Contains("bParam1=LTP|bOperator=<=|bParam2=Use Value|fVal1=250.5|nGTC=1|nMessageBox=0|", strRequest);
         }
 
         // Comparing with a previous-day price needs the bhav copy to hold it.
