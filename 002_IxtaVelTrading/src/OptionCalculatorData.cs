@@ -42,6 +42,8 @@ namespace IxtaVel.Trading
                     dStrikePrice = Convert.ToDouble(objScrip.StrikePrice);
                 if (!string.IsNullOrEmpty(objScrip.OptionType))
                     IsCall = objScrip.OptionType.StartsWith("C");
+                if (IsPut && UserTradingPreferences.OptionsChainPref != null)
+                    dVolatility = UserTradingPreferences.OptionsChainPref.PutVolatility;
                 if (!string.IsNullOrEmpty(objScrip.ExpiryDate))
                     dDaysToExpiry = Math.Max(0, (DateTime.Parse(objScrip.ExpiryDate) - DateTime.Today).Days);
             }

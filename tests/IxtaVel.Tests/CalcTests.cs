@@ -94,8 +94,9 @@ namespace IxtaVel.Tests
             Assert.Equal(0.7257, data.Delta, 4);
         }
 
-        // The option value screen takes strike, side and days from the option scrip: a put of
-        // strike 100 a year out gives the put's price and delta.
+        // The option value screen takes strike, side and days from the option scrip and, for a
+        // put, the put volatility of the preferences: a put of strike 100 a year out gives the
+        // put's price and delta.
         [Fact]
         public void OptionValueTakesThePutSideFromTheScrip()
         {
@@ -104,11 +105,13 @@ namespace IxtaVel.Tests
                 StrikePrice = "100", OptionType = "PE",
                 ExpiryDate = DateTime.Today.AddDays(365).ToString("d", CultureInfo.CurrentCulture)
             };
-            OptionCalculatorData data = new OptionCalculatorData(objScrip)
-            {
-                UnderlyingPrice = 100, InterestRate = 10, Volatility = 20, Dividend = 0, IsBinomial = false
-            };
+            OptionsChainPreferences objSaved = UserTradingPreferences.OptionsChainPref;
+            UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences { CallVolatility = 35, PutVolatility = 20 };
+            OptionCalculatorData data;
+            try { data = new OptionCalculatorData(objScrip) { UnderlyingPrice = 100, InterestRate = 10, Dividend = 0, IsBinomial = false }; }
+            finally { UserTradingPreferences.OptionsChainPref = objSaved; }
             Assert.False(data.IsCall);
+            Assert.Equal(20, data.Volatility);
             Assert.Equal(365, data.DaysToExpiry);
 
             data.Calculate();
