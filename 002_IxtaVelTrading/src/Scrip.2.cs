@@ -22,23 +22,31 @@ namespace IxtaVel.Trading
         {
             if (objScrip == null)
                 return null;
-            return new IxtaVel.Common.Scrip
-            {
-                ScripDet = objScrip.ScripDet,
-                ExchangeName = objScrip.ExchangeName,
-                InstrumentName = objScrip.InstrumentName,
-                Symbol = objScrip.Symbol,
-                Series = objScrip.Series,
-                ExpiryDate = objScrip.ExpiryDate,
-                StrikePrice = objScrip.StrikePrice,
-                OptionType = objScrip.OptionType,
-                ISIN = objScrip.ISIN,
-                MarketLot = objScrip.MarketLot,
-                PriceTick = objScrip.PriceTick,
-                DecimalLocator = objScrip.DecimalLocator,
-                SPOS = objScrip.SPOS,
-                ContractCode = objScrip.ContractCode
-            };
+            return new ScripView(objScrip);
+        }
+
+        /// <summary>
+        /// The shared library's scrip over a module scrip: each read and write goes to the scrip it
+        /// was made from (menu 227 sets the decimal locator through it).
+        /// </summary>
+        class ScripView : IxtaVel.Common.Scrip
+        {
+            public readonly Scrip objSource;
+            public ScripView(Scrip objScrip) { objSource = objScrip; }
+            public override ScripKey ScripDet { get { return objSource.ScripDet; } set { objSource.ScripDet = value; } }
+            public override string ExchangeName { get { return objSource.ExchangeName; } }
+            public override string InstrumentName { get { return objSource.InstrumentName; } set { objSource.InstrumentName = value; } }
+            public override string Symbol { get { return objSource.Symbol; } set { objSource.Symbol = value; } }
+            public override string Series { get { return objSource.Series; } set { objSource.Series = value; } }
+            public override string ExpiryDate { get { return objSource.ExpiryDate; } set { objSource.ExpiryDate = value; } }
+            public override string StrikePrice { get { return objSource.StrikePrice; } set { objSource.StrikePrice = value; } }
+            public override string OptionType { get { return objSource.OptionType; } set { objSource.OptionType = value; } }
+            public override string ISIN { get { return objSource.ISIN; } set { objSource.ISIN = value; } }
+            public override string MarketLot { get { return objSource.MarketLot; } set { objSource.MarketLot = value; } }
+            public override string PriceTick { get { return objSource.PriceTick; } set { objSource.PriceTick = value; } }
+            public override string DecimalLocator { get { return objSource.DecimalLocator; } set { objSource.DecimalLocator = value; } }
+            public override string SPOS { get { return objSource.SPOS; } set { objSource.SPOS = value; } }
+            public override string ContractCode { get { return objSource.ContractCode; } set { objSource.ContractCode = value; } }
         }
 
         // added for watch
@@ -47,6 +55,8 @@ namespace IxtaVel.Trading
         {
             if (objScrip == null)
                 return null;
+            if (objScrip is ScripView)
+                return ((ScripView)objScrip).objSource;
             Scrip scrip = new Scrip();
             scrip.ScripDet = objScrip.ScripDet;
             scrip.Symbol = objScrip.Symbol;

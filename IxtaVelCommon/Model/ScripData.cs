@@ -15,25 +15,25 @@ namespace IxtaVel.Common
     {
         ScripKey objScripDet = new ScripKey();
 
-        public ScripKey ScripDet
+        public virtual ScripKey ScripDet
         {
             get { return objScripDet; }
             set { objScripDet = value; }
         }
 
-        public string ExchangeName { get; set; }
-        public string InstrumentName { get; set; }
-        public string Symbol { get; set; }
-        public string Series { get; set; }
-        public string ExpiryDate { get; set; }
-        public string StrikePrice { get; set; }
-        public string OptionType { get; set; }
-        public string ISIN { get; set; }
-        public string MarketLot { get; set; }
-        public string PriceTick { get; set; }
-        public string DecimalLocator { get; set; }
-        public string SPOS { get; set; }
-        public string ContractCode { get; set; }
+        public virtual string ExchangeName { get; set; }
+        public virtual string InstrumentName { get; set; }
+        public virtual string Symbol { get; set; }
+        public virtual string Series { get; set; }
+        public virtual string ExpiryDate { get; set; }
+        public virtual string StrikePrice { get; set; }
+        public virtual string OptionType { get; set; }
+        public virtual string ISIN { get; set; }
+        public virtual string MarketLot { get; set; }
+        public virtual string PriceTick { get; set; }
+        public virtual string DecimalLocator { get; set; }
+        public virtual string SPOS { get; set; }
+        public virtual string ContractCode { get; set; }
     }
 
     /// <summary>Brokerage of one order side: a percentage of the value plus a flat fee, never below a minimum.</summary>

@@ -1,9 +1,10 @@
 // Stand-in for Silverlight's Application.Host (Source, Content.ActualWidth/ActualHeight),
 // Application.RootVisual and Application.IsRunningOutOfBrowser, as extension members on WPF's
 // Application: the host is the main window, its root visual the window's content, and the
-// application always runs out of the browser.
+// application always runs out of the browser. Source is the package's address on its host web
+// site, the program's setting "Application.Host.Source".
 using System;
-using System.Reflection;
+using System.Configuration;
 using System.Windows.Interop;
 
 namespace System.Windows
@@ -25,22 +26,15 @@ namespace System.Windows.Interop
 {
     public sealed class SilverlightHost
     {
-        private readonly Application _app;
-
         internal SilverlightHost(Application app)
         {
-            _app = app;
             Content = new Content(app);
         }
 
         // Where the application was started from (Silverlight: the URI of the .xap).
         public Uri Source
         {
-            get
-            {
-                Assembly entry = Assembly.GetEntryAssembly() ?? _app.GetType().Assembly;
-                return new Uri(entry.Location);
-            }
+            get { return new Uri(ConfigurationManager.AppSettings["Application.Host.Source"]); }
         }
 
         public Content Content { get; private set; }

@@ -1,7 +1,9 @@
 // Stand-in for Silverlight's System.Windows.Browser.HtmlPage: the script bridge to the host web
-// page. The module runs out of the browser here, so there is no page and, as in Silverlight
-// without HTML access, Invoke throws.
+// page. The module runs out of the browser here, so there is no page to run the script function
+// in: Invoke does what the page's functions do with their first argument, the address of a page
+// (OpenHTMLCharts, InvokeWorldIndices), and opens it in the browser.
 using System;
+using System.Diagnostics;
 
 namespace System.Windows.Browser
 {
@@ -23,7 +25,8 @@ namespace System.Windows.Browser
 
         public object Invoke(string name, params object[] args)
         {
-            throw new InvalidOperationException("No host page: the script function '" + name + "' cannot be invoked out of the browser.");
+            Process.Start(new ProcessStartInfo(Convert.ToString(args[0])) { UseShellExecute = true });
+            return null;
         }
     }
 }
