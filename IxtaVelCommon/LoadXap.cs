@@ -12,7 +12,8 @@ namespace IxtaVel.Common
     /// <summary>
     /// Loads add-on packages (.xap): each is a zip whose AppManifest.xaml lists its assemblies as
     /// AssemblyPart Source entries. Names resolve against the application's folder. The assemblies
-    /// of all packages, in manifest order, arrive through LoadXapCompleted on the caller's thread.
+    /// of all packages, in manifest order, arrive through LoadXapCompleted on the caller's thread;
+    /// when a package can't be read the failure is logged and LoadXapCompleted is not raised.
     /// </summary>
     public class LoadXap
     {
@@ -24,8 +25,10 @@ namespace IxtaVel.Common
             bgw.DoWork += (s, e) => e.Result = lstXapNames.SelectMany(name => ReadPackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name))).ToList();
             bgw.RunWorkerCompleted += (s, e) =>
             {
-                if (LoadXapCompleted != null)
-                    LoadXapCompleted(this, new LoadXapCompletedEventArgs(e.Error == null ? (List<Assembly>)e.Result : new List<Assembly>(), e.Error, userState));
+                if (e.Error != null)
+                    LogManager.WriteErrorLog("LoadXap.cs", "LoadXapAsync", e.Error);
+                else if (LoadXapCompleted != null)
+                    LoadXapCompleted(this, new LoadXapCompletedEventArgs((List<Assembly>)e.Result, null, userState));
             };
             bgw.RunWorkerAsync();
         }
