@@ -470,6 +470,30 @@ namespace IxtaVel.Trading
             }
         }
 
+        public virtual void HandleMarketStatusRequest(MarketStatusRequest objMarketStatusRequest)
+        {
+            try
+            {
+                SendMessage(Parser.CreateMarketStatusRequest(objMarketStatusRequest));
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public virtual void HandleAuctionStatusRequest(AuctionStatusRequest objAuctionStatusRequest)
+        {
+            try
+            {
+                SendMessage(Parser.CreateAuctionStatusRequest(objAuctionStatusRequest));
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
         public virtual void HandleKeepAliveRequest(KeepAliveRequest objKeepAliveRequest)
         {
             try

@@ -39,6 +39,8 @@ namespace IxtaVel.Trading
         protected const string strMultiLegOECode = "257";
         protected const string strExchStatisticsCode = "258";
         protected const string strKeepAliveCode = "259";
+        protected const string strMarketStatusCode = "263";
+        protected const string strAuctionStatusCode = "264";
 
         private static void AppendField(StringBuilder sbRequest, object objTag, object objValue)
         {
@@ -261,6 +263,22 @@ namespace IxtaVel.Trading
             AppendField(sbRequest, 200, objExchStatisticsRequest.Exchange);
             AppendField(sbRequest, 230, objExchStatisticsRequest.OperationType);
             return CloseRequest(sbRequest, "ExchStatistics");
+        }
+
+        public virtual string CreateMarketStatusRequest(MarketStatusRequest objMarketStatusRequest)
+        {
+            // Code chosen (none given): 263, after the more indices' 262; the request has no field.
+            StringBuilder sbRequest = CreateRequestMessageHeader(strMarketStatusCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            return CloseRequest(sbRequest, "MarketStatus");
+        }
+
+        public virtual string CreateAuctionStatusRequest(AuctionStatusRequest objAuctionStatusRequest)
+        {
+            // Code chosen (none given): 264; the request has no field.
+            StringBuilder sbRequest = CreateRequestMessageHeader(strAuctionStatusCode);
+            AppendField(sbRequest, 4, User.OCToken);
+            return CloseRequest(sbRequest, "AuctionStatus");
         }
 
         public virtual string CreateKeepAliveRequest()

@@ -40,6 +40,8 @@ namespace IxtaVel.Trading
             Messenger.Default.Register<ExchnageStatisticsRequest>(objRecipient, objComm.HandleExchStatisticsRequest);
             Messenger.Default.Register<TradeTickerRequest>(objRecipient, objComm.HandleTradeTickerRequest);
             Messenger.Default.Register<KeepAliveRequest>(objRecipient, objComm.HandleKeepAliveRequest);
+            Messenger.Default.Register<MarketStatusRequest>(objRecipient, objComm.HandleMarketStatusRequest);
+            Messenger.Default.Register<AuctionStatusRequest>(objRecipient, objComm.HandleAuctionStatusRequest);
             Messenger.Default.Register<PositionConversionRequest>(objRecipient, objComm.HandlePositionConversionRequest); // added for leftovers
         }
 

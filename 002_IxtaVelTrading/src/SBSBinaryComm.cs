@@ -428,6 +428,32 @@ namespace IxtaVel.Trading
                         });
                         break;
 
+                    // The status screens rebuild their lists from the master store, so it is
+                    // filled and sent on the UI thread.
+                    case 31251:
+                        List<MktStatusResponse> lstMktStatus = TradingMethods.ReturnMktStatusList(objSBSParser.ProcessMktStatusResponse(byteData));
+                        DispatcherHelper.CheckBeginInvokeOnUI(delegate()
+                        {
+                            SendStatus(lstMktStatus);
+                        });
+                        break;
+
+                    case 31252:
+                        List<AuctionStatusResponse> lstAuctionStatus = objSBSParser.ProcessAuctionStatusResponse(byteData);
+                        DispatcherHelper.CheckBeginInvokeOnUI(delegate()
+                        {
+                            SendAuctionStatus(lstAuctionStatus);
+                        });
+                        break;
+
+                    case 31038:
+                        Messenger.Default.Send<TradeTickerResponse>(objSBSParser.ProcessTradeTickerResponse(byteData));
+                        break;
+
+                    case 31253:
+                        Messenger.Default.Send<ExchnageStatisticsResponse>(objSBSParser.ProcessExchStatisticsResponse(byteData));
+                        break;
+
 
                     default:
                         break;

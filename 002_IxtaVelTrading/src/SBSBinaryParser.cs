@@ -396,6 +396,93 @@ namespace IxtaVel.Trading
             return objResponse;
         }
 
+        /// <summary>
+        /// Market status (31251, code chosen, none given): Int16 count, then per segment Int16
+        /// segment, Int16 normal market state, Int16 AMO flag and Int16 extended market flag. Gives
+        /// each segment's label (TradingMethods.GetMSDesc) by segment id, as ReturnMktStatusList
+        /// reads it.
+        /// </summary>
+        public Dictionary<string, string> ProcessMktStatusResponse(byte[] byteData)
+        {
+            Dictionary<string, string> dictMktStatus = new Dictionary<string, string>();
+            int intCount = BitConverter.ToInt16(byteData, intHeaderSize);
+            for (int i = 0; i < intCount; i++)
+            {
+                int intOffset = intHeaderSize + 2 + i * 8;
+                int intSegmentId = BitConverter.ToInt16(byteData, intOffset);
+                dictMktStatus[intSegmentId.ToString()] = TradingMethods.GetMSDesc(BitConverter.ToInt16(byteData, intOffset + 2).ToString(),
+                    BitConverter.ToInt16(byteData, intOffset + 4).ToString(), BitConverter.ToInt16(byteData, intOffset + 6).ToString(), intSegmentId);
+            }
+            return dictMktStatus;
+        }
+
+        /// <summary>
+        /// Auction status (31252, code chosen): Int16 count, then per session Int16 segment, Int16
+        /// session type, Int16 session number and Int16 state, labelled as the market status is.
+        /// </summary>
+        public List<AuctionStatusResponse> ProcessAuctionStatusResponse(byte[] byteData)
+        {
+            List<AuctionStatusResponse> lstStatus = new List<AuctionStatusResponse>();
+            int intCount = BitConverter.ToInt16(byteData, intHeaderSize);
+            for (int i = 0; i < intCount; i++)
+            {
+                int intOffset = intHeaderSize + 2 + i * 8;
+                int intSegmentId = BitConverter.ToInt16(byteData, intOffset);
+                AuctionStatusResponse objStatus = new AuctionStatusResponse();
+                objStatus.MktSegID = intSegmentId.ToString();
+                objStatus.ExchName = TradingMethods.GetExchangeName(intSegmentId);
+                objStatus.SessionType = BitConverter.ToInt16(byteData, intOffset + 2).ToString();
+                objStatus.SessionNumber = BitConverter.ToInt16(byteData, intOffset + 4).ToString();
+                objStatus.Status = TradingMethods.GetMSDesc(BitConverter.ToInt16(byteData, intOffset + 6).ToString(), "0", "0", intSegmentId);
+                lstStatus.Add(objStatus);
+            }
+            return lstStatus;
+        }
+
+        /// <summary>
+        /// Trade ticker (31038, code chosen): scrip, then LTP, LTQ, BuyPrice, SellPrice, ATP,
+        /// Volume, the trade time in seconds after midnight, the side (1 buy, 2 sell) and the
+        /// decimal locator of the prices, then the symbol as UTF-8.
+        /// </summary>
+        public TradeTickerResponse ProcessTradeTickerResponse(byte[] byteData)
+        {
+            TradeTickerResponse objResponse = new TradeTickerResponse();
+            objResponse.Scrip = ReadScripKey(byteData, intHeaderSize);
+            objResponse.Exchange = TradingMethods.GetExchangeName(objResponse.Scrip.MktSegId);
+            int intDec = ReadValue(byteData, 8);
+            objResponse.DecimalLocator = intDec;
+            objResponse.LTP = ReadPrice(byteData, 0, intDec);
+            objResponse.LTQ = ReadValue(byteData, 1);
+            objResponse.BuyPrice = ReadPrice(byteData, 2, intDec);
+            objResponse.SellPrice = ReadPrice(byteData, 3, intDec);
+            objResponse.ATP = ReadPrice(byteData, 4, intDec);
+            objResponse.Volume = ReadValue(byteData, 5);
+            objResponse.LUT = TimeSpan.FromSeconds(ReadValue(byteData, 6)).ToString();
+            objResponse.BuySell = ReadValue(byteData, 7) == 1 ? "B" : "S";
+            int intSymbolOffset = intHeaderSize + 6 + 9 * 4;
+            objResponse.Symbol = Encoding.UTF8.GetString(byteData, intSymbolOffset, byteData.Length - intSymbolOffset);
+            return objResponse;
+        }
+
+        /// <summary>
+        /// Exchange statistics (31253, code chosen): Int16 segment, Int32 total trades, Int64
+        /// traded value, Int64 traded volume, then Int32 companies traded, advanced, declined and
+        /// unchanged. The exchange is named from the segment, as the request names it.
+        /// </summary>
+        public ExchnageStatisticsResponse ProcessExchStatisticsResponse(byte[] byteData)
+        {
+            ExchnageStatisticsResponse objResponse = new ExchnageStatisticsResponse();
+            objResponse.Exchange = TradingMethods.GetExchangeName(BitConverter.ToInt16(byteData, intHeaderSize));
+            objResponse.TotalTrades = BitConverter.ToInt32(byteData, intHeaderSize + 2).ToString();
+            objResponse.TradesValue = BitConverter.ToInt64(byteData, intHeaderSize + 6).ToString();
+            objResponse.TradesVolume = BitConverter.ToInt64(byteData, intHeaderSize + 14).ToString();
+            objResponse.CompaniesTraded = BitConverter.ToInt32(byteData, intHeaderSize + 22).ToString();
+            objResponse.Advance = BitConverter.ToInt32(byteData, intHeaderSize + 26).ToString();
+            objResponse.Declined = BitConverter.ToInt32(byteData, intHeaderSize + 30).ToString();
+            objResponse.Unchanged = BitConverter.ToInt32(byteData, intHeaderSize + 34).ToString();
+            return objResponse;
+        }
+
         private Scrip ReadScrip(byte[] byteData, int intOffset)
         {
             ScripKey sk = ReadScripKey(byteData, intOffset);

@@ -21,7 +21,7 @@ namespace IxtaVel.Tests
         /// <summary>
         /// The binary channel with its parser made, as Initilize makes it, without a connection.
         /// </summary>
-        class BinaryCommUnderTest : SBSBinaryComm
+        internal class BinaryCommUnderTest : SBSBinaryComm
         {
             public BinaryCommUnderTest() { objSBSParser = new SBSBinaryParser(); }
             public void Receive(byte[] baData) { HandleCompressedData(baData); }
@@ -40,7 +40,7 @@ namespace IxtaVel.Tests
             public override void WriteLine(string message) { lock (Text) Text.AppendLine(message); }
         }
 
-        static string ReadText(Socket objSocket, int intLength)
+        internal static string ReadText(Socket objSocket, int intLength)
         {
             byte[] baBuffer = new byte[intLength];
             int intRead = 0;
