@@ -5,7 +5,7 @@ using IxtaVel.Common;
 namespace IxtaVel.Shell
 {
     /// <summary>
-    /// The menu list beside the panels that UIManager fills with the screens.
+    /// The menu list beside the panels that UIManager fills with the screens, and the summary pane.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -18,6 +18,17 @@ namespace IxtaVel.Shell
         private void Menu_Click(object sender, RoutedEventArgs e)
         {
             MenuManager.InvokeMenu((string)((Button)sender).Tag, null);
+        }
+
+        /// <summary>
+        /// The summary pane's operations: 108 selects its most active tab, 122 and 123 its gainers
+        /// and losers tabs (the gainers flag first, then the pane).
+        /// </summary>
+        private void Summary_Click(object sender, RoutedEventArgs e)
+        {
+            string strOperationId = (string)((Button)sender).Tag;
+            object[] param = strOperationId == "108" ? new object[] { SummaryPane } : new object[] { strOperationId == "122", SummaryPane };
+            ServiceManager.InvokeOperation(App.TradingModuleId, strOperationId, param);
         }
     }
 }

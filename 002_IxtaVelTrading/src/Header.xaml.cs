@@ -19,6 +19,7 @@ namespace IxtaVel.Trading
             try
             {
                 InitializeComponent();
+                tglTopLosers.SetControls(true);
 
                 this.Loaded += new RoutedEventHandler(Header_Loaded);
                 if (User.LoginMode == 1)

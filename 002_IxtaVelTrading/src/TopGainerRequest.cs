@@ -42,5 +42,14 @@ namespace IxtaVel.Trading
         [System.ComponentModel.DefaultValue("0")]
         public string MinValue { get { return minValue; } set { minValue = value; } }
 
+        /// <summary>
+        /// The reply to this request: its segment and market type, and the gainers ("1") or the
+        /// losers ("2") as asked.
+        /// </summary>
+        public bool IsAnsweredBy(TopGainerResponse objResponse)
+        {
+            return objResponse != null && objResponse.SegmentId == SegmentId && objResponse.MarketType == MarketType && objResponse.ResponseType == BroadcastReqType;
+        }
+
     }
 }

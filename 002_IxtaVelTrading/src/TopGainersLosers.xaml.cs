@@ -1,17 +1,30 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using GalaSoft.MvvmLight.Messaging;
 using IxtaVel.Common;
 
 namespace IxtaVel.Trading
 {
     /// <summary>
-    /// The top gainers and losers of the day as the report returns them; SetControls titles the
-    /// screen for the gainers or the losers, as the summary pane's tabs open it.
+    /// The top gainers or losers of the segment chosen in the filter, as the streaming server sends
+    /// them (TopGainerRequest / TopGainerResponse); SetControls picks the losers. In login mode 1,
+    /// which has no streaming, the day's report (GetTopGainersLosers) is shown.
     /// </summary>
     public partial class TopGainersLosers : FTUserControl
     {
         private Reports reports = null;
+        private bool bIsLosers = false;
+        private TopGainerRequest objTopGainerRequest = null;
+        private static readonly List<GridDataColumn> lstTopGainerColumns = new List<GridDataColumn>
+        {
+            new GridDataColumn("1", "Token", "ScripDetail.ScripDet.Token", false, Visibility.Visible, true),
+            new GridDataColumn("2", "Traded Price", "TradedPrice", false, Visibility.Visible, true),
+            new GridDataColumn("3", "Prev. Close", "PrevClosePrice", false, Visibility.Visible, true),
+            new GridDataColumn("4", "% Change", "PercentChanged", false, Visibility.Visible, true)
+        };
 
         public TopGainersLosers()
         {
@@ -20,7 +33,15 @@ namespace IxtaVel.Trading
                 InitializeComponent();
                 reports = new Reports();
                 reports.GetTopGainersLosersCompleted += new EventHandler<ReportEventArgs>(reports_GetTopGainersLosersCompleted);
-                GetTopGainersLosers();
+                fsucTGL.rbByVolume.Visibility = Visibility.Collapsed;
+                fsucTGL.rbByValue.Visibility = Visibility.Collapsed;
+                fsucTGL.c1Periodicity.Visibility = Visibility.Collapsed;
+                fsucTGL.button.Visibility = Visibility.Collapsed;
+                if (User.LoginMode == 1)
+                {
+                    fsucTGL.Visibility = Visibility.Collapsed;
+                    GetTopGainersLosers();
+                }
                 Loaded += new RoutedEventHandler(TopGainersLosers_Loaded);
                 Unloaded += new RoutedEventHandler(TopGainersLosers_Unloaded);
                 DefaultFocusElement = ftrgucTopGainersLosers;
@@ -34,11 +55,17 @@ namespace IxtaVel.Trading
         private void TopGainersLosers_Unloaded(object sender, RoutedEventArgs e)
         {
             ftrgucTopGainersLosers.RefreshButton.Click -= new RoutedEventHandler(RefreshButton_Click);
+            Messenger.Default.Unregister<TopGainerResponse>(this, ReceiveTopGainerResponse);
         }
 
         private void TopGainersLosers_Loaded(object sender, RoutedEventArgs e)
         {
             ftrgucTopGainersLosers.RefreshButton.Click += new RoutedEventHandler(RefreshButton_Click);
+            if (User.LoginMode != 1)
+            {
+                Messenger.Default.Register<TopGainerResponse>(this, ReceiveTopGainerResponse);
+                GetTopGainersLosers();
+            }
         }
 
         private void RefreshButton_Click(object sender, RoutedEventArgs e)
@@ -48,19 +75,58 @@ namespace IxtaVel.Trading
 
         public void SetControls(bool bIsLosers)
         {
+            this.bIsLosers = bIsLosers;
             txtTitle.Text = bIsLosers ? "Top Losers" : "Top Gainers";
         }
 
+        /// <summary>
+        /// Asks for the gainers ("1") or losers ("2") of the filter's segment and market type, as
+        /// the most active pane asks for its list.
+        /// </summary>
         private void GetTopGainersLosers()
         {
             try
             {
-                ftrgucTopGainersLosers.progressBarSubmit.Show();
-                reports.GetTopGainersLosers();
+                if (User.LoginMode == 1)
+                {
+                    ftrgucTopGainersLosers.progressBarSubmit.Show();
+                    reports.GetTopGainersLosers();
+                    return;
+                }
+                string strInstrument = ((KeyValuePair<string, string>)fsucTGL.c1Inst.SelectedItem).Value;
+                objTopGainerRequest = new TopGainerRequest();
+                objTopGainerRequest.SegmentId = fsucTGL.SelectedSegmentId;
+                objTopGainerRequest.MarketType = Convert.ToInt16(TradingMethods.GetMktType(((Exchange)fsucTGL.c1Exch.SelectedItem).ExchangeName, strInstrument));
+                objTopGainerRequest.Series = string.Empty;
+                objTopGainerRequest.NoOfRecords = "10";
+                objTopGainerRequest.MinValue = "0";
+                objTopGainerRequest.MaxValue = "9999999999999";
+                objTopGainerRequest.BroadcastReqType = bIsLosers ? "2" : "1";
+                Messenger.Default.Send<TopGainerRequest>(objTopGainerRequest);
             }
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("TopGainersLosers.cs", "GetTopGainersLosers", ex);
+            }
+        }
+
+        /// <summary>
+        /// Every view receives every reply: only the one that answers this view's last request is
+        /// shown, so the losers view keeps the losers.
+        /// </summary>
+        private void ReceiveTopGainerResponse(TopGainerResponse objResponse)
+        {
+            try
+            {
+                if (objTopGainerRequest == null || !objTopGainerRequest.IsAnsweredBy(objResponse))
+                    return;
+                Dictionary<string, IEnumerable> dictSources = new Dictionary<string, IEnumerable>();
+                dictSources["TBData"] = objResponse.TopGainerData;
+                ftrgucTopGainersLosers.SetDataGridProperties(lstTopGainerColumns, dictSources);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("TopGainersLosers.cs", "ReceiveTopGainerResponse", ex);
             }
         }
 

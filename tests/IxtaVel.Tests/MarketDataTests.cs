@@ -145,6 +145,51 @@ namespace IxtaVel.Tests
             }
         }
 
+        static byte[] TopGainerReply(short shtCode, int intToken, int intPercentChange)
+        {
+            return Reply(shtCode, 24, w =>
+            {
+                w(0, (short)1); w(2, (short)1); w(4, (short)1);
+                w(6, (short)1); w(8, intToken); w(12, 250000); w(16, 240000); w(20, intPercentChange);
+            });
+        }
+
+        [Fact]
+        public void TopLosersRequestLeavesTheCommAndOnlyTheLosersReplyPassesTheLosersViewFilter()
+        {
+            User.OCToken = "TK1";
+            User.SITemplateId = "7";
+            // As the losers view asks: NSE cash (segment 1, market type 1), losers ("2").
+            TopGainerRequest objRequest = new TopGainerRequest { SegmentId = "1", MarketType = 1, Series = string.Empty, NoOfRecords = "10",
+                MinValue = "0", MaxValue = "9999999999999", BroadcastReqType = "2" };
+            Assert.StartsWith("64=30077|4=TK1|1=1|", SentThroughTheComm(objRequest, p => p.CreateTopGainerRequest(objRequest)));
+
+            DispatcherHelper.Initialize();
+            List<TopGainerResponse> lstDelivered = new List<TopGainerResponse>();
+            object objRecipient = new object();
+            Messenger.Default.Register<TopGainerResponse>(objRecipient, r => lstDelivered.Add(r));
+            try
+            {
+                BinaryCommUnderTest objComm = new BinaryCommUnderTest();
+                objComm.Process(TopGainerReply(30074, 2885, 417));
+                objComm.Process(TopGainerReply(30077, 1594, -417));
+
+                Assert.Equal(2, lstDelivered.Count);
+                Assert.False(objRequest.IsAnsweredBy(lstDelivered[0]));
+                Assert.True(objRequest.IsAnsweredBy(lstDelivered[1]));
+                TopGainerScrip objLoser = Assert.Single(lstDelivered[1].TopGainerData);
+                Assert.Equal("1594", objLoser.ScripDetail.ScripDet.Token);
+                Assert.Equal("-4.17", objLoser.PercentChanged);
+                // A losers reply of another market type is not this view's either.
+                objRequest.MarketType = 2;
+                Assert.False(objRequest.IsAnsweredBy(lstDelivered[1]));
+            }
+            finally
+            {
+                Messenger.Default.Unregister<TopGainerResponse>(objRecipient);
+            }
+        }
+
         [Fact]
         public void TradeTickerAndExchangeStatisticsRepliesAreDeliveredAsTheirResponses()
         {
