@@ -109,6 +109,7 @@ namespace IxtaVel.Tests
             finally
             {
                 Messenger.Default.Unregister<MktStatusResponse>(objRecipient);
+                DispatcherHelper.Reset();
                 User.ExchangeAllowed = dictSaved;
                 ResponseStore.OnlineMktStatus.Clear();
                 MktStatusInfo.NSEEQStatus = MktStatusInfo.NSEFAOStatus = string.Empty;
@@ -141,6 +142,7 @@ namespace IxtaVel.Tests
             finally
             {
                 Messenger.Default.Unregister<AuctionStatusResponse>(objRecipient);
+                DispatcherHelper.Reset();
                 ResponseStore.OnlineAuctionStatus.Clear();
             }
         }
@@ -187,6 +189,7 @@ namespace IxtaVel.Tests
             finally
             {
                 Messenger.Default.Unregister<TopGainerResponse>(objRecipient);
+                DispatcherHelper.Reset();
             }
         }
 
