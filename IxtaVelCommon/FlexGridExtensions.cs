@@ -2,7 +2,6 @@ using C1.Silverlight.FlexGrid;
 
 namespace IxtaVel.Common
 {
-    // added for stubs
     /// <summary>
     /// Shows the grid's column headers in the user's language; a header with no entry stays as written.
     /// </summary>

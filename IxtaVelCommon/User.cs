@@ -58,7 +58,6 @@ namespace IxtaVel.Common
         public static Dictionary<string, List<string>> ValidityMaster { get; set; } = new Dictionary<string, List<string>>();
         public static Dictionary<string, List<string>> InstrumentMaster { get; set; } = new Dictionary<string, List<string>>();
 
-        // added for model
         /// <summary>Client facility (ALERT, ADVCHARTS, POSCONV, GREEKWATCH…) to the mapped segment ids it is allowed on; an empty list allows every segment.</summary>
         public static Dictionary<string, List<string>> ClientFacilities { get; set; } = new Dictionary<string, List<string>>();
         /// <summary>Brokerage per order side (DFM/ADX order value).</summary>

@@ -482,7 +482,6 @@ namespace IxtaVel.Trading
             }
         }
 
-        // added for leftovers
         public virtual void HandlePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)
         {
             SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));

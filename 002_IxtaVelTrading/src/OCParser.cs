@@ -270,7 +270,6 @@ namespace IxtaVel.Trading
             return strRequest;
         }
 
-        // added for leftovers
         public virtual string CreatePositionConversionRequest(PositionConversionRequest o)
         {
             // Code chosen (none given): 260, the next after the keep-alive's; net position fields by their ids (1, 7, 31, 32, 368).

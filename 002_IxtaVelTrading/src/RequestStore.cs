@@ -40,7 +40,7 @@ namespace IxtaVel.Trading
             Messenger.Default.Register<ExchnageStatisticsRequest>(objRecipient, objComm.HandleExchStatisticsRequest);
             Messenger.Default.Register<TradeTickerRequest>(objRecipient, objComm.HandleTradeTickerRequest);
             Messenger.Default.Register<KeepAliveRequest>(objRecipient, objComm.HandleKeepAliveRequest);
-            Messenger.Default.Register<PositionConversionRequest>(objRecipient, objComm.HandlePositionConversionRequest); // added for leftovers
+            Messenger.Default.Register<PositionConversionRequest>(objRecipient, objComm.HandlePositionConversionRequest);
         }
 
         public static void UnregisterComm()

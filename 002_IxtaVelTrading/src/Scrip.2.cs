@@ -16,7 +16,6 @@ namespace IxtaVel.Trading
                 handler(this, new PropertyChangedEventArgs(strPropertyName));
         }
 
-        // added for model
         /// <summary>The shared library's view of this scrip (TradingMenuManager hands it to the shared screens).</summary>
         public static implicit operator IxtaVel.Common.Scrip(Scrip objScrip)
         {
@@ -41,7 +40,6 @@ namespace IxtaVel.Trading
             };
         }
 
-        // added for watch
         /// <summary>The module's scrip of a scrip of the shared library (TradingMenuManager hands those to the module's screens); the key is set first, as the setters read it.</summary>
         public static implicit operator Scrip(IxtaVel.Common.Scrip objScrip)
         {

@@ -48,7 +48,6 @@ namespace IxtaVel.Common
     /// <summary>The end-of-day (bhav copy) prices an alert reply carries for its scrip.</summary>
     public class BhavCopyData
     {
-        // added for calc
         readonly Dictionary<string, string> dPrices;
 
         public BhavCopyData(Dictionary<string, string> dictPrices)

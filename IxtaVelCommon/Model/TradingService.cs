@@ -46,7 +46,7 @@ namespace IxtaVel.Common
         IAsyncResult BeginSaveMarketWatchProfile(string strRequest, string strOCToken, string strOCTransactionId, AsyncCallback callback, object asyncState);
         ServiceResponse EndSaveMarketWatchProfile(IAsyncResult result);
 
-        // added for orders2
+        /// <summary>Checks the sign-in details of the request; the reply tells whether they hold.</summary>
         [OperationContract(AsyncPattern = true)]
         IAsyncResult BeginValidateUser(string strRequest, AsyncCallback callback, object asyncState);
         ServiceResponse EndValidateUser(IAsyncResult result);

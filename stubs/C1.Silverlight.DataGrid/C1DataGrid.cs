@@ -143,7 +143,7 @@ namespace C1.Silverlight.DataGrid
             get { return _grid == null ? null : _grid.ItemContainerGenerator.ContainerFromItem(_item) as DataGridRowPresenter; }
         }
 
-        // added for orders2
+        // Whether the row's details show (collapsed while the row is off screen).
         public Visibility DetailsVisibility
         {
             get { DataGridRowPresenter p = Presenter; return p == null ? Visibility.Collapsed : p.DetailsVisibility; }
@@ -169,7 +169,6 @@ namespace C1.Silverlight.DataGrid
             get { return new DataGridRow(_grid, _grid.Items[index]); }
         }
 
-        // added for views
         // The row of a data item (NetPosition recolours the row of an updated item).
         public DataGridRow this[object item]
         {

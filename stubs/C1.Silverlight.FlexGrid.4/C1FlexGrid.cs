@@ -321,7 +321,6 @@ namespace C1.Silverlight.FlexGrid
             return arrangeBounds;
         }
 
-        // added for ui
         private int _frozenColumns;
         private bool _frozenHooked;
 
@@ -358,7 +357,6 @@ namespace C1.Silverlight.FlexGrid
             }
         }
 
-        // added for views
         // The cells the scrolled view shows: the first and last data rows (Row..Row2) and the first
         // shown column (Column) that lie at least partly inside the viewport; -1 when none.
         public CellRange ViewRange
@@ -438,7 +436,7 @@ namespace C1.Silverlight.FlexGrid
             element.SetValue(RangeProperty, range);
         }
 
-        // added for views
+        // The last row of the range (Row is the first).
         public int Row2 { get; internal set; }
     }
 }

@@ -30,7 +30,7 @@ namespace C1.Silverlight.Docking
             set { SetValue(DockModeProperty, value); }
         }
 
-        // added for core
+        // Whether the user may dock the panel's tabs elsewhere.
         public bool CanUserDock { get; set; } = true;
     }
 }
