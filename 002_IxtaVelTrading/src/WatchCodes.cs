@@ -12,7 +12,6 @@ namespace IxtaVel.Trading
     /// </summary>
     public enum OrderSource
     {
-        MARKETWATCH = 1,
         BESTFIVE = 2,
     }
 }

@@ -110,7 +110,7 @@ namespace C1.Silverlight
             if (target != null)
             {
                 PlaceMarker(TargetMarker, target);
-                DragOver?.Invoke(this, new DragDropEventArgs(_dragSource, target, _root, position));
+                DragOver?.Invoke(this, new DragDropEventArgs(target, _root, position));
             }
         }
 
@@ -121,7 +121,7 @@ namespace C1.Silverlight
                 return;
             Point position = e.GetPosition(_root);
             if (_overTarget != null)
-                DragDrop?.Invoke(this, new DragDropEventArgs(_dragSource, _overTarget, _root, position));
+                DragDrop?.Invoke(this, new DragDropEventArgs(_overTarget, _root, position));
             LeaveTarget(position);
             EndDrag();
         }
@@ -159,7 +159,7 @@ namespace C1.Silverlight
             UIElement left = _overTarget;
             _overTarget = null;
             TargetMarker.Width = TargetMarker.Height = 0;
-            DragLeave?.Invoke(this, new DragDropEventArgs(_dragSource, left, _root, position));
+            DragLeave?.Invoke(this, new DragDropEventArgs(left, _root, position));
         }
 
         private UIElement FindTarget(Point position)

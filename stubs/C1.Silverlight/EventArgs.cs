@@ -41,15 +41,13 @@ namespace C1.Silverlight
         private readonly Point _rootPosition;
         private readonly UIElement _root;
 
-        internal DragDropEventArgs(UIElement dragSource, UIElement dropTarget, UIElement root, Point rootPosition)
+        internal DragDropEventArgs(UIElement dropTarget, UIElement root, Point rootPosition)
         {
-            DragSource = dragSource;
             DropTarget = dropTarget;
             _root = root;
             _rootPosition = rootPosition;
         }
 
-        public UIElement DragSource { get; private set; }
         public UIElement DropTarget { get; private set; }
 
         // The pointer position relative to the given element.
