@@ -106,72 +106,33 @@ namespace IxtaVel.Common
     }
 
     /// <summary>
-    /// The segment code mapping of TradingMethods.GetMappedMarketSegmentId and its inverse
-    /// GetMarketSegmentID, for the shared classes that cannot call the module.
+    /// The module's TradingMethods.GetMappedMarketSegmentId and its inverse GetMarketSegmentID, for
+    /// the shared classes that cannot reference the module (found by name, as ScripMaster finds the
+    /// module's Scrip).
     /// </summary>
     public static class MarketSegmentMap
     {
-        static readonly int[,] arrPairs =
-        {
-            { C_S_EXCHMKTSEG.NSECM_VALUE, C_S_EXCHMKTSEG.NSECM_VALUE },
-            { C_S_EXCHMKTSEG.NSEFO_VALUE, C_S_EXCHMKTSEG.NSEFO_VALUE },
-            { C_S_EXCHMKTSEG.BSECM_VALUE, C_S_EXCHMKTSEG.BSECM_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.BSEFO_VALUE, C_S_EXCHMKTSEG.BSEFO_VALUE },
-            { C_S_EXCHMKTSEG.MCXEQ_VALUE, C_S_EXCHMKTSEG.MCXEQ_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.MCXFO_VALUE, C_S_EXCHMKTSEG.MCXFO_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NCDEXFO_VALUE, C_S_EXCHMKTSEG.NCDEXFO_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NCDEXAGRIFO_VALUE, C_S_EXCHMKTSEG.NCDEXAGRIFO_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NSEL_VALUE, C_S_EXCHMKTSEG.NSEL_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NSEL_SPL_INT_VALUE, C_S_EXCHMKTSEG.NSEL_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.MCXCDS_VALUE, C_S_EXCHMKTSEG.MCXCDS_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.MCXCDS_SPL_INT_VALUE, C_S_EXCHMKTSEG.MCXCDS_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NSECD_VALUE, C_S_EXCHMKTSEG.NSECD_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NSECD_SPL_INT_VALUE, C_S_EXCHMKTSEG.NSECD_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.BSECD_VALUE, C_S_EXCHMKTSEG.BSECD_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.BSECD_SPL_INT_VALUE, C_S_EXCHMKTSEG.BSECD_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.MCXSX_EQ_VALUE, C_S_EXCHMKTSEG.MCXSX_EQ_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.MCXOS_EQ_VALUE, C_S_EXCHMKTSEG.MCXOS_EQ_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NMCE_CORE_VALUE, C_S_EXCHMKTSEG.NMCE_CORE_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.DSE_VALUE, C_S_EXCHMKTSEG.DSE_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.UCX_VALUE, C_S_EXCHMKTSEG.UCX_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.UCX_SPL_INT_VALUE, C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.DGCX_VALUE, C_S_EXCHMKTSEG.DGCX_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.DGCX_SPL_INT_VALUE, C_S_EXCHMKTSEG.DGCX_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.BFX_VALUE, C_S_EXCHMKTSEG.BFX_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.BFX_SPL_INT_VALUE, C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.NSEOTS_VALUE, C_S_EXCHMKTSEG.NSEOTS_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.DFM_VALUE, C_S_EXCHMKTSEG.DFM_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.ADX_VALUE, C_S_EXCHMKTSEG.ADX_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.GBOT_INT_VALUE, C_S_EXCHMKTSEG.GBOT_UNIQUE_VALUE },
-            { C_S_EXCHMKTSEG.GBOT_SPL_INT_VALUE, C_S_EXCHMKTSEG.GBOT_SEG_UNIQUE_VALUE },
-        };
+        static Func<int, int> funcMapped;
+        static Func<int, int> funcNormal;
 
-        /// <summary>Unknown codes give INVALID_VALUE.</summary>
-        public static int GetMappedMarketSegmentId(int iMarketSegmentId)
+        static Func<int, int> GetTradingMethod(string strName)
         {
-            for (int i = 0; i < arrPairs.GetLength(0); i++)
-            {
-                if (arrPairs[i, 0] == iMarketSegmentId)
-                    return arrPairs[i, 1];
-            }
-            return C_S_EXCHMKTSEG.INVALID_VALUE;
+            Type objType = Type.GetType("IxtaVel.Trading.TradingMethods, TradingXAP", true);
+            return (Func<int, int>)Delegate.CreateDelegate(typeof(Func<int, int>), objType.GetMethod(strName, new Type[] { typeof(int) }));
         }
 
-        /// <summary>
-        /// Unknown codes give INVALID_VALUE; like the module's inverse, the UCX, DGCX and BFX
-        /// SEG_UNIQUE codes have no way back.
-        /// </summary>
+        public static int GetMappedMarketSegmentId(int iMarketSegmentId)
+        {
+            if (funcMapped == null)
+                funcMapped = GetTradingMethod("GetMappedMarketSegmentId");
+            return funcMapped(iMarketSegmentId);
+        }
+
         public static int GetMarketSegmentID(int iMappedMarketSegmentId)
         {
-            if (iMappedMarketSegmentId == C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE || iMappedMarketSegmentId == C_S_EXCHMKTSEG.DGCX_SEG_UNIQUE_VALUE
-                || iMappedMarketSegmentId == C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE)
-                return C_S_EXCHMKTSEG.INVALID_VALUE;
-            for (int i = 0; i < arrPairs.GetLength(0); i++)
-            {
-                if (arrPairs[i, 1] == iMappedMarketSegmentId)
-                    return arrPairs[i, 0];
-            }
-            return C_S_EXCHMKTSEG.INVALID_VALUE;
+            if (funcNormal == null)
+                funcNormal = GetTradingMethod("GetMarketSegmentID");
+            return funcNormal(iMappedMarketSegmentId);
         }
     }
 }

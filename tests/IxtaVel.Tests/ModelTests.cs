@@ -50,12 +50,12 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void MarketSegmentMap_InverseReturnsTheRawSegment_ExceptSegUniqueWithoutWayBack()
+        public void TradingMethodsSegmentMap_InverseReturnsTheRawSegment_ExceptSegUniqueWithoutWayBack()
         {
             foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 7, 9, 10, 11, 13, 15, 16, 17, 18, 19, 21, 25, 27, 28, 31, 32, 33, 38, 39 })
-                Assert.Equal(iSeg, MarketSegmentMap.GetMarketSegmentID(MarketSegmentMap.GetMappedMarketSegmentId(iSeg)));
-            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, MarketSegmentMap.GetMarketSegmentID(C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE));
-            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, MarketSegmentMap.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
+                Assert.Equal(iSeg, TradingMethods.GetMarketSegmentID(TradingMethods.GetMappedMarketSegmentId(iSeg)));
+            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE));
+            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
         }
 
         [Theory]
@@ -172,19 +172,6 @@ namespace IxtaVel.Tests
             CommonMethods.ValidateSession(null);
             Assert.Throws<InvalidOperationException>(() =>
                 CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = CommonMethods.C_S_SESSION_EXPIRED }));
-        }
-
-        // The module's segment tables (TradingMethods) and the shared library's copy behind
-        // ScripKey.MapMktSegId must give the same unique code for every exchange segment.
-        [Fact]
-        public void TradingMethodsSegmentMapping_AgreesWithScripKey()
-        {
-            foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 25, 26, 27, 28, 31, 32, 33, 38, 39, 99 })
-            {
-                int iMapped = TradingMethods.GetMappedMarketSegmentId(iSeg);
-                Assert.Equal(iMapped, new ScripKey { MktSegId = iSeg }.MapMktSegId);
-                Assert.Equal(MarketSegmentMap.GetMarketSegmentID(iMapped), TradingMethods.GetMarketSegmentID(iMapped));
-            }
         }
 
         [Fact]
