@@ -61,8 +61,8 @@ namespace IxtaVel.Common
         {
             List<string> lstFields = dErrors.Keys.ToList();
             dErrors.Clear();
-            foreach (string field in lstFields)
-                RaiseErrorsChanged(field);
+            foreach (string strField in lstFields)
+                RaiseErrorsChanged(strField);
         }
 
         public IEnumerable GetErrors(string propertyName)

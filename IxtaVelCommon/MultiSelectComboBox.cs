@@ -21,7 +21,7 @@ namespace IxtaVel.Common
         public MultiSelectComboBox()
         {
             btnDropDown.HorizontalContentAlignment = HorizontalAlignment.Left;
-            Popup popup = new Popup
+            Popup objPopup = new Popup
             {
                 PlacementTarget = btnDropDown,
                 Placement = PlacementMode.Bottom,
@@ -33,14 +33,14 @@ namespace IxtaVel.Common
                     Child = new ScrollViewer { MaxHeight = 200, Content = lstItems }
                 }
             };
-            popup.SetBinding(Popup.IsOpenProperty, new Binding("IsChecked") { Source = btnDropDown, Mode = BindingMode.TwoWay });
-            popup.SetBinding(FrameworkElement.MinWidthProperty, new Binding("ActualWidth") { Source = btnDropDown });
+            objPopup.SetBinding(Popup.IsOpenProperty, new Binding("IsChecked") { Source = btnDropDown, Mode = BindingMode.TwoWay });
+            objPopup.SetBinding(FrameworkElement.MinWidthProperty, new Binding("ActualWidth") { Source = btnDropDown });
             lstItems.SelectionChanged += lstItems_SelectionChanged;
 
-            Grid root = new Grid();
-            root.Children.Add(btnDropDown);
-            root.Children.Add(popup);
-            Content = root;
+            Grid objRoot = new Grid();
+            objRoot.Children.Add(btnDropDown);
+            objRoot.Children.Add(objPopup);
+            Content = objRoot;
         }
 
         public IEnumerable ItemsSource
@@ -79,8 +79,8 @@ namespace IxtaVel.Common
         {
             if (item == null || string.IsNullOrEmpty(DisplayMemberPath))
                 return System.Convert.ToString(item);
-            System.Reflection.PropertyInfo prop = item.GetType().GetProperty(DisplayMemberPath);
-            return prop == null ? System.Convert.ToString(item) : System.Convert.ToString(prop.GetValue(item, null));
+            System.Reflection.PropertyInfo objProperty = item.GetType().GetProperty(DisplayMemberPath);
+            return objProperty == null ? System.Convert.ToString(item) : System.Convert.ToString(objProperty.GetValue(item, null));
         }
     }
 }

@@ -70,8 +70,8 @@ namespace IxtaVel.Common
                 if (viewModel != null && !lstViewModels.Contains(viewModel))
                 {
                     lstViewModels.Add(viewModel);
-                    foreach (string field in viewModel.GetErrorFieldList(null))
-                        AddMessages(viewModel.GetErrors(field));
+                    foreach (string strField in viewModel.GetErrorFieldList(null))
+                        AddMessages(viewModel.GetErrors(strField));
                 }
                 foreach (ValidationError error in Validation.GetErrors(fe))
                     AddMessages(new object[] { error.ErrorContent });

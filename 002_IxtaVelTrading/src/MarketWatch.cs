@@ -199,30 +199,30 @@ namespace IxtaVel.Trading
             {
                 if (strRecord.Trim().Length == 0)
                     continue;
-                string[] arr = strRecord.Split('$');
-                if (arr.Length < 15)
+                string[] strArrFields = strRecord.Split('$');
+                if (strArrFields.Length < 15)
                     continue;
-                Scrip scrip = new Scrip();
-                scrip.ScripDet = new ScripKey
+                Scrip objScrip = new Scrip();
+                objScrip.ScripDet = new ScripKey
                 {
-                    Token = arr[0],
-                    MktSegId = TradingMethods.ConvertFromMappedSegmentIdToNormal(Convert.ToInt32(arr[1]))
+                    Token = strArrFields[0],
+                    MktSegId = TradingMethods.ConvertFromMappedSegmentIdToNormal(Convert.ToInt32(strArrFields[1]))
                 };
-                scrip.Symbol = arr[2];
-                scrip.Series = arr[3];
-                scrip.InstrumentName = arr[4];
-                scrip.ExpiryDate = arr[5];
-                scrip.DecimalLocator = arr[10];
-                scrip.StrikePrice = arr[6];
-                scrip.OptionType = arr[7];
-                scrip.MarketLot = arr[8];
-                scrip.PriceTick = arr[9];
-                scrip.ISIN = arr[11];
-                scrip.SPOS = arr[12];
-                scrip.IsGlobal = arr[13];
-                scrip.AssetToken = arr[14];
-                scrip.MWSecurityDesc = TradingMethods.FormatScripDescForMW(scrip);
-                lstRows.Add(new MWData { ScripDetail = scrip });
+                objScrip.Symbol = strArrFields[2];
+                objScrip.Series = strArrFields[3];
+                objScrip.InstrumentName = strArrFields[4];
+                objScrip.ExpiryDate = strArrFields[5];
+                objScrip.DecimalLocator = strArrFields[10];
+                objScrip.StrikePrice = strArrFields[6];
+                objScrip.OptionType = strArrFields[7];
+                objScrip.MarketLot = strArrFields[8];
+                objScrip.PriceTick = strArrFields[9];
+                objScrip.ISIN = strArrFields[11];
+                objScrip.SPOS = strArrFields[12];
+                objScrip.IsGlobal = strArrFields[13];
+                objScrip.AssetToken = strArrFields[14];
+                objScrip.MWSecurityDesc = TradingMethods.FormatScripDescForMW(objScrip);
+                lstRows.Add(new MWData { ScripDetail = objScrip });
             }
             return lstRows;
         }
@@ -233,17 +233,17 @@ namespace IxtaVel.Trading
         /// </summary>
         public void LoadProfileResponse(string strResponse)
         {
-            string[] arr = (strResponse ?? string.Empty).Split('|');
-            Func<CommonConstants.ProfileResponse, string> field = f => (int)f < arr.Length ? FindValue(arr[(int)f]) : string.Empty;
-            MWProfile.TemplateId = TemplateId = field(CommonConstants.ProfileResponse.Col1);
-            IsDefaultTemplate = MWProfile.IsDefaultTemplate = field(CommonConstants.ProfileResponse.Isdefbaskettemp) == "1";
-            MWProfile.ColumnLayout = ColumnLayout = field(CommonConstants.ProfileResponse.Bskt2).Replace("$", "#");
-            MWProfile.SortColumnOn = field(CommonConstants.ProfileResponse.SortColumnOn);
-            MWProfile.ColumnFreezeTill = field(CommonConstants.ProfileResponse.ColumnFreezeTill);
-            MWProfile.DefaultColumnLayout = field(CommonConstants.ProfileResponse.Def_Swaps7).Replace("$", "#");
+            string[] strArrResponse = (strResponse ?? string.Empty).Split('|');
+            Func<CommonConstants.ProfileResponse, string> funcField = f => (int)f < strArrResponse.Length ? FindValue(strArrResponse[(int)f]) : string.Empty;
+            MWProfile.TemplateId = TemplateId = funcField(CommonConstants.ProfileResponse.Col1);
+            IsDefaultTemplate = MWProfile.IsDefaultTemplate = funcField(CommonConstants.ProfileResponse.Isdefbaskettemp) == "1";
+            MWProfile.ColumnLayout = ColumnLayout = funcField(CommonConstants.ProfileResponse.Bskt2).Replace("$", "#");
+            MWProfile.SortColumnOn = funcField(CommonConstants.ProfileResponse.SortColumnOn);
+            MWProfile.ColumnFreezeTill = funcField(CommonConstants.ProfileResponse.ColumnFreezeTill);
+            MWProfile.DefaultColumnLayout = funcField(CommonConstants.ProfileResponse.Def_Swaps7).Replace("$", "#");
             if (ColumnLayout == string.Empty)
                 ColumnLayout = MWProfile.DefaultColumnLayout;
-            MWScripList = new ObservableCollection<MWData>(CreateMWDataList(field(CommonConstants.ProfileResponse.Scripdetails)));
+            MWScripList = new ObservableCollection<MWData>(CreateMWDataList(funcField(CommonConstants.ProfileResponse.Scripdetails)));
             ScripKey = MWScripList.Select(row => row.ScripDetail.ScripDet).ToList();
         }
 
@@ -252,20 +252,20 @@ namespace IxtaVel.Trading
         #region Rows
 
         /// <summary>Adds a scrip not yet in the list and subscribes its quotes; false when it is there already.</summary>
-        public bool AddScrip(Scrip scrip)
+        public bool AddScrip(Scrip objScrip)
         {
-            if (scrip == null || scrip.ScripDet == null)
+            if (objScrip == null || objScrip.ScripDet == null)
                 return false;
             if (MWScripList == null)
                 MWScripList = new ObservableCollection<MWData>();
-            if (IsExistingScrip(scrip))
+            if (IsExistingScrip(objScrip))
                 return false;
-            if (string.IsNullOrEmpty(scrip.MWSecurityDesc))
-                scrip.MWSecurityDesc = TradingMethods.FormatScripDescForMW(scrip);
-            MWScripList.Add(new MWData { ScripDetail = scrip });
-            ScripKey.Add(scrip.ScripDet);
+            if (string.IsNullOrEmpty(objScrip.MWSecurityDesc))
+                objScrip.MWSecurityDesc = TradingMethods.FormatScripDescForMW(objScrip);
+            MWScripList.Add(new MWData { ScripDetail = objScrip });
+            ScripKey.Add(objScrip.ScripDet);
             IsProfileModified = true;
-            SendMarketWatchRequest(new List<ScripKey> { scrip.ScripDet }, 1);
+            SendMarketWatchRequest(new List<ScripKey> { objScrip.ScripDet }, 1);
             return true;
         }
 
@@ -279,11 +279,11 @@ namespace IxtaVel.Trading
             SendMarketWatchRequest(new List<ScripKey> { row.ScripDetail.ScripDet }, 2);
         }
 
-        public bool IsExistingScrip(Scrip scrip)
+        public bool IsExistingScrip(Scrip objScrip)
         {
-            return scrip != null && scrip.ScripDet != null && MWScripList != null
-                && MWScripList.Any(row => row.ScripDetail != null && row.ScripDetail.ScripDet.Token == scrip.ScripDet.Token
-                    && row.ScripDetail.ScripDet.MktSegId == scrip.ScripDet.MktSegId);
+            return objScrip != null && objScrip.ScripDet != null && MWScripList != null
+                && MWScripList.Any(row => row.ScripDetail != null && row.ScripDetail.ScripDet.Token == objScrip.ScripDet.Token
+                    && row.ScripDetail.ScripDet.MktSegId == objScrip.ScripDet.MktSegId);
         }
 
         /// <summary>
@@ -403,11 +403,11 @@ namespace IxtaVel.Trading
         /// <summary>Appends a page's rows (those not listed yet) and takes the profile's scrip count.</summary>
         public void AppendPredefinedPage(string strResponse)
         {
-            string[] arr = (strResponse ?? string.Empty).Split('|');
+            string[] strArrResponse = (strResponse ?? string.Empty).Split('|');
             if (MWScripList == null)
                 MWScripList = new ObservableCollection<MWData>();
             int iPage = intRequestedPage;
-            string strScrips = (int)CommonConstants.ProfileResponse.Scripdetails < arr.Length ? FindValue(arr[(int)CommonConstants.ProfileResponse.Scripdetails]) : string.Empty;
+            string strScrips = (int)CommonConstants.ProfileResponse.Scripdetails < strArrResponse.Length ? FindValue(strArrResponse[(int)CommonConstants.ProfileResponse.Scripdetails]) : string.Empty;
             foreach (MWData row in CreateMWDataList(strScrips))
                 if (!IsExistingScrip(row.ScripDetail))
                 {
@@ -415,7 +415,7 @@ namespace IxtaVel.Trading
                     MWScripList.Add(row);
                 }
             int iTotal;
-            if (PREDEFINED_TOTAL_FIELD < arr.Length && int.TryParse(FindValue(arr[PREDEFINED_TOTAL_FIELD]), out iTotal))
+            if (PREDEFINED_TOTAL_FIELD < strArrResponse.Length && int.TryParse(FindValue(strArrResponse[PREDEFINED_TOTAL_FIELD]), out iTotal))
                 MaxRecordsForPortfolio = iTotal;
             intRequestedPage = iPage;
         }

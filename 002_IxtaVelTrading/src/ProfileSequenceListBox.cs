@@ -36,9 +36,9 @@ namespace IxtaVel.Trading
             base.OnPreviewMouseMove(e);
             if (dragItem == null || e.LeftButton != MouseButtonState.Pressed)
                 return;
-            Vector moved = e.GetPosition(this) - dragStart;
-            if (Math.Abs(moved.X) < SystemParameters.MinimumHorizontalDragDistance
-                && Math.Abs(moved.Y) < SystemParameters.MinimumVerticalDragDistance)
+            Vector objMoved = e.GetPosition(this) - dragStart;
+            if (Math.Abs(objMoved.X) < SystemParameters.MinimumHorizontalDragDistance
+                && Math.Abs(objMoved.Y) < SystemParameters.MinimumVerticalDragDistance)
                 return;
             ListBoxItem source = dragItem;
             dragItem = null;

@@ -45,21 +45,21 @@ namespace IxtaVel.Trading
         {
             if (objScrip == null)
                 return null;
-            Scrip scrip = new Scrip();
-            scrip.ScripDet = objScrip.ScripDet;
-            scrip.Symbol = objScrip.Symbol;
-            scrip.Series = objScrip.Series;
-            scrip.InstrumentName = objScrip.InstrumentName;
-            scrip.ExpiryDate = objScrip.ExpiryDate;
-            scrip.DecimalLocator = objScrip.DecimalLocator;
-            scrip.StrikePrice = objScrip.StrikePrice;
-            scrip.OptionType = objScrip.OptionType;
-            scrip.ISIN = objScrip.ISIN;
-            scrip.MarketLot = objScrip.MarketLot;
-            scrip.PriceTick = objScrip.PriceTick;
-            scrip.SPOS = objScrip.SPOS;
-            scrip.ContractCode = objScrip.ContractCode;
-            return scrip;
+            Scrip objModuleScrip = new Scrip();
+            objModuleScrip.ScripDet = objScrip.ScripDet;
+            objModuleScrip.Symbol = objScrip.Symbol;
+            objModuleScrip.Series = objScrip.Series;
+            objModuleScrip.InstrumentName = objScrip.InstrumentName;
+            objModuleScrip.ExpiryDate = objScrip.ExpiryDate;
+            objModuleScrip.DecimalLocator = objScrip.DecimalLocator;
+            objModuleScrip.StrikePrice = objScrip.StrikePrice;
+            objModuleScrip.OptionType = objScrip.OptionType;
+            objModuleScrip.ISIN = objScrip.ISIN;
+            objModuleScrip.MarketLot = objScrip.MarketLot;
+            objModuleScrip.PriceTick = objScrip.PriceTick;
+            objModuleScrip.SPOS = objScrip.SPOS;
+            objModuleScrip.ContractCode = objScrip.ContractCode;
+            return objModuleScrip;
         }
     }
 }

@@ -70,36 +70,36 @@ namespace IxtaVel.Common
                     moduleBuilder = assemblyBuilder.DefineDynamicModule("IxtaVelDataSource");
                 }
 
-                TypeBuilder typeBuilder = moduleBuilder.DefineType("DataSourceRow" + dicTypes.Count,
+                TypeBuilder objTypeBuilder = moduleBuilder.DefineType("DataSourceRow" + dicTypes.Count,
                     TypeAttributes.Public | TypeAttributes.Class | TypeAttributes.Sealed, typeof(DataSourceItem));
                 MethodInfo miRaise = typeof(DataSourceItem).GetMethod("RaisePropertyChanged", BindingFlags.Instance | BindingFlags.NonPublic);
                 foreach (string strKey in lstKeys)
                 {
-                    FieldBuilder field = typeBuilder.DefineField("m" + strKey, typeof(object), FieldAttributes.Private);
-                    PropertyBuilder property = typeBuilder.DefineProperty(strKey, PropertyAttributes.None, typeof(object), null);
+                    FieldBuilder objField = objTypeBuilder.DefineField("m" + strKey, typeof(object), FieldAttributes.Private);
+                    PropertyBuilder property = objTypeBuilder.DefineProperty(strKey, PropertyAttributes.None, typeof(object), null);
                     MethodAttributes accessorAttributes = MethodAttributes.Public | MethodAttributes.SpecialName | MethodAttributes.HideBySig;
 
-                    MethodBuilder getter = typeBuilder.DefineMethod("get_" + strKey, accessorAttributes, typeof(object), Type.EmptyTypes);
-                    ILGenerator il = getter.GetILGenerator();
-                    il.Emit(OpCodes.Ldarg_0);
-                    il.Emit(OpCodes.Ldfld, field);
-                    il.Emit(OpCodes.Ret);
+                    MethodBuilder getter = objTypeBuilder.DefineMethod("get_" + strKey, accessorAttributes, typeof(object), Type.EmptyTypes);
+                    ILGenerator objILGenerator = getter.GetILGenerator();
+                    objILGenerator.Emit(OpCodes.Ldarg_0);
+                    objILGenerator.Emit(OpCodes.Ldfld, objField);
+                    objILGenerator.Emit(OpCodes.Ret);
 
-                    MethodBuilder setter = typeBuilder.DefineMethod("set_" + strKey, accessorAttributes, null, new Type[] { typeof(object) });
-                    il = setter.GetILGenerator();
-                    il.Emit(OpCodes.Ldarg_0);
-                    il.Emit(OpCodes.Ldarg_1);
-                    il.Emit(OpCodes.Stfld, field);
-                    il.Emit(OpCodes.Ldarg_0);
-                    il.Emit(OpCodes.Ldstr, strKey);
-                    il.Emit(OpCodes.Call, miRaise);
-                    il.Emit(OpCodes.Ret);
+                    MethodBuilder setter = objTypeBuilder.DefineMethod("set_" + strKey, accessorAttributes, null, new Type[] { typeof(object) });
+                    objILGenerator = setter.GetILGenerator();
+                    objILGenerator.Emit(OpCodes.Ldarg_0);
+                    objILGenerator.Emit(OpCodes.Ldarg_1);
+                    objILGenerator.Emit(OpCodes.Stfld, objField);
+                    objILGenerator.Emit(OpCodes.Ldarg_0);
+                    objILGenerator.Emit(OpCodes.Ldstr, strKey);
+                    objILGenerator.Emit(OpCodes.Call, miRaise);
+                    objILGenerator.Emit(OpCodes.Ret);
 
                     property.SetGetMethod(getter);
                     property.SetSetMethod(setter);
                 }
 
-                objType = typeBuilder.CreateType();
+                objType = objTypeBuilder.CreateType();
                 dicTypes[strSignature] = objType;
                 return objType;
             }

@@ -235,26 +235,26 @@ namespace IxtaVel.Trading.BL
         /// <summary>Splits the screen's columns into the shown ones, in the layout's order, and the others.</summary>
         public void LoadColumnTemplate(string strResponse)
         {
-            string[] arr = (strResponse ?? string.Empty).Split('|');
-            Func<CommonConstants.ProfileResponse, string> field = f =>
+            string[] strArrResponse = (strResponse ?? string.Empty).Split('|');
+            Func<CommonConstants.ProfileResponse, string> funcField = f =>
             {
-                if ((int)f >= arr.Length)
+                if ((int)f >= strArrResponse.Length)
                     return string.Empty;
-                int i = arr[(int)f].IndexOf('=');
-                return i < 0 ? arr[(int)f] : arr[(int)f].Substring(i + 1);
+                int i = strArrResponse[(int)f].IndexOf('=');
+                return i < 0 ? strArrResponse[(int)f] : strArrResponse[(int)f].Substring(i + 1);
             };
-            IsDefault = field(CommonConstants.ProfileResponse.Isdefbaskettemp) == "1";
-            SortColumnId = field(CommonConstants.ProfileResponse.SortColumnOn);
-            ColumnFreezeId = field(CommonConstants.ProfileResponse.ColumnFreezeTill);
+            IsDefault = funcField(CommonConstants.ProfileResponse.Isdefbaskettemp) == "1";
+            SortColumnId = funcField(CommonConstants.ProfileResponse.SortColumnOn);
+            ColumnFreezeId = funcField(CommonConstants.ProfileResponse.ColumnFreezeTill);
             List<ColumnTemplate> lstColumns = new List<ColumnTemplate>();
-            foreach (string strRecord in field(CommonConstants.ProfileResponse.Scripdetails).Split('#'))
+            foreach (string strRecord in funcField(CommonConstants.ProfileResponse.Scripdetails).Split('#'))
             {
                 string[] arrCol = strRecord.Split('$');
                 if (arrCol[0].Trim().Length > 0 && !lstColumns.Any(x => x.ColumnId == arrCol[0]))
                     lstColumns.Add(new ColumnTemplate { ColumnId = arrCol[0], ColumnName = arrCol.Length > 1 ? arrCol[1] : arrCol[0] });
             }
             SelectedColumns = new ObservableCollection<ColumnTemplate>();
-            foreach (string strId in field(CommonConstants.ProfileResponse.Bskt2).Replace("#", "$").Split('$'))
+            foreach (string strId in funcField(CommonConstants.ProfileResponse.Bskt2).Replace("#", "$").Split('$'))
             {
                 ColumnTemplate col = lstColumns.FirstOrDefault(x => x.ColumnId == strId);
                 if (col != null && !SelectedColumns.Contains(col))
