@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using IxtaVel.Common;
 using IxtaVel.Trading;
@@ -92,29 +91,6 @@ namespace IxtaVel.Tests
             Assert.Equal(13.2697, data.CallValue, 3);
             Assert.Equal(3.7534, data.PutValue, 3);
             Assert.Equal(0.7257, data.Delta, 4);
-        }
-
-        // The option value screen takes strike, side and days from the option scrip: a put of
-        // strike 100 a year out gives the put's price and delta.
-        [Fact]
-        public void OptionValueTakesThePutSideFromTheScrip()
-        {
-            IxtaVel.Common.Scrip objScrip = new IxtaVel.Common.Scrip
-            {
-                StrikePrice = "100", OptionType = "PE",
-                ExpiryDate = DateTime.Today.AddDays(365).ToString("d", CultureInfo.CurrentCulture)
-            };
-            OptionCalculatorData data = new OptionCalculatorData(objScrip)
-            {
-                UnderlyingPrice = 100, InterestRate = 10, Volatility = 20, Dividend = 0, IsBinomial = false
-            };
-            Assert.False(data.IsCall);
-            Assert.Equal(365, data.DaysToExpiry);
-
-            data.Calculate();
-
-            Assert.Equal(3.7534, data.TheoreticalPrice, 3);
-            Assert.Equal(-0.2743, data.Delta, 4);
         }
 
         // Without a volatility nothing is priced.

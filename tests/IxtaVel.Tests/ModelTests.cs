@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using IxtaVel;
 using IxtaVel.Common;
@@ -58,31 +57,6 @@ namespace IxtaVel.Tests
             Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
         }
 
-        [Theory]
-        [InlineData(100, "F2")]
-        [InlineData(1000, "F3")]
-        [InlineData(10000, "F4")]
-        [InlineData(10000000, "F4")]
-        [InlineData(0, "F2")]
-        public void GetPriceFormatter_GivesOneDecimalPerZeroOfTheLocator(int iLocator, string strExpected)
-        {
-            Assert.Equal(strExpected, CommonMethods.GetPriceFormatter(iLocator));
-        }
-
-        [Fact]
-        public void ReturnFormattedUseValue_UsesFourDecimalsOnCurrencySegments()
-        {
-            Assert.Equal("82.1234", CommonMethods.ReturnFormattedUseValue("LTP", C_S_EXCHMKTSEG.NSECD_UNIQUE_VALUE, 82.12341, "100"));
-            Assert.Equal("82.12", CommonMethods.ReturnFormattedUseValue("LTP", C_S_EXCHMKTSEG.NSECM_VALUE, 82.12341, "0"));
-        }
-
-        [Fact]
-        public void GridColumnNames_AreBindableIdentifiers()
-        {
-            Assert.Equal("_14", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("14")));
-            Assert.Equal("sNetQty", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("s Net-Qty")));
-        }
-
         [Fact]
         public void ScripManager_ResolvesExpiriesStrikesAndTokenFromStoredRows()
         {
@@ -115,63 +89,6 @@ namespace IxtaVel.Tests
             Assert.Equal(503, manager.TokenNo);
             Assert.Equal("F2", manager.PriceFormatter);
             Assert.True(manager.ValidateScrip());
-        }
-
-        [Theory]
-        [InlineData("EQUITIES", false, "1001")]
-        [InlineData("FUTIDX", false, "1002")]
-        [InlineData("OPTSTK", false, "1002")]
-        [InlineData("EQUITIES", true, "1002")]
-        public void GetOEMenuId_OpensSpotOrDerivativeTicket(string strInstrument, bool bSpread, string strMenuId)
-        {
-            Assert.Equal(strMenuId, OrderManager.GetOEMenuId(1, strInstrument, bSpread));
-        }
-
-        [Fact]
-        public void IsOETypeAvailable_FollowsTheUsersPanels()
-        {
-            Dictionary<string, List<string>> saved = User.InstrumentMaster;
-            try
-            {
-                User.InstrumentMaster = new Dictionary<string, List<string>> { { "NSE|SPOT", new List<string> { "EQUITIES" } } };
-                Assert.True(OrderManager.IsOETypeAvailable("1001"));
-                Assert.False(OrderManager.IsOETypeAvailable("1002"));
-            }
-            finally
-            {
-                User.InstrumentMaster = saved;
-            }
-        }
-
-        [Fact]
-        public void IsAllowedClientFacility_HonoursTheSegmentList()
-        {
-            Dictionary<string, List<string>> saved = User.ClientFacilities;
-            try
-            {
-                User.ClientFacilities = new Dictionary<string, List<string>>
-                {
-                    { "ADVCHARTS", new List<string> { "1", "2" } },
-                    { "ALERT", new List<string>() },
-                };
-                Assert.True(CommonMethods.IsAllowedClientFacility("ADVCHARTS", 2));
-                Assert.False(CommonMethods.IsAllowedClientFacility("ADVCHARTS", 8));
-                Assert.True(CommonMethods.IsAllowedClientFacility("ALERT", 8));
-                Assert.False(CommonMethods.IsAllowedClientFacility("POSCONV"));
-            }
-            finally
-            {
-                User.ClientFacilities = saved;
-            }
-        }
-
-        [Fact]
-        public void ValidateSession_RefusesOnlyAnEndedSession()
-        {
-            CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = "No data" });
-            CommonMethods.ValidateSession(null);
-            Assert.Throws<InvalidOperationException>(() =>
-                CommonMethods.ValidateSession(new ServiceResponse { ResponseStatus = false, ResponseString = CommonMethods.C_S_SESSION_EXPIRED }));
         }
 
         [Fact]

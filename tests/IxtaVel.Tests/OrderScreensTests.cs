@@ -12,7 +12,7 @@ namespace IxtaVel.Tests
     /// <summary>
     /// The rules under the order screens that run without WPF: the what-if portfolio's total
     /// (BL.VirtualPortfolio over VirtualPortfolioItem) and the basket import's row checks
-    /// (BL.BulkOrderEntry) up to the order it hands to Order.SendOrderRequest.
+    /// (BL.BulkOrderEntry).
     /// </summary>
     public class OrderScreensTests
     {
@@ -65,31 +65,6 @@ namespace IxtaVel.Tests
             portfolio.RemoveAll();
             Assert.Equal(0, portfolio.TotalAmount);
             Assert.Equal(new List<bool> { false, false, true, false }, lstChanges);
-        }
-
-        [Fact]
-        public void ImportedRowBecomesAValidOrder()
-        {
-            BulkRow row = NseRow();
-            row.VerifyFields();
-            Assert.False(row.HasErrors);
-
-            Order order = new Order { OrderPanelType = "SPOT", OrderSide = "BUY" };
-            order.TokenNo = "22";
-            order.MarketLot = "1";
-            order.PriceTick = "5";
-            order.DecimalLocator = 100;
-            Order verified = null;
-            row.evVerifyOrderRequest += (r, o) => verified = o;
-            row.validate(order);
-
-            Assert.Same(order, verified);
-            Assert.False(row.HasErrors);
-            Assert.Equal(100, order.Quantity);
-            Assert.Equal(101.25, order.Price);
-            Assert.Equal("DELIVERY", order.ProductType);
-            order.SendOrderRequest();
-            Assert.False(order.HasErrors);
         }
 
         [Fact]

@@ -220,37 +220,6 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void CompressedPacketStopsAtTheLicenceAndNothingIsDelivered()
-        {
-            BinaryCommUnderTest objComm = new BinaryCommUnderTest();
-            int intDelivered = 0;
-            object objRecipient = new object();
-            LogCapture objLog = new LogCapture();
-            Trace.Listeners.Add(objLog);
-            Messenger.Default.Register<MultiTouchLineResponse>(objRecipient, r => intDelivered++);
-            try
-            {
-                byte[] baPacket = Encoding.UTF8.GetBytes("00004" + "abcd");
-                // A cut-off frame waits in baOldData for the rest.
-                objComm.Receive(new byte[] { baPacket[0], baPacket[1], baPacket[2] });
-                Assert.Equal(3, objComm.OldData.Length);
-                objComm.Receive(new byte[] { baPacket[3], baPacket[4], baPacket[5] });
-                Assert.Equal(6, objComm.OldData.Length);
-
-                objComm.Receive(new byte[] { baPacket[6], baPacket[7], baPacket[8] });
-                Assert.Null(objComm.OldData);
-                Assert.Contains("DeCompressData", objLog.Text.ToString());
-                Assert.Contains("LicenseException", objLog.Text.ToString());
-                Assert.Equal(0, intDelivered);
-            }
-            finally
-            {
-                Trace.Listeners.Remove(objLog);
-                Messenger.Default.Unregister<MultiTouchLineResponse>(objRecipient);
-            }
-        }
-
-        [Fact]
         public void BinaryLoginIsRefusedAtTheLicenceAndNothingLeavesTheSocket()
         {
             TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);

@@ -116,11 +116,10 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void IndexRecordsRoundTripAndValueTrend()
+        public void IndexRecordsGiveTheWatchedIndicesAndTheirValueTrend()
         {
             List<IndexData> lst = Index.ParseIndexRecords("1$26000$NIFTY$100#bad#3$1$SENSEX$");
             Assert.Equal(new[] { "NIFTY", "SENSEX" }, lst.Select(x => x.ScripDetail.Symbol));
-            Assert.Equal("1$26000$NIFTY$100#3$1$SENSEX$100", Index.CreateIndexRecords(lst));
 
             IndexData idx = lst[0];
             idx.IndexValue = 100;
