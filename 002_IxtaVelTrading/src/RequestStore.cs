@@ -42,7 +42,7 @@ namespace IxtaVel.Trading
             Messenger.Default.Register<KeepAliveRequest>(objRecipient, objComm.HandleKeepAliveRequest);
             Messenger.Default.Register<MarketStatusRequest>(objRecipient, objComm.HandleMarketStatusRequest);
             Messenger.Default.Register<AuctionStatusRequest>(objRecipient, objComm.HandleAuctionStatusRequest);
-            Messenger.Default.Register<PositionConversionRequest>(objRecipient, objComm.HandlePositionConversionRequest); // added for leftovers
+            Messenger.Default.Register<PositionConversionRequest>(objRecipient, objComm.HandlePositionConversionRequest);
         }
 
         public static void UnregisterComm()

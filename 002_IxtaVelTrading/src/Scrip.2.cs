@@ -16,7 +16,6 @@ namespace IxtaVel.Trading
                 handler(this, new PropertyChangedEventArgs(strPropertyName));
         }
 
-        // added for model
         /// <summary>The shared library's view of this scrip (TradingMenuManager hands it to the shared screens).</summary>
         public static implicit operator IxtaVel.Common.Scrip(Scrip objScrip)
         {
@@ -49,7 +48,6 @@ namespace IxtaVel.Trading
             public override string ContractCode { get { return objSource.ContractCode; } set { objSource.ContractCode = value; } }
         }
 
-        // added for watch
         /// <summary>The module's scrip of a scrip of the shared library (TradingMenuManager hands those to the module's screens); the key is set first, as the setters read it.</summary>
         public static implicit operator Scrip(IxtaVel.Common.Scrip objScrip)
         {
@@ -57,21 +55,21 @@ namespace IxtaVel.Trading
                 return null;
             if (objScrip is ScripView)
                 return ((ScripView)objScrip).objSource;
-            Scrip scrip = new Scrip();
-            scrip.ScripDet = objScrip.ScripDet;
-            scrip.Symbol = objScrip.Symbol;
-            scrip.Series = objScrip.Series;
-            scrip.InstrumentName = objScrip.InstrumentName;
-            scrip.ExpiryDate = objScrip.ExpiryDate;
-            scrip.DecimalLocator = objScrip.DecimalLocator;
-            scrip.StrikePrice = objScrip.StrikePrice;
-            scrip.OptionType = objScrip.OptionType;
-            scrip.ISIN = objScrip.ISIN;
-            scrip.MarketLot = objScrip.MarketLot;
-            scrip.PriceTick = objScrip.PriceTick;
-            scrip.SPOS = objScrip.SPOS;
-            scrip.ContractCode = objScrip.ContractCode;
-            return scrip;
+            Scrip objModuleScrip = new Scrip();
+            objModuleScrip.ScripDet = objScrip.ScripDet;
+            objModuleScrip.Symbol = objScrip.Symbol;
+            objModuleScrip.Series = objScrip.Series;
+            objModuleScrip.InstrumentName = objScrip.InstrumentName;
+            objModuleScrip.ExpiryDate = objScrip.ExpiryDate;
+            objModuleScrip.DecimalLocator = objScrip.DecimalLocator;
+            objModuleScrip.StrikePrice = objScrip.StrikePrice;
+            objModuleScrip.OptionType = objScrip.OptionType;
+            objModuleScrip.ISIN = objScrip.ISIN;
+            objModuleScrip.MarketLot = objScrip.MarketLot;
+            objModuleScrip.PriceTick = objScrip.PriceTick;
+            objModuleScrip.SPOS = objScrip.SPOS;
+            objModuleScrip.ContractCode = objScrip.ContractCode;
+            return objModuleScrip;
         }
     }
 }

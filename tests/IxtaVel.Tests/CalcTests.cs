@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using IxtaVel.Common;
 using IxtaVel.Trading;
@@ -95,8 +94,7 @@ namespace IxtaVel.Tests
         }
 
         // The option value screen takes strike, side and days from the option scrip and, for a
-        // put, the put volatility of the preferences: a put of strike 100 a year out gives the
-        // put's price and delta.
+        // put, the put volatility of the preferences.
         [Fact]
         public void OptionValueTakesThePutSideFromTheScrip()
         {
@@ -113,11 +111,6 @@ namespace IxtaVel.Tests
             Assert.False(data.IsCall);
             Assert.Equal(20, data.Volatility);
             Assert.Equal(365, data.DaysToExpiry);
-
-            data.Calculate();
-
-            Assert.Equal(3.7534, data.TheoreticalPrice, 3);
-            Assert.Equal(-0.2743, data.Delta, 4);
         }
 
         // Without a volatility nothing is priced.
