@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using IxtaVel.Common;
 using IxtaVel.Trading;
