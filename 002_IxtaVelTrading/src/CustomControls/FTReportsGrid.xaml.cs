@@ -23,7 +23,8 @@ namespace IxtaVel.Trading.CustomControls
 
         /// <summary>
         /// Columns are named and bound by ModifiedName (the row property), headed by ActualName;
-        /// numeric types get a numeric column.
+        /// numeric types get a numeric column, and a column whose name keys a cell template in the
+        /// resources of the screen holding the grid gets a template column showing it.
         /// </summary>
         public void SetDataGridProperties(List<GridDataColumn> lstGridDataColumns, Dictionary<string, IEnumerable> dataSources)
         {
@@ -31,10 +32,16 @@ namespace IxtaVel.Trading.CustomControls
             c1DGReports.Columns.Clear();
             foreach (GridDataColumn gdc in lstGridDataColumns)
             {
-                DataGridBoundColumn column = IsNumeric(gdc.DataType) ? (DataGridBoundColumn)new DataGridNumericColumn() : new DataGridTextColumn();
+                DataTemplate objCellTemplate = TryFindResource(gdc.ModifiedName) as DataTemplate;
+                DataGridColumn column;
+                if (objCellTemplate != null)
+                    column = new DataGridTemplateColumn { CellTemplate = objCellTemplate };
+                else
+                    column = IsNumeric(gdc.DataType) ? (DataGridBoundColumn)new DataGridNumericColumn() : new DataGridTextColumn();
                 column.Name = gdc.ModifiedName;
                 column.Header = gdc.ActualName;
-                column.Binding = new Binding(gdc.ModifiedName);
+                if (column is DataGridBoundColumn)
+                    ((DataGridBoundColumn)column).Binding = new Binding(gdc.ModifiedName);
                 column.Visibility = gdc.Visible;
                 column.CanUserSort = gdc.Sortable;
                 column.CanUserFilter = gdc.Filterable;
