@@ -1,4 +1,7 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using C1.Silverlight.DataGrid;
 
 namespace IxtaVel.Common
@@ -29,6 +32,19 @@ namespace IxtaVel.Common
             if (column != null && Summaries.TryGetValue(column, out computeValue))
                 computeValue.Value += dblChange;
         }
+
+        /// <summary>
+        /// The total of a summed column over the rows the grid shows, with two decimals; empty under
+        /// other columns.
+        /// </summary>
+        public override string GetBottomCellText(DataGridColumn column, IEnumerable items)
+        {
+            ComputeValue computeValue;
+            if (column == null || !Summaries.TryGetValue(column, out computeValue))
+                return string.Empty;
+            computeValue.Compute(items, column.Name);
+            return computeValue.Value.ToString("0.00");
+        }
     }
 
     /// <summary>
@@ -37,5 +53,21 @@ namespace IxtaVel.Common
     public class ComputeValue
     {
         public double Value { get; set; }
+
+        /// <summary>
+        /// Sums the rows' property of the column's name; a value that is no number counts nothing.
+        /// </summary>
+        public void Compute(IEnumerable items, string strColumnName)
+        {
+            double dblTotal = 0;
+            double dblX;
+            foreach (object objItem in items)
+            {
+                PropertyInfo piX = objItem == null ? null : objItem.GetType().GetProperty(strColumnName);
+                if (piX != null && double.TryParse(Convert.ToString(piX.GetValue(objItem, null)), out dblX))
+                    dblTotal += dblX;
+            }
+            Value = dblTotal;
+        }
     }
 }

@@ -1,9 +1,12 @@
 // Stand-in for the ComponentOne C1.Silverlight.DataGrid C1DataGrid: WPF's DataGrid with the C1
 // shape the module uses: columns found by name, rows as DataGridRow objects (DataItem, Presenter),
-// bottom rows, cells found from an element inside them, and C1-style LoadingRow, SelectionChanged,
+// bottom rows shown below the rows (each cell as the row's GetBottomCellText gives it), cells found from an element inside them, and C1-style LoadingRow, SelectionChanged,
 // SelectionMode and LoadedRowDetailsPresenter. Auto-generated columns become C1 text columns.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -23,6 +26,7 @@ namespace C1.Silverlight.DataGrid
         private readonly DataGridColumnCollection _columns;
         private readonly DataGridRowCollection _rows;
         private readonly Collection<DataGridRow> _bottomRows = new Collection<DataGridRow>();
+        private readonly StackPanel _bottomPanel = new StackPanel();
 
         public new event EventHandler<DataGridRowEventArgs> LoadingRow;
         public new event EventHandler<DataGridSelectionChangedEventArgs> SelectionChanged;
@@ -34,6 +38,51 @@ namespace C1.Silverlight.DataGrid
             _rows = new DataGridRowCollection(this);
             base.LoadingRow += (s, e) => LoadingRow?.Invoke(this, new DataGridRowEventArgs(new DataGridRow(this, e.Row.Item)));
             LoadingRowDetails += (s, e) => LoadedRowDetailsPresenter?.Invoke(this, new DataGridRowDetailsEventArgs(new DataGridRow(this, e.Row.Item), e.DetailsElement));
+            LayoutUpdated += (s, e) => RefreshBottomRows();
+        }
+
+        // The bottom rows go below the scrolled rows, so they stay in view.
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            ScrollViewer viewer = GetTemplateChild("DG_ScrollViewer") as ScrollViewer;
+            Border border = viewer == null ? null : viewer.Parent as Border;
+            if (border == null)
+                return;
+            border.Child = null;
+            DockPanel dock = new DockPanel();
+            DockPanel.SetDock(_bottomPanel, Dock.Bottom);
+            dock.Children.Add(_bottomPanel);
+            dock.Children.Add(viewer);
+            border.Child = dock;
+        }
+
+        // One line of cells per bottom row, each as wide as its column; values that are unchanged
+        // are not set again, so this ends the layout passes it follows.
+        private void RefreshBottomRows()
+        {
+            List<System.Windows.Controls.DataGridColumn> lstColumns = base.Columns.OrderBy(c => c.DisplayIndex).ToList();
+            while (_bottomPanel.Children.Count > _bottomRows.Count)
+                _bottomPanel.Children.RemoveAt(_bottomPanel.Children.Count - 1);
+            for (int iRow = 0; iRow < _bottomRows.Count; iRow++)
+            {
+                if (_bottomPanel.Children.Count <= iRow)
+                    _bottomPanel.Children.Add(new StackPanel { Orientation = Orientation.Horizontal });
+                StackPanel cells = (StackPanel)_bottomPanel.Children[iRow];
+                cells.Margin = new Thickness(RowHeaderActualWidth, 0, 0, 0);
+                while (cells.Children.Count > lstColumns.Count)
+                    cells.Children.RemoveAt(cells.Children.Count - 1);
+                for (int iColumn = 0; iColumn < lstColumns.Count; iColumn++)
+                {
+                    if (cells.Children.Count <= iColumn)
+                        cells.Children.Add(new TextBlock { TextAlignment = TextAlignment.Right, FontWeight = FontWeights.Bold });
+                    TextBlock cell = (TextBlock)cells.Children[iColumn];
+                    cell.Width = lstColumns[iColumn].ActualWidth;
+                    cell.Visibility = lstColumns[iColumn].Visibility;
+                    DataGridColumn column = lstColumns[iColumn] as DataGridColumn;
+                    cell.Text = column == null ? string.Empty : _bottomRows[iRow].GetBottomCellText(column, Items);
+                }
+            }
         }
 
         public new DataGridColumnCollection Columns
@@ -147,6 +196,13 @@ namespace C1.Silverlight.DataGrid
         public Visibility DetailsVisibility
         {
             get { DataGridRowPresenter p = Presenter; return p == null ? Visibility.Collapsed : p.DetailsVisibility; }
+        }
+
+        // What a bottom row shows under the column, given the rows the grid shows; a totals row
+        // overrides it.
+        public virtual string GetBottomCellText(DataGridColumn column, IEnumerable items)
+        {
+            return string.Empty;
         }
     }
 

@@ -40,5 +40,22 @@ namespace IxtaVel.Tests
             type.GetMethod("set_HoldingValue").Invoke(item, new object[] { "2600.00" });
             Assert.Equal("2600.00", type.GetMethod("get_HoldingValue").Invoke(item, null));
         }
+
+        // The totals row of NetPosition sums its column over the bound rows; an empty cell counts nothing.
+        [Fact]
+        public void SummaryValueSumsItsColumnOverTheRows()
+        {
+            var rows = new List<GridDataRow>
+            {
+                new GridDataRow { { "_991", "120.50" }, { "_2", "10" } },
+                new GridDataRow { { "_991", "-20.25" }, { "_2", "5" } },
+                new GridDataRow { { "_991", "" }, { "_2", "1" } }
+            };
+            ComputeValue objTotal = new ComputeValue { Value = 7 };
+
+            objTotal.Compute(DataSourceCreator.ToDataSource(rows), "_991");
+
+            Assert.Equal(100.25, objTotal.Value, 10);
+        }
     }
 }
