@@ -17,7 +17,7 @@ namespace IxtaVel.Trading
         /// This method is used to create a Funds Summary request.
         /// </summary>
         /// <param name="strPeriodicityID"></param>
-        private string CreateFundsSummaryRequest(string strPeriodicityID)
+        public string CreateFundsSummaryRequest(string strPeriodicityID)
         {
             StringBuilder strbRequest = new StringBuilder();
 
@@ -52,6 +52,44 @@ namespace IxtaVel.Trading
                 LogManager.WriteErrorLog("Reports.cs", "CreateFundsSummaryRequest", ex);
             }
             return strbRequest.ToString();
+        }
+
+        /// <summary>
+        /// Asks TradingWCF for the funds summary of the periodicity; evtFundsSummaryCompleted
+        /// carries the reply's table in BindableGridDataTable.
+        /// </summary>
+        public void GetFundsSummary(string strPeriodicityID)
+        {
+            TradingWCFClient objWCFClient = new TradingWCFClient();
+            try
+            {
+                string strEncoded = TradingMethods.Encrypt(CreateFundsSummaryRequest(strPeriodicityID));
+                objWCFClient.GetFundsSummaryCompleted += new EventHandler<GetFundsSummaryCompletedEventArgs>(objWCFClient_GetFundsSummaryCompleted);
+                objWCFClient.GetFundsSummaryAsync(strEncoded, User.OCToken, User.OCTransactionId);
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("Reports.cs", "GetFundsSummary", ex);
+            }
+        }
+
+        void objWCFClient_GetFundsSummaryCompleted(object sender, GetFundsSummaryCompletedEventArgs e)
+        {
+            try
+            {
+                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
+                {
+                    ReportEventArgs objEvtArgs = new ReportEventArgs();
+                    objEvtArgs.BindableGridDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
+                    if (ayo != null)
+                        ayo(this, objEvtArgs);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("Reports.cs", "objWCFClient_GetFundsSummaryCompleted", ex);
+            }
         }
 
         /// <summary>

@@ -11,11 +11,13 @@ namespace IxtaVel.Trading
     /// <summary>
     /// What-if analysis: orders that are only imagined are gathered in a virtual portfolio, each
     /// at the amount it would take (quantity times price), with the portfolio's total below. An
-    /// amount and a price give the quantity it buys.
+    /// amount and a price give the quantity it buys. The scrip is chosen in the look-up, and the
+    /// funds summary below shows what the portfolio would use of each exchange's funds.
     /// </summary>
     public partial class WhatIfAnalysis : FTUserControl
     {
         private VirtualPortfolio objPortfolio = new VirtualPortfolio();
+        private Scrip objSelectedScrip = null;
 
         public WhatIfAnalysis()
         {
@@ -29,7 +31,10 @@ namespace IxtaVel.Trading
                 cbExchange.SelectedIndex = 0;
             dgPortfolio.ItemsSource = objPortfolio.VirtualTradedScrips;
             objPortfolio.VirtualPortfolioChanged += objPortfolio_VirtualPortfolioChanged;
-            DefaultFocusElement = txtSymbol;
+            fsvFundsSummary.SetVirtualPortfolio(objPortfolio);
+            ctlLookUp.evtAddScripHandler += new LookUp.AddScripHandler(ctlLookUp_evtAddScripHandler);
+            btnLookUp.IsChecked = ConfigManager.SYMBOLLOOKUP_STATUS == "ON";
+            DefaultFocusElement = btnLookUp;
         }
 
         void cbExchange_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -49,6 +54,31 @@ namespace IxtaVel.Trading
         void objPortfolio_VirtualPortfolioChanged(bool singleItemRemoved)
         {
             tbTotalAmount.Text = objPortfolio.TotalAmount.ToString("0.00");
+            fsvFundsSummary.SetVirtualPortfolio(objPortfolio);
+        }
+
+        void ctlLookUp_evtAddScripHandler(Scrip objScrip)
+        {
+            try
+            {
+                objSelectedScrip = objScrip;
+                txtScrip.Text = objScrip == null ? string.Empty : objScrip.Symbol + " " + objScrip.InstrumentName;
+                if (objScrip != null)
+                {
+                    cbExchange.SelectedItem = objScrip.ExchangeName;
+                    cbInstrument.SelectedItem = objScrip.InstrumentName;
+                }
+                btnLookUp.IsChecked = false;
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("WhatIfAnalysis.xaml.cs", "ctlLookUp_evtAddScripHandler", ex);
+            }
+        }
+
+        private void btnLookUp_Checked(object sender, RoutedEventArgs e)
+        {
+            ctlLookUp.ShowHide();
         }
 
         private void btnCalculate_Click(object sender, RoutedEventArgs e)
@@ -96,16 +126,21 @@ namespace IxtaVel.Trading
                             numQuantity.Value = Math.Floor(numAmount.Value / dblPrice);
                         break;
                     case WIARequestType.AddToPortfolio:
-                        if (txtSymbol.Text.Trim().Length == 0)
-                            MELBERENMessageBox.Show("Symbol cannot be empty", "What If Analysis");
+                        if (objSelectedScrip == null)
+                            MELBERENMessageBox.Show("Choose a scrip in the look-up", "What If Analysis");
                         else if (double.IsNaN(numQuantity.Value) || numQuantity.Value <= 0)
                             MELBERENMessageBox.Show("Quantity should be greater than 0", "What If Analysis");
                         else
                         {
                             VirtualPortfolioItem objItem = new VirtualPortfolioItem();
-                            objItem.Exchange = cbExchange.SelectedItem as string;
-                            objItem.InstrumentName = cbInstrument.SelectedItem as string;
-                            objItem.ScripName = txtSymbol.Text.Trim().ToUpper();
+                            objItem.SelectedScrip = objSelectedScrip;
+                            objItem.Exchange = objSelectedScrip.ExchangeName;
+                            objItem.InstrumentName = objSelectedScrip.InstrumentName;
+                            objItem.ScripName = objSelectedScrip.Symbol;
+                            objItem.Series = objSelectedScrip.Series;
+                            objItem.ExpiryDate = objSelectedScrip.ExpiryDate;
+                            objItem.StrikePrice = objSelectedScrip.StrikePrice;
+                            objItem.OptType = objSelectedScrip.OptionType;
                             objItem.OrderType = cbOrderType.SelectedItem as string;
                             objItem.Product = cbProduct.SelectedItem as string;
                             objItem.Quantity = numQuantity.Value;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using IxtaVel.Common;
 using IxtaVel.Trading;
+using IxtaVel.Trading.BL;
 using Scrip = IxtaVel.Trading.Scrip;
 using Xunit;
 
@@ -14,6 +16,36 @@ namespace IxtaVel.Tests
             string strRequest = new Reports().CreateOrderBookRequest("UC1", "2", "4711", "GW9", "ACC", "EX7", "127.0.0.1", "RL", "T1", 1);
 
             Assert.Equal("397=UC1|1=2|7=4711|9=GW9|31=ACC|10=EX7|5016=127.0.0.1|40=RL|5015=T1|5033=1", strRequest);
+        }
+
+        // My portfolio sends the same user request for the holding, today's and combined choice; the
+        // funds summary adds the periodicity, the identity fields trimmed.
+        [Fact]
+        public void PortfolioAndFundsSummaryRequestsCarryTheUser()
+        {
+            User.UserId = "U1 ";
+            User.GroupId = "G1";
+            User.GroupCode = "GC ";
+            User.UserCode = "UC";
+            User.ManagerVersion = "5";
+            User.SITemplateId = "T1";
+            Reports objReports = new Reports();
+
+            Assert.Equal("67=U1 |396=G1|5004=GC |397=UC|5016=5|5015=T1", objReports.CreateMyPortfolioRequest());
+            Assert.Equal("67=U1|396=G1|397=UC|5004=GC|5016=5|5015=T1|6003=598", objReports.CreateFundsSummaryRequest("598"));
+        }
+
+        // What-if: a funds row's virtual utilization is what the portfolio's orders on its exchange would take.
+        [Fact]
+        public void VirtualUtilizationOfAnExchangeIsItsOrdersAmount()
+        {
+            VirtualPortfolio objPortfolio = new VirtualPortfolio();
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 1500 });
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "BSE", MarginAmount = 700 });
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 250.5 });
+
+            Assert.Equal(1750.5, objPortfolio.GetTotalAmount("NSE"), 10);
+            Assert.Equal(0, objPortfolio.GetTotalAmount("MCX"));
         }
 
         [Fact]

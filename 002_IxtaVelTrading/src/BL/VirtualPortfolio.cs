@@ -55,6 +55,15 @@ namespace IxtaVel.Trading.BL
         this.VirtualPortfolioChanged(false);
     }
 
+    /// <summary>
+    /// The amount the portfolio's orders on the exchange would take: the virtual utilization of
+    /// that exchange's funds.
+    /// </summary>
+    public double GetTotalAmount(string strExchange)
+    {
+      return VirtualTradedScrips.Where(a => a.Exchange == strExchange).Sum(a => a.MarginAmount);
+    }
+
     private void UpdateTotal()
     {
       // An empty collection sums to 0, so RemoveAll leaves TotalAmount at 0.
