@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text;
 using IxtaVel.Common;
 using IxtaVel.Trading.TradingWCF;
@@ -568,6 +569,7 @@ namespace IxtaVel.Trading
                     ReportEventArgs objEvtArgs = new ReportEventArgs();
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                    objEvtArgs.BindableStockViewList = CreateStockViewEntities(ReportsDataTable);
 
                     if (null != GetStockViewCompleted)
                         GetStockViewCompleted(this, objEvtArgs);
@@ -577,6 +579,54 @@ namespace IxtaVel.Trading
             {
                 LogManager.WriteErrorLog("Reports.cs", "objWCFClient_GetStockViewCompleted", ex);
             }
+        }
+
+        /// <summary>
+        /// One StockViewEntity a row, each text property set from the column of its name; a
+        /// COMBINED row is the parent of its symbol's other rows, which are left out of the top
+        /// level. ShortSellQty is set last, as it moves the free receivable stock into the totals.
+        /// </summary>
+        public static List<StockViewEntity> CreateStockViewEntities(GridDataTable objTable)
+        {
+            List<StockViewEntity> lstAll = new List<StockViewEntity>();
+            Dictionary<string, StockViewEntity> dictCombined = new Dictionary<string, StockViewEntity>();
+            foreach (GridDataRow objRow in objTable.lstGridDataRows)
+            {
+                StockViewEntity objEntity = new StockViewEntity();
+                string strShortSellQty = string.Empty;
+                foreach (GridDataColumn gdc in objTable.lstGridDataColumns)
+                {
+                    object objValue;
+                    PropertyInfo piX = typeof(StockViewEntity).GetProperty(gdc.ID);
+                    if (piX == null || piX.PropertyType != typeof(string) || !objRow.TryGetValue(gdc.ModifiedName, out objValue))
+                        continue;
+                    if (gdc.ID == "ShortSellQty")
+                        strShortSellQty = Convert.ToString(objValue);
+                    else
+                        piX.SetValue(objEntity, Convert.ToString(objValue), null);
+                }
+                if (strShortSellQty.Length > 0)
+                    objEntity.ShortSellQty = strShortSellQty;
+                lstAll.Add(objEntity);
+                if (objEntity.Exchange == "COMBINED")
+                    dictCombined[objEntity.Symbol ?? string.Empty] = objEntity;
+            }
+
+            List<StockViewEntity> lstStockView = new List<StockViewEntity>();
+            foreach (StockViewEntity objEntity in lstAll)
+            {
+                StockViewEntity objParent;
+                if (objEntity.Exchange != "COMBINED" && dictCombined.TryGetValue(objEntity.Symbol ?? string.Empty, out objParent))
+                {
+                    objEntity.ParentStockViewEntity = objParent;
+                    if (objParent.SubStockViewEntity == null)
+                        objParent.SubStockViewEntity = new List<StockViewEntity>();
+                    objParent.SubStockViewEntity.Add(objEntity);
+                }
+                else
+                    lstStockView.Add(objEntity);
+            }
+            return lstStockView;
         }
 
         void objWCFClient_GetSellOfStocksListCompleted(object sender, GetSellOfStocksListCompletedEventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using IxtaVel.Common;
 using IxtaVel.Trading;
 using IxtaVel.Trading.BL;
@@ -46,6 +47,36 @@ namespace IxtaVel.Tests
 
             Assert.Equal(1750.5, objPortfolio.GetTotalAmount("NSE"), 10);
             Assert.Equal(0, objPortfolio.GetTotalAmount("MCX"));
+        }
+
+        // Stock view: a COMBINED row holds its symbol's exchange rows, which stay hidden until it is
+        // expanded; a short-sell quantity blocks the free receivable stock.
+        [Fact]
+        public void StockViewRowsNestUnderTheirCombinedRow()
+        {
+            GridDataTable objTable = new GridDataTable();
+            foreach (string strId in new[] { "Symbol", "Exchange", "RecvAvail", "RecvBlock", "TotalFree", "TotalBlock", "ShortSellQty" })
+                objTable.lstGridDataColumns.Add(new GridDataColumn { ID = strId, ModifiedName = "_" + strId });
+            foreach (string[] arrRow in new[] { new[] { "ABC", "NSE", "0", "0", "0", "0", "0" },
+                new[] { "ABC", "COMBINED", "500", "200", "800", "100", "50" }, new[] { "XYZ", "BSE", "0", "0", "0", "0", "0" } })
+            {
+                GridDataRow objRow = new GridDataRow();
+                for (int i = 0; i < arrRow.Length; i++)
+                    objRow[objTable.lstGridDataColumns[i].ModifiedName] = arrRow[i];
+                objTable.lstGridDataRows.Add(objRow);
+            }
+
+            List<StockViewEntity> lstStockView = Reports.CreateStockViewEntities(objTable);
+
+            Assert.Equal(new[] { "COMBINED", "BSE" }, lstStockView.Select(x => x.Exchange));
+            StockViewEntity objChild = lstStockView[0].SubStockViewEntity.Single();
+            Assert.Equal("NSE", objChild.Exchange);
+            Assert.False(objChild.IsVisible);
+            lstStockView[0].IsExpanded = true;
+            Assert.True(objChild.IsVisible);
+            Assert.Equal("500", lstStockView[0].RecvBlock);
+            Assert.Equal("500", lstStockView[0].TotalFree);
+            Assert.Equal("400", lstStockView[0].TotalBlock);
         }
 
         [Fact]
