@@ -91,6 +91,7 @@ namespace IxtaVel.Trading
             }
         }
 
+        // The reply's column ids are taken to be FundsSummaryItem's property names.
         private static string GetText(GridDataRow objRow, string strColumnId)
         {
             object objX;
