@@ -46,7 +46,7 @@ namespace C1.Silverlight.DataGrid
         {
             base.OnApplyTemplate();
             ScrollViewer viewer = GetTemplateChild("DG_ScrollViewer") as ScrollViewer;
-            Border border = viewer == null ? null : viewer.Parent as Border;
+            Border border = viewer == null ? null : VisualTreeHelper.GetParent(viewer) as Border;
             if (border == null)
                 return;
             border.Child = null;
