@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using IxtaVel.Common;
 using IxtaVel.Trading;
+using IxtaVel.Trading.BL;
 using Scrip = IxtaVel.Trading.Scrip;
 using Xunit;
 
@@ -14,6 +17,66 @@ namespace IxtaVel.Tests
             string strRequest = new Reports().CreateOrderBookRequest("UC1", "2", "4711", "GW9", "ACC", "EX7", "127.0.0.1", "RL", "T1", 1);
 
             Assert.Equal("397=UC1|1=2|7=4711|9=GW9|31=ACC|10=EX7|5016=127.0.0.1|40=RL|5015=T1|5033=1", strRequest);
+        }
+
+        // My portfolio sends the same user request for the holding, today's and combined choice; the
+        // funds summary adds the periodicity, the identity fields trimmed.
+        [Fact]
+        public void PortfolioAndFundsSummaryRequestsCarryTheUser()
+        {
+            User.UserId = "U1 ";
+            User.GroupId = "G1";
+            User.GroupCode = "GC ";
+            User.UserCode = "UC";
+            User.ManagerVersion = "5";
+            User.SITemplateId = "T1";
+            Reports objReports = new Reports();
+
+            Assert.Equal("67=U1 |396=G1|5004=GC |397=UC|5016=5|5015=T1", objReports.CreateMyPortfolioRequest());
+            Assert.Equal("67=U1|396=G1|397=UC|5004=GC|5016=5|5015=T1|6003=598", objReports.CreateFundsSummaryRequest("598"));
+        }
+
+        // What-if: a funds row's virtual utilization is what the portfolio's orders on its exchange would take.
+        [Fact]
+        public void VirtualUtilizationOfAnExchangeIsItsOrdersAmount()
+        {
+            VirtualPortfolio objPortfolio = new VirtualPortfolio();
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 1500 });
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "BSE", MarginAmount = 700 });
+            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 250.5 });
+
+            Assert.Equal(1750.5, objPortfolio.GetTotalAmount("NSE"), 10);
+            Assert.Equal(0, objPortfolio.GetTotalAmount("MCX"));
+        }
+
+        // Stock view: a COMBINED row holds its symbol's exchange rows, which stay hidden until it is
+        // expanded; a short-sell quantity blocks the free receivable stock.
+        [Fact]
+        public void StockViewRowsNestUnderTheirCombinedRow()
+        {
+            GridDataTable objTable = new GridDataTable();
+            foreach (string strId in new[] { "Symbol", "Exchange", "RecvAvail", "RecvBlock", "TotalFree", "TotalBlock", "ShortSellQty" })
+                objTable.lstGridDataColumns.Add(new GridDataColumn { ID = strId, ModifiedName = "_" + strId });
+            foreach (string[] arrRow in new[] { new[] { "ABC", "NSE", "0", "0", "0", "0", "0" },
+                new[] { "ABC", "COMBINED", "500", "200", "800", "100", "50" }, new[] { "XYZ", "BSE", "0", "0", "0", "0", "0" } })
+            {
+                GridDataRow objRow = new GridDataRow();
+                for (int i = 0; i < arrRow.Length; i++)
+                    objRow[objTable.lstGridDataColumns[i].ModifiedName] = arrRow[i];
+                objTable.lstGridDataRows.Add(objRow);
+            }
+
+            List<StockViewEntity> lstStockView = Reports.CreateStockViewEntities(objTable);
+
+            Assert.Equal(new[] { "COMBINED", "BSE" }, lstStockView.Select(x => x.Exchange));
+            StockViewEntity objChild = lstStockView[0].SubStockViewEntity.Single();
+            Assert.Equal("NSE", objChild.Exchange);
+            Assert.False(objChild.IsVisible);
+            lstStockView[0].IsExpanded = true;
+            Assert.True(objChild.IsVisible);
+            Assert.Equal("500", lstStockView[0].RecvBlock);
+            Assert.Equal("500", lstStockView[0].TotalFree);
+            Assert.Equal("400", lstStockView[0].TotalBlock);
         }
 
         [Fact]
