@@ -12,7 +12,7 @@ namespace IxtaVel.Trading
 {
     /// <summary>
     /// The index watch: the indices the user watches (IndexList, one list for every index screen),
-    /// read once from RetrieveIndexInfoDetails and saved with SaveMoreAndGlobalIndexInfoDetails as
+    /// read once from RetrieveMoreAndGlobalIndexInfoDetails and saved with SaveMoreAndGlobalIndexInfoDetails as
     /// '#' separated "segment$token$symbol$decimal locator" records; their values arrive as quotes
     /// (MultiTouchLineResponse) once MoreIndicesInfoRequest has subscribed them.
     /// </summary>
@@ -105,8 +105,8 @@ namespace IxtaVel.Trading
             try
             {
                 TradingWCFClient objClient = new TradingWCFClient();
-                objClient.RetrieveIndexInfoDetailsCompleted += new EventHandler<RetrieveIndexInfoDetailsCompletedEventArgs>(objClient_RetrieveIndexInfoDetailsCompleted);
-                objClient.RetrieveIndexInfoDetailsAsync(MarketWatch.UserRequest().ToString(), User.OCToken, User.OCTransactionId);
+                objClient.RetrieveMoreAndGlobalIndexInfoDetailsCompleted += new EventHandler<RetrieveMoreAndGlobalIndexInfoDetailsCompletedEventArgs>(objClient_RetrieveIndexInfoDetailsCompleted);
+                objClient.RetrieveMoreAndGlobalIndexInfoDetailsAsync(MarketWatch.UserRequest().ToString(), User.OCToken, User.OCTransactionId);
             }
             catch (Exception ex)
             {
@@ -115,7 +115,7 @@ namespace IxtaVel.Trading
             }
         }
 
-        private void objClient_RetrieveIndexInfoDetailsCompleted(object sender, RetrieveIndexInfoDetailsCompletedEventArgs e)
+        private void objClient_RetrieveIndexInfoDetailsCompleted(object sender, RetrieveMoreAndGlobalIndexInfoDetailsCompletedEventArgs e)
         {
             try
             {

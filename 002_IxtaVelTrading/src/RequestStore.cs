@@ -29,9 +29,7 @@ namespace IxtaVel.Trading
             objRequestComm = objComm;
             Messenger.Default.Register<MultiTouchLineRequest>(objRecipient, objComm.HandleTouchLineRequest);
             Messenger.Default.Register<BestFiveRequest>(objRecipient, objComm.HandleBestFiveRequest);
-            Messenger.Default.Register<IndexInfoRequest>(objRecipient, objComm.HandleIndexInfoRequest);
             Messenger.Default.Register<MoreIndicesInfoRequest>(objRecipient, objComm.HandleMoreIndicesInfoRequest);
-            Messenger.Default.Register<IndexDetailRequest>(objRecipient, objComm.HandleIndexDetailsRequest);
             Messenger.Default.Register<MostActiveRequest>(objRecipient, objComm.HandleMostActiveRequest);
             Messenger.Default.Register<TopGainerRequest>(objRecipient, objComm.HandleTopGainerRequest);
             Messenger.Default.Register<OrderEntryRequest>(objRecipient, objComm.HandleOrderEntryRequest);
