@@ -70,12 +70,14 @@ namespace IxtaVel.Trading
         {
             Messenger.Default.Register<BestFiveResponse>(this, ReceiveBestFiveResponse);
             SendRequest(1);
+            btnSynch_Checked(btnSynch, e);
         }
 
         private void Best5_Unloaded(object sender, RoutedEventArgs e)
         {
             SendRequest(2);
             Messenger.Default.Unregister<BestFiveResponse>(this, ReceiveBestFiveResponse);
+            Messenger.Default.Unregister<MWSynchRequest>(this);
         }
 
         private void SendRequest(int iOperationType)
@@ -118,6 +120,14 @@ namespace IxtaVel.Trading
         private void btnLookUp_Checked(object sender, RoutedEventArgs e)
         {
             ctlLookup.Visibility = btnLookUp.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        /// <summary>While Synch is down, the depth follows the scrip selected in a market watch.</summary>
+        private void btnSynch_Checked(object sender, RoutedEventArgs e)
+        {
+            Messenger.Default.Unregister<MWSynchRequest>(this);
+            if (btnSynch.IsChecked == true)
+                Messenger.Default.Register<MWSynchRequest>(this, objReq => PopulateScripDetails(objReq.ScripDetail));
         }
 
         private void btnBuy_Click(object sender, RoutedEventArgs e)

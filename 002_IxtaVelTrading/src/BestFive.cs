@@ -479,8 +479,8 @@ namespace IxtaVel.Trading
         private void UpdateDPRLifeTimeHighLow(string sDPR, string sLifeTimeHigh, string sLifeTimeLow)
         {
             if (sDPR.Trim().Length > 0) DPR = sDPR;
-            if (sLifeTimeHigh.Trim().Length > 0) YearHighPrice = sLifeTimeHigh;
-            if (sLifeTimeLow.Trim().Length > 0) YearLowPrice = sLifeTimeLow;
+            if (sLifeTimeHigh.Trim().Length > 0) { YearHighPrice = sLifeTimeHigh; LifeTimeHighCaption = "LifeTime High"; }
+            if (sLifeTimeLow.Trim().Length > 0) { YearLowPrice = sLifeTimeLow; LifeTimeLowCaption = "LifeTime Low"; }
         }
 
         /// <summary>

@@ -257,6 +257,9 @@ namespace IxtaVel.Trading
         {
             if (mwGrid.SelectedIndex >= 0)
                 prevIndex = mwGrid.SelectedIndex;
+            MWData objRow = mwGrid.SelectedItem as MWData;
+            if (objRow != null && objRow.ScripDetail != null)
+                GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new MWSynchRequest(objRow.ScripDetail));
         }
 
         /// <summary>
