@@ -765,8 +765,8 @@ namespace IxtaVel.Trading
                 MktWatchGridView.MWExtraColProps.Add("465", "DervWatchData.PercOpenInt");
                 MktWatchGridView.MWExtraColProps.Add("466", "DervWatchData.HighOpenInt");
                 MktWatchGridView.MWExtraColProps.Add("467", "DervWatchData.LowOpenInt");
-                MktWatchGridView.MWExtraColProps.Add("468", "DervWatchData.PrevClose");
-                MktWatchGridView.MWExtraColProps.Add("469", "DervWatchData.Value");
+                MktWatchGridView.MWExtraColProps.Add("468", "DervWatchData.Value");
+                MktWatchGridView.MWExtraColProps.Add("469", "DervWatchData.PrevClose");
 
             }
             catch (Exception ex)

@@ -165,8 +165,13 @@ namespace IxtaVel.Trading
                 row.NetChangeInRs = objResp.NetChangeInRs;
                 row.LifeTimeHigh = objResp.LifeTimeHigh;
                 row.TER = objResp.TER;
+                long lOpenInt;
+                if (long.TryParse(objResp.OpenInt, out lOpenInt))
+                    row.OpenInt = lOpenInt;
                 if (row.DervWatchData != null)
                 {
+                    row.DervWatchData.PrevClose = row.CPrice;
+                    row.DervWatchData.Value = (objResp.Volume * objResp.ATP / 100000).ToString("0.00");
                     row.DervWatchData.HighOpenInt = objResp.HighOpenInt;
                     row.DervWatchData.LowOpenInt = objResp.LowOpenInt;
                     row.DervWatchData.PercOpenInt = objResp.PercOpenInt;
@@ -459,7 +464,7 @@ namespace IxtaVel.Trading
                 foreach (MWData row in lstRows)
                 {
                     if (row.PPWData == null)
-                        row.PPWData = new PivotPointData(row.ScripDetail);
+                        row.PPWData = new PivotPointData();
                     row.PPWData.LoadPPDataForSpecifiedScrip(row.ScripDetail, bLoaded =>
                     {
                         if (--iPending == 0 && evtPPWOHLCLoaded != null)

@@ -32,6 +32,7 @@ namespace IxtaVel.Trading
         public MarketWatchUC()
         {
             InitializeComponent();
+            mwGrid.CellFactory = new MWCell(new C1.Silverlight.C1DragDropManager());
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Text;
 using C1.Silverlight;
+using GalaSoft.MvvmLight.Messaging;
 using IxtaVel.Common;
 using IxtaVel.Trading.TradingWCF;
 
@@ -69,6 +70,8 @@ namespace IxtaVel.Trading
             {
                 marketWatch.MWUId = Convert.ToString(intPageSourceId);
                 marketWatch.RegisterResponse();
+                Messenger.Default.Register<WorkItem>(this, ReceiveWorkItemSaveRequest);
+                Messenger.Default.Register<ProfileSequenceRequest>(this, objReq => marketWatch.LoadProfileList());
                 if (marketWatch.Profiles.Count == 0)
                     marketWatch.LoadProfileList();
                 else
@@ -86,6 +89,8 @@ namespace IxtaVel.Trading
             {
                 marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 2);
                 marketWatch.UnRegisterResponse();
+                Messenger.Default.Unregister<WorkItem>(this);
+                Messenger.Default.Unregister<ProfileSequenceRequest>(this);
             }
             catch (Exception ex)
             {
@@ -121,13 +126,67 @@ namespace IxtaVel.Trading
             marketWatch.LoadProfileScrips(objMWProfile.ProfileId);
         }
 
+        /// <summary>
+        /// The changes (the profile's rows, a new profile, the column template) go to the save
+        /// manager as work items; what it saves comes back through ReceiveWorkItemSaveRequest.
+        /// </summary>
         private void objProfList_evtProfileSave()
         {
             if (objSelectedProfile == null)
                 return;
-            MWProfile objProfile = objSelectedProfile.MarketWatchProfile;
-            marketWatch.MWProfile.SaveProfile(objProfile.ProfileId, objProfile.ProfileName, marketWatch.ScripKey, marketWatch.TemplateId, marketWatch.ColumnLayout);
-            marketWatch.IsProfileModified = false;
+            try
+            {
+                MWProfile objProfile = objSelectedProfile.MarketWatchProfile;
+                bool bIsNewProfile = objProfile.ProfileId == "0" || objProfile.ProfileId == "100";
+                if (marketWatch.IsProfileModified || bIsNewProfile)
+                    WorkItemManager.AddToList(new WorkItem { UId = marketWatch.MWUId, ItemId = objProfile.ProfileId, Type = "Profile", Name = objProfile.ProfileName, IsSelected = true, MaxLength = 8 });
+                if (marketWatch.IsTemplateModified)
+                    WorkItemManager.AddToList(new WorkItem { UId = marketWatch.MWUId, ItemId = marketWatch.TemplateId, Type = "Column View", Name = marketWatch.TemplateId, IsSelected = true, MaxLength = 8 });
+                if (WorkItemManager.GetList(marketWatch.MWUId).Count == 0)
+                    return;
+                SaveItemManager objSaveItemManager = new SaveItemManager(marketWatch.MWUId);
+                objSaveItemManager.MWProfileListCount = marketWatch.ScripKey.Count;
+                objSaveItemManager.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
+                objSaveItemManager.ShowModal();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "objProfList_evtProfileSave", ex);
+            }
+        }
+
+        /// <summary>Saves what the save manager sends for this screen: a new profile joins the profile list.</summary>
+        private void ReceiveWorkItemSaveRequest(WorkItem objWorkItem)
+        {
+            try
+            {
+                if (objWorkItem.UId != marketWatch.MWUId)
+                    return;
+                if (objWorkItem.Type == "Profile")
+                {
+                    bool bIsNewProfile = objWorkItem.ItemId == "0" || objWorkItem.ItemId == "100";
+                    marketWatch.MWProfile.SaveProfile(bIsNewProfile ? "-1" : objWorkItem.ItemId, objWorkItem.Name.Trim(), marketWatch.ScripKey, marketWatch.TemplateId, marketWatch.ColumnLayout,
+                        bSaved => { if (bSaved && bIsNewProfile) marketWatch.LoadProfileList(); });
+                    marketWatch.IsProfileModified = false;
+                }
+                else if (objWorkItem.Type == "Column View")
+                {
+                    BL.ColumnView objColumnView = new BL.ColumnView();
+                    objColumnView.ColumnProfileId = intPageSourceId == PIVOT_POINT_PAGE ? 7 : 3;
+                    objColumnView.ProfileName = string.Empty;
+                    objColumnView.TemplateName = objWorkItem.Name;
+                    objColumnView.SortColumnId = marketWatch.MWProfile.SortColumnOn;
+                    objColumnView.ColumnFreezeId = marketWatch.MWProfile.ColumnFreezeTill;
+                    objColumnView.IsDefault = marketWatch.IsDefaultTemplate;
+                    objColumnView.SaveTemplateForItemManager(marketWatch.ColumnLayout);
+                    marketWatch.MWProfile.TemplateId = marketWatch.TemplateId = objWorkItem.Name;
+                    marketWatch.IsTemplateModified = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "ReceiveWorkItemSaveRequest", ex);
+            }
         }
 
         private void objProfList_evtProfileRemove()
@@ -142,7 +201,7 @@ namespace IxtaVel.Trading
                 sb.Append("5016=" + objSelectedProfile.ProfileId + "|");
                 TradingWCFClient objClient = new TradingWCFClient();
                 objClient.RemoveMarketWatchProfileCompleted += new EventHandler<RemoveMarketWatchProfileCompletedEventArgs>(objClient_RemoveMarketWatchProfileCompleted);
-                objClient.RemoveMarketWatchProfileAsync(sb.ToString(), User.OCToken, User.OCTransactionId);
+                objClient.RemoveMarketWatchProfileAsync(sb.ToString(), User.OCToken, User.OCTransactionId, objSelectedProfile.ProfileId);
             }
             catch (Exception ex)
             {
@@ -155,7 +214,10 @@ namespace IxtaVel.Trading
             CommonMethods.ValidateSession(e.Result);
             if (e.Result.ResponseStatus)
             {
+                // The rows' quotes are stopped once here; the next profile's load then finds no keys to stop again.
                 marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 2);
+                marketWatch.ScripKey.Clear();
+                User.ProfileList.Remove(Convert.ToString(e.UserState));
                 marketWatch.LoadProfileList();
             }
             else
@@ -196,13 +258,13 @@ namespace IxtaVel.Trading
             marketWatch.RemoveScrip(mwUC.mwGrid.SelectedItem as MWData);
         }
 
-        /// <summary>The market watch's column templates (column profile 3); the one chosen is applied to the grid.</summary>
+        /// <summary>The market watch's column templates (column profile 3, the pivot watch's 7); the one chosen is applied to the grid.</summary>
         private void btnColumnView_Click(object sender, RoutedEventArgs e)
         {
             try
             {
                 string strProfileName = objSelectedProfile == null ? string.Empty : objSelectedProfile.MarketWatchProfile.ProfileName;
-                ColumnView objColumnView = new ColumnView(3, strProfileName, marketWatch.TemplateId);
+                ColumnView objColumnView = new ColumnView(intPageSourceId == PIVOT_POINT_PAGE ? 7 : 3, strProfileName, marketWatch.TemplateId);
                 objColumnView.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
                 objColumnView.evtColumnViewClose += new ColumnView.ColumnViewClose(objColumnView_evtColumnViewClose);
                 objColumnView.ShowModal();
@@ -225,6 +287,21 @@ namespace IxtaVel.Trading
                 marketWatch.MWProfile.ColumnLayout = marketWatch.ColumnLayout = strColumnLayout;
             marketWatch.IsTemplateModified = true;
             marketWatch_evtMWScripsLoaded();
+        }
+
+        /// <summary>The order of the user's profiles; once saved, the screens take the list again (ProfileSequenceRequest).</summary>
+        private void btnProfileSequence_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ProfileSequence objProfileSequence = new ProfileSequence();
+                objProfileSequence.Position(Anchor.MiddleCenter, LayoutRoot, Anchor.MiddleCenter);
+                objProfileSequence.ShowModal();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "btnProfileSequence_Click", ex);
+            }
         }
 
         /// <summary>The scrips ticked in a predefined profile are added to the watch.</summary>

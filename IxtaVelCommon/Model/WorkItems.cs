@@ -58,21 +58,15 @@ namespace IxtaVel.Common
         public string ColumnFreezeTill { get; set; }
 
         /// <summary>
-        /// Saves the scrips ("segment$token" joined by '#') under the profile name with its
-        /// template and column layout ('#' joined ids, sent with '$' as the profile reply carries
-        /// them); sequence "-1" asks for a new profile. The name is kept once the service accepts it.
+        /// Saves the scrips under the profile name with its template and column layout; sequence
+        /// "-1" asks for a new profile. The name is kept once the service accepts it, and a new
+        /// profile joins User.ProfileList under the id the reply's text gives (the reply's form is
+        /// not known: the plainest was chosen). actSaved, when given, hears whether the service
+        /// accepted it.
         /// </summary>
-        public void SaveProfile(string strProfileSeqNo, string strProfileName, List<ScripKey> lstScrips, string strTemplateId, string strColumnLayout)
+        public void SaveProfile(string strProfileSeqNo, string strProfileName, List<ScripKey> lstScrips, string strTemplateId, string strColumnLayout, Action<bool> actSaved = null)
         {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("5015=").Append(User.SITemplateId).Append("|");
-            sb.Append("67=").Append(User.UserId).Append("|");
-            sb.Append(strProfileSeqNo).Append("|");
-            sb.Append(strProfileName).Append("|");
-            sb.Append(strTemplateId).Append("|");
-            sb.Append((strColumnLayout ?? string.Empty).Replace("#", "$")).Append("|");
-            sb.Append(string.Join("#", lstScrips.Select(x => x.MktSegId + "$" + x.Token)));
-            string strRequest = sb.ToString();
+            string strRequest = CreateSaveRequest(strProfileSeqNo, strProfileName, lstScrips, strTemplateId, strColumnLayout);
             CommonTradingService.Invoke(
                 (svc, cb) => svc.BeginSaveMarketWatchProfile(strRequest, User.OCToken, User.OCTransactionId, cb, null),
                 (svc, ar) => svc.EndSaveMarketWatchProfile(ar),
@@ -86,13 +80,35 @@ namespace IxtaVel.Common
                             ProfileName = strProfileName;
                             TemplateId = strTemplateId;
                             ColumnLayout = strColumnLayout;
+                            if (strProfileSeqNo == "-1" && !string.IsNullOrEmpty(response.ResponseString))
+                                User.ProfileList[response.ResponseString.Trim()] = strProfileName;
                         }
+                        if (actSaved != null)
+                            actSaved(response != null && response.ResponseStatus);
                     }
                     catch (Exception ex)
                     {
                         LogManager.WriteErrorLog("Profile.cs", "SaveProfile", ex);
                     }
                 });
+        }
+
+        /// <summary>
+        /// The save request: the scrips as "mapped segment$token" joined by '#' (the profile reply
+        /// carries the mapped segment), the column layout ('#' joined ids) sent with '$' as the
+        /// reply carries it.
+        /// </summary>
+        public string CreateSaveRequest(string strProfileSeqNo, string strProfileName, List<ScripKey> lstScrips, string strTemplateId, string strColumnLayout)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("5015=").Append(User.SITemplateId).Append("|");
+            sb.Append("67=").Append(User.UserId).Append("|");
+            sb.Append(strProfileSeqNo).Append("|");
+            sb.Append(strProfileName).Append("|");
+            sb.Append(strTemplateId).Append("|");
+            sb.Append((strColumnLayout ?? string.Empty).Replace("#", "$")).Append("|");
+            sb.Append(string.Join("#", lstScrips.Select(x => x.MapMktSegId + "$" + x.Token)));
+            return sb.ToString();
         }
     }
 }

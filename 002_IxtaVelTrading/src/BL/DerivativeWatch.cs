@@ -44,7 +44,7 @@ namespace IxtaVel.Trading.BL
             {
                 string strSymbol = Symbol.Trim();
                 string strInstrument = Instrument;
-                int iMktSegId = MarketSegID;
+                int iMktSegId = MarketSegmentMap.GetMappedMarketSegmentId(MarketSegID);
                 if (scripDetails != null)
                 {
                     SelectedScrip = scripDetails;

@@ -145,7 +145,12 @@ namespace IxtaVel.Trading.BL
                     if (e.Result.ResponseString.Length > 0)
                     {
                         if (e.Result.ResponseString.Trim() == "0")
+                        {
                             bResult = true;
+                            // The user's profiles take the saved order (the unlisted "0" stays first).
+                            User.ProfileList = User.ProfileList.Where(x => x.Key == "0").Concat(ProfileList.Select(x => new KeyValuePair<string, string>(x.ProfileId, x.ProfileName)))
+                                .ToDictionary(x => x.Key, x => x.Value);
+                        }
                         else
                             bResult = false;
                     }
