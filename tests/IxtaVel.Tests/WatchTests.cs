@@ -46,6 +46,29 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
+        public void SavedProfileComesBackWithItsSegmentAndLayout()
+        {
+            MarketWatch mw = new MarketWatch(false);
+            try
+            {
+                // BSE cash (3) is saved under its mapped id, as the profile reply carries it
+                string strSaved = new IxtaVel.Common.Profile().CreateSaveRequest("-1", "P1",
+                    new List<IxtaVel.ScripKey> { new IxtaVel.ScripKey { MktSegId = 3, Token = "500112" } }, "T7", "31#8");
+                string[] arrSaved = strSaved.Split('|');
+                string[] arrScrip = arrSaved[6].Split('$');
+                mw.LoadProfileResponse(ProfileReply(arrSaved[5], "", arrScrip[1] + "$" + arrScrip[0] + "$SBIN$A$EQUITIES$$$$1$5$100$INE062A01020$0$0$500112", "x=0"));
+
+                Assert.Equal(3, mw.ScripKey.Single().MktSegId);
+                Assert.Equal("500112", mw.ScripKey.Single().Token);
+                Assert.Equal("31#8", mw.ColumnLayout);
+            }
+            finally
+            {
+                mw.UnRegisterResponse();
+            }
+        }
+
+        [Fact]
         public void PredefinedPagesAppendOnlyNewRowsAndAskForTheNextPageOnce()
         {
             MarketWatch mw = new MarketWatch(false);
@@ -100,6 +123,7 @@ namespace IxtaVel.Tests
         public void DerivativeChainSubscribesTheUnderlyingOfItsContracts()
         {
             IxtaVel.Trading.BL.DerivativeWatch dw = new IxtaVel.Trading.BL.DerivativeWatch();
+            string strSparkLine = UserTradingPreferences.MWPreference.SparkLineValue;
             try
             {
                 string strFut = "35001$2$NIFTY$$FUTIDX$27-Dec-2026$$$50$5$100$$0$0$26000";
@@ -108,10 +132,19 @@ namespace IxtaVel.Tests
                 Assert.Equal("26000", dw.UnderlyingScripKey.Single().Token);
                 Assert.Equal(1, dw.UnderlyingScripKey.Single().MktSegId);
                 Assert.All(dw.MWScripList, row => Assert.NotNull(row.DervWatchData));
+
+                // a quote fills the open interest and the derivative row's previous close and value (in lacs)
+                MWData objRow = dw.MWScripList.Single();
+                UserTradingPreferences.MWPreference.SparkLineValue = "0";
+                MarketWatch.UpdateRow(objRow, new MultiTouchLineResponse { LTT = "", LUT = "", ClosePrice = 101.5m, Volume = 20000, ATP = 50m, OpenInt = "1200" });
+                Assert.Equal(1200, objRow.OpenInt);
+                Assert.Equal("101.50", objRow.DervWatchData.PrevClose);
+                Assert.Equal("10.00", objRow.DervWatchData.Value);
             }
             finally
             {
                 dw.UnRegisterResponse();
+                UserTradingPreferences.MWPreference.SparkLineValue = strSparkLine;
             }
         }
 
