@@ -35,9 +35,15 @@ namespace IxtaVel.Trading
                 OnRefresh(sender, e);
         }
 
+        /// <summary>Raises OnRefresh every period chosen in c1Periodicity (its minutes; "Manual" none).</summary>
+        private IxtaVel.Common.Contracts.Timer objRefreshTimer = new IxtaVel.Common.Contracts.Timer();
+
         public FilterSlideUserControl()
         {
             InitializeComponent();
+            c1Periodicity.ItemsSource = new List<string> { "Manual", "1 Min", "2 Min", "5 Min" };
+            c1Periodicity.SelectedIndex = 0;
+            objRefreshTimer.Tick += (s, e) => { if (IsLoaded) InvokeOnRefresh(button, new RoutedEventArgs()); };
             // The FO, COL and DELIVERYFOCOLLATERAL mappings are removed from the exchange list, as
             // the comment below explains.
             var list = TradingMethods.GetExchangeswithMappedSegmentId(Common.User.ExchangeAllowed);
@@ -492,6 +498,13 @@ namespace IxtaVel.Trading
 
         private void c1PeriodicityChanged(object sender, C1.Silverlight.PropertyChangedEventArgs<int> e)
         {
+            int iMinutes;
+            objRefreshTimer.Stop();
+            if (c1Periodicity.SelectedItem != null && int.TryParse(c1Periodicity.SelectedItem.ToString().Split(' ')[0], out iMinutes))
+            {
+                objRefreshTimer.Interval = TimeSpan.FromMinutes(iMinutes);
+                objRefreshTimer.Start();
+            }
         }
 
     }

@@ -25,6 +25,8 @@ namespace IxtaVel.Trading
             DefaultFocusElement = dgConditions;
             ctlFilter.OnRefresh += new RoutedEventHandler(ctlFilter_OnRefresh);
             hmRange.OnRangeChange += new EventHandler(hmRange_OnRangeChange);
+            ctlFilter.rbByVolume.Click += new RoutedEventHandler(ShowResults);
+            ctlFilter.rbByValue.Click += new RoutedEventHandler(ShowResults);
             Loaded += new RoutedEventHandler(FilterWatch_Loaded);
         }
 
@@ -71,6 +73,9 @@ namespace IxtaVel.Trading
                 if (strConditions.Length == 0)
                     return;
                 string strRequest = EventScanner.UserRequest() + (int)CommonConstants.QTInputs.MarketSegmentId + "=" + ctlFilter.SelectedSegmentId + "|";
+                // The group goes as the series (tag 32), as the most active securities send it.
+                if (ctlFilter.txtGroup.IsEnabled && ctlFilter.txtGroup.Text.Trim().Length > 0)
+                    strRequest += (int)EnumPlaceOrderFieldIndex.Series + "=" + ctlFilter.txtGroup.Text.ToUpper().Trim() + "|";
                 TradingWCFClient objClient = new TradingWCFClient();
                 objClient.StartFilterWatchCompleted += new EventHandler<StartFilterWatchCompletedEventArgs>(objClient_StartFilterWatchCompleted);
                 objClient.StartFilterWatchAsync(strRequest, User.OCToken, User.OCTransactionId, strConditions, string.Empty, new Dictionary<string, string>());
@@ -89,8 +94,7 @@ namespace IxtaVel.Trading
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                 {
                     lstResults = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchResponse>).ToList();
-                    dgResults.ItemsSource = lstResults;
-                    hmRange_OnRangeChange(hmRange, EventArgs.Empty);
+                    ShowResults(null, null);
                 }
                 else
                     LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", e.Result.ResponseString);
@@ -99,6 +103,14 @@ namespace IxtaVel.Trading
             {
                 LogManager.WriteErrorLog("FilterWatch.xaml.cs", "objClient_StartFilterWatchCompleted", ex);
             }
+        }
+
+        /// <summary>The rows, by volume or by value as the panel chooses, highest first.</summary>
+        private void ShowResults(object sender, RoutedEventArgs e)
+        {
+            lstResults = ctlFilter.rbByValue.IsChecked == true ? lstResults.OrderByDescending(x => x.Value).ToList() : lstResults.OrderByDescending(x => x.Volume).ToList();
+            dgResults.ItemsSource = lstResults;
+            hmRange_OnRangeChange(hmRange, EventArgs.Empty);
         }
 
         private void hmRange_OnRangeChange(object sender, EventArgs e)
