@@ -32,6 +32,7 @@ namespace IxtaVel.Trading
         public MarketWatchUC()
         {
             InitializeComponent();
+            mwGrid.CellFactory = new MWCell(new C1.Silverlight.C1DragDropManager());
         }
 
         /// <summary>
@@ -257,6 +258,9 @@ namespace IxtaVel.Trading
         {
             if (mwGrid.SelectedIndex >= 0)
                 prevIndex = mwGrid.SelectedIndex;
+            MWData objRow = mwGrid.SelectedItem as MWData;
+            if (objRow != null && objRow.ScripDetail != null)
+                GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new MWSynchRequest(objRow.ScripDetail));
         }
 
         /// <summary>
