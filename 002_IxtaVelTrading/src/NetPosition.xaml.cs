@@ -465,7 +465,7 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// Builds the order request from the row's plain field names. Any field that fails to read
+        /// Builds the order request from the row's column names ("_" + column id). Any field that fails to read
         /// is logged, and the partly filled request is still returned.
         /// </summary>
         internal static OrderEntryRequest CreateOrderEntryRequestObject(GridDataRow clickedRow)
@@ -473,12 +473,12 @@ namespace IxtaVel.Trading
             OrderEntryRequest orderRequest = new OrderEntryRequest();
             try
             {
-                orderRequest.Symbol = clickedRow["Symbol"].ToString();
-                orderRequest.Series = clickedRow["Series"].ToString();
-                orderRequest.ExpiryDate = clickedRow["ExpDate"].ToString();
+                orderRequest.Symbol = clickedRow["_Symbol"].ToString();
+                orderRequest.Series = clickedRow["_Series"].ToString();
+                orderRequest.ExpiryDate = clickedRow["_ExpDate"].ToString();
 
                 double dStrPrice = 0;
-                double.TryParse(clickedRow["StrPrice"].ToString(), out dStrPrice);
+                double.TryParse(clickedRow["_StrPrice"].ToString(), out dStrPrice);
 
                 // A strike of zero or less, or one that cannot be parsed, is sent as an empty
                 // string so that non-option rows carry no strike.
@@ -491,17 +491,17 @@ namespace IxtaVel.Trading
                     orderRequest.StrikePrice = "";
                 }
 
-                orderRequest.OptionType = clickedRow["OptType"].ToString();
-                orderRequest.OrderType = clickedRow["Instru"].ToString();
-                orderRequest.ProductType = TradingMethods.GetProductTypeValue(clickedRow["ProductType"].ToString());
-                orderRequest.DecimalLocator = Convert.ToInt32(clickedRow["nDecimalLocator"]);
-                orderRequest.Quantity = Convert.ToDouble(clickedRow["NetQty"]);
-                orderRequest.Instrument = clickedRow["Instru"].ToString();
-                orderRequest.MapMktSegID = Convert.ToInt32(clickedRow["SegmentId"]);
+                orderRequest.OptionType = clickedRow["_OptType"].ToString();
+                orderRequest.OrderType = clickedRow["_Instru"].ToString();
+                orderRequest.ProductType = TradingMethods.GetProductTypeValue(clickedRow["_ProductType"].ToString());
+                orderRequest.DecimalLocator = Convert.ToInt32(clickedRow["_nDecimalLocator"]);
+                orderRequest.Quantity = Convert.ToDouble(clickedRow["_NetQty"]);
+                orderRequest.Instrument = clickedRow["_Instru"].ToString();
+                orderRequest.MapMktSegID = Convert.ToInt32(clickedRow["_SegmentId"]);
                 orderRequest.MarketSegID = TradingMethods.GetMarketSegmentID(orderRequest.MapMktSegID);
-                orderRequest.MarketLot = clickedRow["RegularLot"].ToString();
-                orderRequest.TokenNo = clickedRow["Token"].ToString();
-                orderRequest.PriceTick = clickedRow["PriceTick"].ToString();
+                orderRequest.MarketLot = clickedRow["_RegularLot"].ToString();
+                orderRequest.TokenNo = clickedRow["_Token"].ToString();
+                orderRequest.PriceTick = clickedRow["_PriceTick"].ToString();
                 orderRequest.PageSource = ((int)PageSourceType.NetPosition).ToString();
             }
             catch (Exception ex)

@@ -58,7 +58,7 @@ namespace IxtaVel.Trading
             Messenger.Default.Unregister<TradeTickerResponse>(this, ReceiveTradeTickerResponse);
         }
 
-        /// <summary>The reply's rows name the scrips by token (nToken) and segment (nMarketSegmentId).</summary>
+        /// <summary>The reply's rows name the scrips by token (_nToken) and segment (_nMarketSegmentId).</summary>
         private void objReports_GetTradeTicekrDetailsCompleted(object sender, ReportEventArgs e)
         {
             try
@@ -69,8 +69,8 @@ namespace IxtaVel.Trading
                 List<ScripKey> lstKeys = new List<ScripKey>();
                 foreach (object row in rows)
                 {
-                    PropertyInfo piToken = row.GetType().GetProperty("nToken");
-                    PropertyInfo piSegment = row.GetType().GetProperty("nMarketSegmentId");
+                    PropertyInfo piToken = row.GetType().GetProperty("_nToken");
+                    PropertyInfo piSegment = row.GetType().GetProperty("_nMarketSegmentId");
                     if (piToken == null || piSegment == null)
                         continue;
                     lstKeys.Add(new ScripKey { Token = Convert.ToString(piToken.GetValue(row, null)), MktSegId = Convert.ToInt32(piSegment.GetValue(row, null)) });

@@ -98,14 +98,12 @@ namespace IxtaVel.Common
         }
 
         /// <summary>
-        /// The property name a grid column's cells are bound by: a column id that does not start
-        /// with a letter (the services send numeric ids) gets a leading underscore.
+        /// The property name a grid column's cells are bound by: the column id with a leading
+        /// underscore (the services send numeric ids too), as the screens read it ("_Token", "_995").
         /// </summary>
         public static string CreateModifiedName(string strName)
         {
-            if (string.IsNullOrEmpty(strName) || !char.IsLetter(strName[0]))
-                return "_" + strName;
-            return strName;
+            return "_" + strName;
         }
 
         /// <summary>The request text as it goes over the wire: UTF-8 bytes in Base64.</summary>

@@ -80,7 +80,7 @@ namespace IxtaVel.Tests
         public void GridColumnNames_AreBindableIdentifiers()
         {
             Assert.Equal("_14", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("14")));
-            Assert.Equal("sNetQty", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("s Net-Qty")));
+            Assert.Equal("_sNetQty", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("s Net-Qty")));
         }
 
         [Fact]
