@@ -52,6 +52,8 @@ namespace IxtaVel.Trading
                         // null param so InvokeOrderEntry applies its own BUY default. The null
                         // second element means no order request is attached.
                         if (param == null && sMenuId != "1001") param = sMenuId == "1010" ? new object[] { "BUY", null } : new object[] { "SELL", null };
+                        // Buy and sell open the spot ticket (menu 1001) with their side.
+                        if (sMenuId != "1001") objMenu = new IxtaVel.Common.Menu(MenuManager.GetMenuEntity(OrderManager.C_S_OE_SPOT_MENUID));
                         return InvokeOrderEntry(objMenu, param);
                     case "1002":
                         return InvokeOrderEntry(objMenu, param);
