@@ -152,6 +152,43 @@ namespace IxtaVel.Tests
             }
         }
 
+        // The text channel acknowledges its login locally: the logon message reaches ResponseStore and
+        // the connection is raised, so the subscription held before it came up is sent (operation 101,
+        // as the start joins the connected event).
+        [Fact]
+        public void TextChannelLoginRaisesTheConnectionAndSendsTheHeldTouchLine()
+        {
+            TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
+            objListener.Start();
+            int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
+            User.OCToken = "TK1";
+            User.SITemplateId = "7";
+            List<ScripKey> lstHeld = new List<ScripKey> { new ScripKey { MktSegId = 1, Token = "880071" } };
+            RequestStore.GetTouchLineScripList(1, lstHeld);
+
+            OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
+            objComm.evtChannelConnected += strChannelId => TradingServiceManager.InvokeOperation("101", null);
+            RequestStore.RegisterComm(objComm);
+            try
+            {
+                objComm.Initilize("127.0.0.1", intPort, "1");
+                using (Socket objServer = objListener.AcceptSocket())
+                {
+                    string strLogin = objComm.Parser.CreateLoginRequest();
+                    Assert.Equal(strLogin, ReadText(objServer, Encoding.UTF8.GetByteCount(strLogin)));
+                    string strTouchLine = objComm.Parser.CreateTouchLineRequest(1, lstHeld);
+                    Assert.Equal(strTouchLine, ReadText(objServer, Encoding.UTF8.GetByteCount(strTouchLine)));
+                    Assert.Contains(ResponseStore.OnlineList, x => x.OrderSide == "LOGIN" && x.MsgCategory == "ACK");
+                }
+            }
+            finally
+            {
+                RequestStore.UnregisterComm();
+                RequestStore.GetTouchLineScripList(2, lstHeld);
+                objListener.Stop();
+            }
+        }
+
         [Fact]
         public void DepthIsAskedForByTheFirstSubscriberAndStoppedByTheLast()
         {
