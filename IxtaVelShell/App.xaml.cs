@@ -24,12 +24,14 @@ namespace IxtaVel.Shell
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            DispatcherUnhandledException += App_DispatcherUnhandledException;
             LoadSettings(typeof(User));
             LoadSettings(typeof(ConfigManager));
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             ConfigManager.LoadMessages(File.ReadAllLines(Path.Combine(strDir, "Messages.txt")));
             MenuManager.LoadMenus(File.ReadAllLines(Path.Combine(strDir, "Menus.txt")));
             RegisterTradingModule();
+            ServiceManager.InvokeOperation(TradingModuleId, "130", SignInTables.TradingPreferences(ConfigurationManager.AppSettings));
 
             MainWindow objWindow = new MainWindow();
             UIManager.UIMainContainer = objWindow.MainPanel;
@@ -37,6 +39,14 @@ namespace IxtaVel.Shell
             UIManager.UIContainers["OEPanel"] = objWindow.OEPanel;
             StartStreaming();
             objWindow.Show();
+            new ScripMasterWindow(objWindow, 300, 200).DisplayWindow(C1.Silverlight.Anchor.Center, objWindow, C1.Silverlight.Anchor.Center, false, 0);
+        }
+
+        /// <summary>An error on the UI thread is logged and the program keeps running.</summary>
+        private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
+        {
+            LogManager.WriteErrorLog("App.xaml.cs", "DispatcherUnhandledException", e.Exception);
+            e.Handled = true;
         }
 
         private static void RegisterTradingModule()
@@ -49,7 +59,7 @@ namespace IxtaVel.Shell
         /// The streaming connection: SBSBinaryComm.Initilize from the StreamingHost and
         /// StreamingPort settings (OCComm, the text channel, when User.IsSBSBinaryMode is off), and the Messenger requests of the screens joined to its
         /// Handle*Request methods; the subscriptions held before the channel came up are sent once
-        /// it is. DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
+        /// it is (operation 101). DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
         /// </summary>
         private static void StartStreaming()
         {
@@ -57,8 +67,14 @@ namespace IxtaVel.Shell
             string strHost = ConfigurationManager.AppSettings["StreamingHost"];
             int intPort = Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]);
             SocketComm objComm = User.IsSBSBinaryMode ? new SBSBinaryComm() : (SocketComm)new OCComm(strHost, intPort, "OC");
-            objComm.evtChannelConnected += strChannelId => RequestStore.SubscribeRequests();
+            objComm.evtChannelConnected += strChannelId => TradingServiceManager.InvokeOperation("101", null);
+            objComm.evtChannelConnectionFailed += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": connection failed");
+            objComm.evtChannelDisconnected += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": disconnected");
             RequestStore.RegisterComm(objComm);
+            // The channel's upkeep: a keep-alive every KeepAliveSeconds while it is connected.
+            System.Windows.Threading.DispatcherTimer objKeepAlive = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(Convert.ToInt32(ConfigurationManager.AppSettings["KeepAliveSeconds"])) };
+            objKeepAlive.Tick += (sender, e) => { if (objComm.IsConnected) GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new KeepAliveRequest()); };
+            objKeepAlive.Start();
             objComm.Initilize(strHost, intPort, User.IsSBSBinaryMode ? "SBS" : "OC");
         }
 

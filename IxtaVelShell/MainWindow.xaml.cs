@@ -19,5 +19,14 @@ namespace IxtaVel.Shell
         {
             MenuManager.InvokeMenu((string)((Button)sender).Tag, null);
         }
+
+        /// <summary>
+        /// The host's operations: 101/102 start/stop all streaming, 111 shows or hides the
+        /// look-up of the screen selected in the main panel.
+        /// </summary>
+        private void Operation_Click(object sender, RoutedEventArgs e)
+        {
+            ServiceManager.InvokeOperation(App.TradingModuleId, (string)((Button)sender).Tag, new object[] { MainPanel });
+        }
     }
 }

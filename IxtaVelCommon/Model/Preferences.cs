@@ -151,8 +151,12 @@ namespace IxtaVel.Common
     {
         public MWPreferences()
         {
-            DefaultProfileId = MWDefaultView = SparkLineValue = string.Empty;
-            MWViewList = new string[0];
+            // Working defaults until operation 130 loads the user's: the "Default" view and a
+            // sparkline of 5 points (MWData.AddHistory reads it as a number).
+            DefaultProfileId = string.Empty;
+            MWViewList = new string[] { "Default" };
+            MWDefaultView = MWViewList[0];
+            SparkLineValue = "5";
         }
 
         public string DefaultProfileId { get; set; }

@@ -1,5 +1,9 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
 using IxtaVel.Common;
+using IxtaVel.Shell;
+using Scrip = IxtaVel.Trading.Scrip;
 using IxtaVel.Trading;
 using Xunit;
 
@@ -20,6 +24,40 @@ namespace IxtaVel.Tests
                 { "sOrderAlertMktClose", "Y" }, { "nDefFocusOnPrice", 1 }, { "sDefaultProductType", "CNC" }, { "nQtyForFutures", 2 },
                 { "nQtyForOptions", 3 }, { "nAlertQtyValue", 4 }, { "nAlertQtyOptionValue", 5 }, { "nAlertQtyPricePercFut", 1.5 },
                 { "nAlertQtyPricePercOpt", 2.5 }, { "nAlertValuePercFut", 6 }, { "nAlertValuePercOpt", 7 } };
+        }
+
+        // The start hands operation 130 the preference tables of its shipped settings; the sparkline
+        // length they set lets a watch row take a quote (MWData.AddHistory reads it as a number).
+        [Fact]
+        public void Operation130_FromTheStartsTablesLetsAWatchRowTakeAQuote()
+        {
+            ExeConfigurationFileMap objMap = new ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "IxtaVelShell.exe.config") };
+            NameValueCollection objSettings = new NameValueCollection();
+            foreach (KeyValueConfigurationElement objSetting in ConfigurationManager.OpenMappedExeConfiguration(objMap, ConfigurationUserLevel.None).AppSettings.Settings)
+                objSettings[objSetting.Key] = objSetting.Value;
+            string strSparkline = ConfigManager.SPARKLINE_VALUE;
+            ConfigManager.SPARKLINE_VALUE = objSettings["ConfigManager.SPARKLINE_VALUE"];
+            ServiceManager.OperationHandlers["1"] = TradingServiceManager.InvokeOperation;
+            try
+            {
+                ServiceManager.InvokeOperation("1", "130", SignInTables.TradingPreferences(objSettings));
+                Assert.Equal("15", UserTradingPreferences.MWPreference.SparkLineValue);
+                Assert.True(UserTradingPreferences.OrderPreference.ContainsKey("2"));
+
+                MWData objRow = new MWData { ScripDetail = new Scrip() };
+                MarketWatch.UpdateRow(objRow, new MultiTouchLineResponse { BuyPrice = 101.5m, SellPrice = 102m, LTP = 101.75m, LTT = "13122026 101500", LUT = "13122026 101501" });
+                Assert.Equal(101.75m, objRow.LTP);
+                Assert.Equal("10:15:00", objRow.LTT);
+            }
+            finally
+            {
+                ServiceManager.OperationHandlers.Remove("1");
+                ConfigManager.SPARKLINE_VALUE = strSparkline;
+                UserTradingPreferences.MWPreference = new MWPreferences();
+                UserTradingPreferences.OrderPreference = new Dictionary<string, OrderPreferences>();
+                UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences();
+                UserTradingPreferences.PivotPointPreference = new PivotPointPreferences();
+            }
         }
 
         // Operation 130 of module "1", as the start registers the trading module, fills the user's
