@@ -31,6 +31,7 @@ namespace IxtaVel.Shell
             ConfigManager.LoadMessages(File.ReadAllLines(Path.Combine(strDir, "Messages.txt")));
             MenuManager.LoadMenus(File.ReadAllLines(Path.Combine(strDir, "Menus.txt")));
             RegisterTradingModule();
+            StartTradingServiceStandIn(strDir);
             ServiceManager.InvokeOperation(TradingModuleId, "130", SignInTables.TradingPreferences(ConfigurationManager.AppSettings));
 
             MainWindow objWindow = new MainWindow();
@@ -40,6 +41,26 @@ namespace IxtaVel.Shell
             StartStreaming();
             objWindow.Show();
             new ScripMasterWindow(objWindow, 300, 200).DisplayWindow(C1.Silverlight.Anchor.Center, objWindow, C1.Silverlight.Anchor.Center, false, 0);
+        }
+
+        /// <summary>
+        /// The stand-in of the trading service, on the TradingWCF endpoint's address, when the
+        /// settings name its scrip folder.
+        /// </summary>
+        private static void StartTradingServiceStandIn(string strDir)
+        {
+            string strScripFolder = ConfigurationManager.AppSettings["TradingServiceStandIn.ScripFolder"];
+            if (string.IsNullOrEmpty(strScripFolder))
+                return;
+            try
+            {
+                System.ServiceModel.Configuration.ClientSection objClient = (System.ServiceModel.Configuration.ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+                new IxtaVel.StandIn.TradingServiceStandIn(objClient.Endpoints[0].Address, Path.Combine(strDir, strScripFolder)).Start();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("App.xaml.cs", "StartTradingServiceStandIn", ex);
+            }
         }
 
         /// <summary>An error on the UI thread is logged and the program keeps running.</summary>

@@ -89,7 +89,10 @@ namespace IxtaVel.Common
             ICommonTradingService channel;
             try
             {
-                factory = new ChannelFactory<ICommonTradingService>("*");
+                // The settings' client endpoint of the contract, with its binding configuration.
+                System.ServiceModel.Configuration.ChannelEndpointElement objEndpoint = ((System.ServiceModel.Configuration.ClientSection)System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client"))
+                    .Endpoints.Cast<System.ServiceModel.Configuration.ChannelEndpointElement>().First(x => x.Contract == "TradingWCF.TradingWCF");
+                factory = new ChannelFactory<ICommonTradingService>(new BasicHttpBinding(objEndpoint.BindingConfiguration), new EndpointAddress(objEndpoint.Address));
                 channel = factory.CreateChannel();
             }
             catch (Exception ex)

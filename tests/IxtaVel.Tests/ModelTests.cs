@@ -1,8 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel.Configuration;
+using System.Threading;
 using IxtaVel;
 using IxtaVel.Common;
 using IxtaVel.Trading;
+using IxtaVel.StandIn;
 using IxtaVelTrading;
 using Xunit;
 
@@ -115,6 +122,56 @@ namespace IxtaVel.Tests
             Assert.Equal(503, manager.TokenNo);
             Assert.Equal("F2", manager.PriceFormatter);
             Assert.True(manager.ValidateScrip());
+        }
+
+        // The scrip master download as ScripMasterWindow starts it for a segment (ScripMaster.LoadScrips
+        // over the TradingWCF endpoint) from the trading service stand-in that the shipped settings
+        // name, as the start runs it: a look-up of a downloaded symbol then resolves its token. It runs
+        // in a domain configured by the shipped settings, the endpoint moved to a free port.
+        [Fact]
+        public void ScripMasterDownload_LetsALookUpResolveADownloadedSymbol()
+        {
+            TcpListener objProbe = new TcpListener(IPAddress.Loopback, 0);
+            objProbe.Start();
+            int iPort = ((IPEndPoint)objProbe.LocalEndpoint).Port;
+            objProbe.Stop();
+            string strDir = AppDomain.CurrentDomain.BaseDirectory;
+            string strConfig = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            File.WriteAllText(strConfig, File.ReadAllText(Path.Combine(strDir, "IxtaVelShell.exe.config")).Replace("127.0.0.1:8080", "127.0.0.1:" + iPort));
+            AppDomain objDomain = AppDomain.CreateDomain("shipped settings", null, new AppDomainSetup { ApplicationBase = strDir, ConfigurationFile = strConfig });
+            try
+            {
+                objDomain.DoCallBack(DownloadSegmentAndLookUp);
+                Assert.Equal(1594, objDomain.GetData("TokenNo"));
+            }
+            finally
+            {
+                AppDomain.Unload(objDomain);
+                File.Delete(strConfig);
+            }
+        }
+
+        static void DownloadSegmentAndLookUp()
+        {
+            ClientSection objClient = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+            TradingServiceStandIn objStandIn = new TradingServiceStandIn(objClient.Endpoints[0].Address,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["TradingServiceStandIn.ScripFolder"]));
+            objStandIn.Start();
+            try
+            {
+                ISManager<List<string>>.StoreScripList("1-Segment.txt", new List<string>());
+                ManualResetEvent objDone = new ManualResetEvent(false);
+                ScripMaster objScripMaster = new ScripMaster { MappedMarketSegmentId = 1 };
+                objScripMaster.evtDownloadCounthandler += () => objDone.Set();
+                objScripMaster.LoadScrips(objScripMaster.MarketSegmentId.ToString());
+                objDone.WaitOne(10000);
+                ScripManager objLookUp = new ScripManager { Exchange = "NSE", Instrument = "EQUITIES", Symbol = "INFY" };
+                AppDomain.CurrentDomain.SetData("TokenNo", objLookUp.TokenNo);
+            }
+            finally
+            {
+                objStandIn.Stop();
+            }
         }
 
         [Theory]
