@@ -59,6 +59,12 @@ namespace IxtaVel.Trading
         {
             try
             {
+                // The user's exchanges, the first chosen, so the searches and the add read one.
+                if (c1Exch.ItemsSource == null)
+                {
+                    c1Exch.ItemsSource = User.AllowedExchangeList;
+                    c1Exch.SelectedIndex = 0;
+                }
             }
             catch (Exception ex)
             {

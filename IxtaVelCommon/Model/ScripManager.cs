@@ -44,7 +44,19 @@ namespace IxtaVel.Common
         public string Exchange
         {
             get { return strExchange; }
-            set { strExchange = value ?? string.Empty; RaisePropertyChanged("Exchange"); SelectSegment(); }
+            set { strExchange = value ?? string.Empty; RaisePropertyChanged("Exchange"); RaisePropertyChanged("InstrumentList"); SelectSegment(); }
+        }
+
+        /// <summary>The exchanges the look-ups offer: the user's (User.AllowedExchangeList).</summary>
+        public List<string> ExchangeList
+        {
+            get { return User.AllowedExchangeList; }
+        }
+
+        /// <summary>The instruments of the chosen exchange, from User.InstrumentMaster ("exchange|panel").</summary>
+        public List<string> InstrumentList
+        {
+            get { return User.InstrumentMaster.Where(x => x.Key.StartsWith(Exchange + "|")).SelectMany(x => x.Value).Distinct().ToList(); }
         }
 
         string strInstrument = string.Empty;
