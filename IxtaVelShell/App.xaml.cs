@@ -88,7 +88,7 @@ namespace IxtaVel.Shell
             string strHost = ConfigurationManager.AppSettings["StreamingHost"];
             int intPort = Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]);
             SocketComm objComm = User.IsSBSBinaryMode ? new SBSBinaryComm() : (SocketComm)new OCComm(strHost, intPort, "OC");
-            objComm.evtChannelConnected += strChannelId => TradingServiceManager.InvokeOperation("101", null);
+            objComm.evtChannelConnected += strChannelId => ServiceManager.InvokeOperation(TradingModuleId, "101", null);
             objComm.evtChannelConnectionFailed += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": connection failed");
             objComm.evtChannelDisconnected += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": disconnected");
             RequestStore.RegisterComm(objComm);
