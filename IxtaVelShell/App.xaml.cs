@@ -24,12 +24,15 @@ namespace IxtaVel.Shell
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
+            DispatcherUnhandledException += App_DispatcherUnhandledException;
             LoadSettings(typeof(User));
             LoadSettings(typeof(ConfigManager));
             string strDir = AppDomain.CurrentDomain.BaseDirectory;
             ConfigManager.LoadMessages(File.ReadAllLines(Path.Combine(strDir, "Messages.txt")));
             MenuManager.LoadMenus(File.ReadAllLines(Path.Combine(strDir, "Menus.txt")));
             RegisterTradingModule();
+            StartTradingServiceStandIn(strDir);
+            ServiceManager.InvokeOperation(TradingModuleId, "130", SignInTables.TradingPreferences(ConfigurationManager.AppSettings));
 
             MainWindow objWindow = new MainWindow();
             UIManager.UIMainContainer = objWindow.MainPanel;
@@ -37,6 +40,34 @@ namespace IxtaVel.Shell
             UIManager.UIContainers["OEPanel"] = objWindow.OEPanel;
             StartStreaming();
             objWindow.Show();
+            new ScripMasterWindow(objWindow, 300, 200).DisplayWindow(C1.Silverlight.Anchor.Center, objWindow, C1.Silverlight.Anchor.Center, false, 0);
+        }
+
+        /// <summary>
+        /// The stand-in of the trading service, on the TradingWCF endpoint's address, when the
+        /// settings name its scrip folder.
+        /// </summary>
+        private static void StartTradingServiceStandIn(string strDir)
+        {
+            string strScripFolder = ConfigurationManager.AppSettings["TradingServiceStandIn.ScripFolder"];
+            if (string.IsNullOrEmpty(strScripFolder))
+                return;
+            try
+            {
+                System.ServiceModel.Configuration.ClientSection objClient = (System.ServiceModel.Configuration.ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+                new IxtaVel.StandIn.TradingServiceStandIn(objClient.Endpoints[0].Address, Path.Combine(strDir, strScripFolder)).Start();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("App.xaml.cs", "StartTradingServiceStandIn", ex);
+            }
+        }
+
+        /// <summary>An error on the UI thread is logged and the program keeps running.</summary>
+        private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
+        {
+            LogManager.WriteErrorLog("App.xaml.cs", "DispatcherUnhandledException", e.Exception);
+            e.Handled = true;
         }
 
         private static void RegisterTradingModule()
@@ -49,7 +80,7 @@ namespace IxtaVel.Shell
         /// The streaming connection: SBSBinaryComm.Initilize from the StreamingHost and
         /// StreamingPort settings (OCComm, the text channel, when User.IsSBSBinaryMode is off), and the Messenger requests of the screens joined to its
         /// Handle*Request methods; the subscriptions held before the channel came up are sent once
-        /// it is. DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
+        /// it is (operation 101). DispatcherHelper runs the module's UI-thread sends on this (the UI) thread.
         /// </summary>
         private static void StartStreaming()
         {
@@ -57,8 +88,14 @@ namespace IxtaVel.Shell
             string strHost = ConfigurationManager.AppSettings["StreamingHost"];
             int intPort = Convert.ToInt32(ConfigurationManager.AppSettings["StreamingPort"]);
             SocketComm objComm = User.IsSBSBinaryMode ? new SBSBinaryComm() : (SocketComm)new OCComm(strHost, intPort, "OC");
-            objComm.evtChannelConnected += strChannelId => RequestStore.SubscribeRequests();
+            objComm.evtChannelConnected += strChannelId => ServiceManager.InvokeOperation(TradingModuleId, "101", null);
+            objComm.evtChannelConnectionFailed += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": connection failed");
+            objComm.evtChannelDisconnected += strChannelId => LogManager.WriteErrorLog("App.xaml.cs", "StartStreaming", "channel " + strChannelId + ": disconnected");
             RequestStore.RegisterComm(objComm);
+            // The channel's upkeep: a keep-alive every KeepAliveSeconds while it is connected.
+            System.Windows.Threading.DispatcherTimer objKeepAlive = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(Convert.ToInt32(ConfigurationManager.AppSettings["KeepAliveSeconds"])) };
+            objKeepAlive.Tick += (sender, e) => { if (objComm.IsConnected) GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new KeepAliveRequest()); };
+            objKeepAlive.Start();
             objComm.Initilize(strHost, intPort, User.IsSBSBinaryMode ? "SBS" : "OC");
         }
 
