@@ -1083,6 +1083,7 @@ namespace IxtaVel.Trading
                 OrderType = OrderTypeList[0];
                 EnableAllFields();
                 ModifyFlag = false;
+                CancelFlag = false;
                 PageSource = string.Empty;
                 OrigQty = double.NaN;
                 StrikePriceList = new List<string>();

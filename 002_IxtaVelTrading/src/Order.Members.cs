@@ -124,6 +124,7 @@ namespace IxtaVel.Trading
         public int InstrumentID { get { return intInstrumentID; } set { intInstrumentID = value; } }
         public int DecimalLocator { get { return intDecimalLocator; } set { intDecimalLocator = value; RaisePropertyChanged("DecimalLocator"); } }
         public bool ModifyFlag { get { return bModifyFlag; } set { bModifyFlag = value; } }
+        public bool CancelFlag { get; set; }
         public bool IsSpread { get { return bIsSpread; } set { bIsSpread = value; } }
         public string PageSource { get { return strPageSource; } set { strPageSource = value; } }
         public string TokenNo { get { return strTokenNo; } set { strTokenNo = value; RaisePropertyChanged("TokenNo"); } }
@@ -324,6 +325,7 @@ namespace IxtaVel.Trading
             objRequest.MarketStatus = strMarketStatus.Length > 0 ? strMarketStatus : TradingMethods.GetMktStatus(MarketSegID);
             objRequest.PageSource = PageSource;
             objRequest.ModifyFlag = ModifyFlag;
+            objRequest.CancelFlag = CancelFlag;
             objRequest.OrigQty = OrigQty;
             objRequest.SPOSType = SPOSType;
             objRequest.POSType = POSType;

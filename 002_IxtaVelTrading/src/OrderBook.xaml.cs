@@ -94,7 +94,7 @@ namespace IxtaVel.Trading
             {
                 var hlnkBtn = sender as System.Windows.Controls.HyperlinkButton;
                 GridDataRow clickedRow = reports.ReportsDataTable.lstGridDataRows.Where((x) => x["RowIndentifier"].ToString() == hlnkBtn.Tag.ToString()).First();
-                OrderEntryRequest orderRequest = TradingMethods.CreateOrderEntryRequest(clickedRow, bModifyFlag, bCancelFlag, 1);
+                OrderEntryRequest orderRequest = TradingMethods.CreateOrderBookOrderRequest(clickedRow, bModifyFlag, bCancelFlag, 1);
                 string stMenuId = OrderManager.GetOEMenuId(orderRequest.MarketSegID, orderRequest.Instrument, orderRequest.IsSpread);
                 MenuManager.InvokeMenu(stMenuId, new object[] { orderRequest.OrderSide, orderRequest }, null);
             }

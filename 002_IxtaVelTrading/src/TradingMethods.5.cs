@@ -288,6 +288,67 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
+        /// The order request for a row of the order book, read by its tags (the mapped segment in
+        /// 1, as the report rows carry it; order type id in 488, as ModifyLinkEnableConverter reads
+        /// them; gateway and exchange order numbers in 9 and 10, as the order book request sends
+        /// them). Side, quantities, prices, validity and order time have no tag in the code and go
+        /// by their property names; the ticket opens on the pending quantity, with the order's own
+        /// quantity as OrigQty.
+        /// </summary>
+        public static OrderEntryRequest CreateOrderBookOrderRequest(GridDataRow clickedRow, bool bModifyFlag, bool bCancelFlag, int intPageSource)
+        {
+            OrderEntryRequest orderRequest = new OrderEntryRequest();
+            try
+            {
+                orderRequest.MapMktSegID = Convert.ToInt32(clickedRow["_1"]);
+                orderRequest.MarketSegID = GetMarketSegmentID(orderRequest.MapMktSegID);
+                orderRequest.Exchange = GetExchangeName(orderRequest.MarketSegID);
+                orderRequest.Instrument = GetRowText(clickedRow, "_903");
+                orderRequest.TokenNo = GetRowText(clickedRow, "_7");
+                orderRequest.Symbol = GetRowText(clickedRow, "_31");
+                orderRequest.Series = GetRowText(clickedRow, "_32");
+                orderRequest.ExpiryDate = GetRowText(clickedRow, "_33");
+                orderRequest.StrikePrice = GetRowText(clickedRow, "_34");
+                orderRequest.OptionType = GetRowText(clickedRow, "_35");
+                orderRequest.ProductType = GetRowText(clickedRow, "_368");
+                orderRequest.OrderType = GetOrderType(Convert.ToInt32(clickedRow["_488"]));
+                orderRequest.GatewayOrderNo = GetRowText(clickedRow, "_9");
+                orderRequest.ExchangeOrderNo = GetRowText(clickedRow, "_10");
+                orderRequest.OrderSide = GetRowText(clickedRow, "OrderSide");
+                orderRequest.OrigQty = GetRowNumber(clickedRow, "Quantity");
+                orderRequest.Quantity = GetRowNumber(clickedRow, "PendingQty");
+                orderRequest.DiscQty = GetRowNumber(clickedRow, "DiscQty");
+                orderRequest.Price = GetRowNumber(clickedRow, "Price");
+                orderRequest.TriggerPrice = GetRowNumber(clickedRow, "TriggerPrice");
+                orderRequest.Validity = GetRowText(clickedRow, "Validity");
+                orderRequest.OrderTime = GetRowText(clickedRow, "OrderTime");
+                orderRequest.OldOrderType = orderRequest.OrderType;
+                orderRequest.OldValidity = orderRequest.Validity;
+                orderRequest.ModifyFlag = bModifyFlag;
+                orderRequest.CancelFlag = bCancelFlag;
+                orderRequest.PageSource = intPageSource.ToString();
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("TradingMethods.cs", "CreateOrderBookOrderRequest", ex);
+            }
+            return orderRequest;
+        }
+
+        private static string GetRowText(GridDataRow objRow, string strKey)
+        {
+            object objValue;
+            return objRow.TryGetValue(strKey, out objValue) && objValue != null ? objValue.ToString() : string.Empty;
+        }
+
+        /// <summary>An empty or missing cell is a number not set (NaN), as the ticket keeps it.</summary>
+        private static double GetRowNumber(GridDataRow objRow, string strKey)
+        {
+            double dblValue;
+            return double.TryParse(GetRowText(objRow, strKey), out dblValue) ? dblValue : double.NaN;
+        }
+
+        /// <summary>
         /// The rows of a grid as an Excel 2003 XML workbook. The headers name the columns in the
         /// order the grid holds them; only as many columns as there are headers are written.
         /// </summary>

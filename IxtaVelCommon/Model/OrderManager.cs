@@ -25,7 +25,8 @@ namespace IxtaVel.Common
         static readonly string[] arrPopulatedFields =
         {
             "Exchange", "Instrument", "Symbol", "Series", "ExpiryDate", "StrikePrice", "OptionType", "OrderSide", "ProductType",
-            "OrderType", "Validity", "Quantity", "DiscQty", "Price", "TriggerPrice", "IsHoldingPortfolio", "OldOrderType", "OldValidity", "ModifyFlag"
+            "OrderType", "Validity", "Quantity", "DiscQty", "Price", "TriggerPrice", "IsHoldingPortfolio", "OldOrderType", "OldValidity", "ModifyFlag",
+            "CancelFlag", "ExchangeOrderNo", "GatewayOrderNo", "OrderTime", "OrigQty", "PageSource", "LTP", "MARGINFLAG", "IsSpread"
         };
 
         /// <summary>The order entry menu of a request: derivatives and spreads on 1002, the rest on 1001.</summary>
