@@ -592,7 +592,7 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     SeriesList = SplitList(e.Result.ResponseString);
-                    Series = SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
+                    Series = SeriesList.Contains(Series) ? Series : SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
                 }
             }
             catch (Exception ex)
@@ -622,8 +622,12 @@ namespace IxtaVel.Trading
                     string[] arrLists = e.Result.ResponseString.Split('$');
                     ExpiryDatesList = SplitList(arrLists[0]).Distinct().ToDictionary(x => x, x => x);
                     ExpiryList = ExpiryDatesList.Values.ToList();
+                    // OptionTypeList's setter selects its first entry: a chosen type it holds is put back.
+                    string strOptType = OptionType;
                     OptionTypeList = arrLists.Length > 1 ? SplitList(arrLists[1]) : new List<string>();
-                    ExpiryDate = ExpiryList.Count > 0 ? ExpiryList[0] : string.Empty;
+                    if (strOptType != OptionType && OptionTypeList.Contains(strOptType))
+                        OptionType = strOptType;
+                    ExpiryDate = ExpiryList.Contains(ExpiryDate) ? ExpiryDate : ExpiryList.Count > 0 ? ExpiryList[0] : string.Empty;
                 }
             }
             catch (Exception ex)
@@ -649,7 +653,7 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     StrikePriceList = SplitList(e.Result.ResponseString);
-                    StrikePrice = StrikePriceList.Count > 0 ? StrikePriceList[0] : string.Empty;
+                    StrikePrice = StrikePriceList.Contains(StrikePrice) ? StrikePrice : StrikePriceList.Count > 0 ? StrikePriceList[0] : string.Empty;
                 }
             }
             catch (Exception ex)

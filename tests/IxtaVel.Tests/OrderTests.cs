@@ -2,8 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using IxtaVel.Common;
 using IxtaVel.Trading;
+using IxtaVel.Trading.TradingWCF;
 using Xunit;
 
 namespace IxtaVel.Tests
@@ -233,6 +235,25 @@ namespace IxtaVel.Tests
             Assert.Equal("SELL", order.BuySell1);
             Assert.Equal("BUY", order.BuySell2);
             Assert.Equal(20, order.Quantity2);
+        }
+
+        [Fact]
+        public void LookUpReplyKeepsTheChosenContractWhenItsListHoldsIt()
+        {
+            Order order = NewNseEquityOrder();
+            order.Series = "BE";
+
+            // The series look-up's reply, as the client hands it on; the first entry is taken only
+            // when the list lacks the chosen one.
+            MethodInfo miCompleted = typeof(Order).GetMethod("client_LoadScripSeriesCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+            WebGenericResponse objReply = new WebGenericResponse { ResponseStatus = true, ResponseString = "EQ#BE" };
+            miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
+            Assert.Equal(new List<string> { "EQ", "BE" }, order.SeriesList);
+            Assert.Equal("BE", order.Series);
+
+            objReply.ResponseString = "EQ#BL";
+            miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
+            Assert.Equal("EQ", order.Series);
         }
     }
 }
