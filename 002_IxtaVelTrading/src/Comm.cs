@@ -482,10 +482,16 @@ namespace IxtaVel.Trading
             }
         }
 
-        // added for leftovers
         public virtual void HandlePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)
         {
-            SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));
+            try
+            {
+                SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));
+            }
+            catch (Exception)
+            {
+                throw;
+            }
         }
     }
 }

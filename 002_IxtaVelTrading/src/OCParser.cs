@@ -39,9 +39,13 @@ namespace IxtaVel.Trading
         protected const string strMultiLegOECode = "257";
         protected const string strExchStatisticsCode = "258";
         protected const string strKeepAliveCode = "259";
+        protected const string strPositionConversionCode = "260";
 
         private static void AppendField(StringBuilder sbRequest, object objTag, object objValue)
         {
+            // A number not entered (NaN, as the ticket keeps it) goes as an empty value.
+            if (objValue is double && double.IsNaN((double)objValue))
+                objValue = string.Empty;
             sbRequest.Append(objTag + "=" + objValue + "|");
         }
 
@@ -122,46 +126,52 @@ namespace IxtaVel.Trading
         public virtual string CreateOrderEntryRequest(OrderEntryRequest objOrderEntryRequest)
         {
             // Code chosen (none given): 122, the code of the order reply (TradingMethods.FormReqType).
-            OrderEntryRequest o = objOrderEntryRequest;
             StringBuilder sbRequest = CreateRequestMessageHeader(strOrderEntryCode);
             AppendField(sbRequest, 4, User.OCToken);
-            AppendField(sbRequest, "RequestType", GetRequestType(o.ModifyFlag, o.CancelFlag));
-            AppendField(sbRequest, 200, o.Exchange);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, o.MarketSegID);
-            AppendField(sbRequest, "MapMktSegID", o.MapMktSegID);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, o.TokenNo);
-            AppendField(sbRequest, (int)MessageFields.Instrument, o.Instrument);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, o.Symbol);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, o.Series);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.ExpiryDate, o.ExpiryDate);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.StrikePrice, o.StrikePrice);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.OptionType, o.OptionType);
-            AppendField(sbRequest, 47, o.MarketLot);
-            AppendField(sbRequest, 48, o.PriceTick);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.DecimalLocator, o.DecimalLocator);
-            AppendField(sbRequest, 368, o.ProductType);
-            AppendField(sbRequest, "OrderSide", o.OrderSide);
-            AppendField(sbRequest, "OrderType", o.OrderType);
-            AppendField(sbRequest, "Quantity", o.Quantity);
-            AppendField(sbRequest, "Price", o.Price);
-            AppendField(sbRequest, "DiscQty", o.DiscQty);
-            AppendField(sbRequest, "TriggerPrice", o.TriggerPrice);
-            AppendField(sbRequest, "Validity", o.Validity);
-            AppendField(sbRequest, "Days", o.Days);
-            AppendField(sbRequest, "TimeField", o.TimeField);
-            AppendField(sbRequest, "ProtPerc", o.ProtPerc);
-            AppendField(sbRequest, "MPFirstLegPrice", o.MPFirstLegPrice);
-            AppendField(sbRequest, "MPBasePrice", o.MPBasePrice);
-            AppendField(sbRequest, "AMOID", o.AMOID);
-            AppendField(sbRequest, "ExchangeOrderNo", o.ExchangeOrderNo);
-            AppendField(sbRequest, "GatewayOrderNo", o.GatewayOrderNo);
-            AppendField(sbRequest, "OrderTime", o.OrderTime);
-            AppendField(sbRequest, "ParticipantID", o.ParticipantID);
-            AppendField(sbRequest, "ClientOrderNumber", o.ClientOrderNumber);
-            AppendField(sbRequest, "OrigQty", o.OrigQty);
-            AppendField(sbRequest, "SPOSType", o.SPOSType);
-            AppendField(sbRequest, "POSType", o.POSType);
-            AppendField(sbRequest, "COL", o.COL);
+            AppendField(sbRequest, "RequestType", GetRequestType(objOrderEntryRequest.ModifyFlag, objOrderEntryRequest.CancelFlag));
+            AppendField(sbRequest, 200, objOrderEntryRequest.Exchange);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, objOrderEntryRequest.MarketSegID);
+            AppendField(sbRequest, "MapMktSegID", objOrderEntryRequest.MapMktSegID);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, objOrderEntryRequest.TokenNo);
+            AppendField(sbRequest, (int)MessageFields.Instrument, objOrderEntryRequest.Instrument);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, objOrderEntryRequest.Symbol);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, objOrderEntryRequest.Series);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.ExpiryDate, objOrderEntryRequest.ExpiryDate);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.StrikePrice, objOrderEntryRequest.StrikePrice);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.OptionType, objOrderEntryRequest.OptionType);
+            AppendField(sbRequest, 47, objOrderEntryRequest.MarketLot);
+            AppendField(sbRequest, 48, objOrderEntryRequest.PriceTick);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.DecimalLocator, objOrderEntryRequest.DecimalLocator);
+            AppendField(sbRequest, 368, objOrderEntryRequest.ProductType);
+            AppendField(sbRequest, "OrderSide", objOrderEntryRequest.OrderSide);
+            AppendField(sbRequest, "OrderType", objOrderEntryRequest.OrderType);
+            AppendField(sbRequest, "Quantity", objOrderEntryRequest.Quantity);
+            AppendField(sbRequest, "Price", objOrderEntryRequest.Price);
+            AppendField(sbRequest, "DiscQty", objOrderEntryRequest.DiscQty);
+            AppendField(sbRequest, "TriggerPrice", objOrderEntryRequest.TriggerPrice);
+            AppendField(sbRequest, "Validity", objOrderEntryRequest.Validity);
+            AppendField(sbRequest, "Days", objOrderEntryRequest.Days);
+            AppendField(sbRequest, "TimeField", objOrderEntryRequest.TimeField);
+            AppendField(sbRequest, "ProtPerc", objOrderEntryRequest.ProtPerc);
+            AppendField(sbRequest, "MPFirstLegPrice", objOrderEntryRequest.MPFirstLegPrice);
+            AppendField(sbRequest, "MPBasePrice", objOrderEntryRequest.MPBasePrice);
+            AppendField(sbRequest, "AMOID", objOrderEntryRequest.AMOID);
+            AppendField(sbRequest, "ExchangeOrderNo", objOrderEntryRequest.ExchangeOrderNo);
+            AppendField(sbRequest, "GatewayOrderNo", objOrderEntryRequest.GatewayOrderNo);
+            AppendField(sbRequest, "OrderTime", objOrderEntryRequest.OrderTime);
+            AppendField(sbRequest, "ParticipantID", objOrderEntryRequest.ParticipantID);
+            AppendField(sbRequest, "ClientOrderNumber", objOrderEntryRequest.ClientOrderNumber);
+            AppendField(sbRequest, "OrigQty", objOrderEntryRequest.OrigQty);
+            AppendField(sbRequest, "SPOSType", objOrderEntryRequest.SPOSType);
+            AppendField(sbRequest, "POSType", objOrderEntryRequest.POSType);
+            AppendField(sbRequest, "COL", objOrderEntryRequest.COL);
+            AppendField(sbRequest, "IsPrivateOrder", objOrderEntryRequest.IsPrivateOrder);
+            AppendField(sbRequest, "IsNSEOTSCutOff", objOrderEntryRequest.IsNSEOTSCutOff);
+            AppendField(sbRequest, "SelMargin", objOrderEntryRequest.SelMargin);
+            AppendField(sbRequest, "FillType", objOrderEntryRequest.FillType);
+            AppendField(sbRequest, "OldOrderType", objOrderEntryRequest.OldOrderType);
+            AppendField(sbRequest, "OldValidity", objOrderEntryRequest.OldValidity);
+            AppendField(sbRequest, "IsSpread", objOrderEntryRequest.IsSpread);
             return CloseRequest(sbRequest, "OrderEntry");
         }
 
@@ -270,20 +280,19 @@ namespace IxtaVel.Trading
             return strRequest;
         }
 
-        // added for leftovers
-        public virtual string CreatePositionConversionRequest(PositionConversionRequest o)
+        public virtual string CreatePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)
         {
             // Code chosen (none given): 260, the next after the keep-alive's; net position fields by their ids (1, 7, 31, 32, 368).
-            StringBuilder sbRequest = CreateRequestMessageHeader("260");
+            StringBuilder sbRequest = CreateRequestMessageHeader(strPositionConversionCode);
             AppendField(sbRequest, 4, User.OCToken);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, o.MktSegID);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, o.Token);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, o.Symbol);
-            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, o.Series);
-            AppendField(sbRequest, "BuySell", o.BuySell);
-            AppendField(sbRequest, "Quantity", o.Quantity);
-            AppendField(sbRequest, 368, o.ProductType);
-            AppendField(sbRequest, "SourceProductType", o.SourceProductType);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.MarketSegmentID, objPositionConversionRequest.MktSegID);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Token, objPositionConversionRequest.Token);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Symbol, objPositionConversionRequest.Symbol);
+            AppendField(sbRequest, (int)EnumPlaceOrderFieldIndex.Series, objPositionConversionRequest.Series);
+            AppendField(sbRequest, "BuySell", objPositionConversionRequest.BuySell);
+            AppendField(sbRequest, "Quantity", objPositionConversionRequest.Quantity);
+            AppendField(sbRequest, 368, objPositionConversionRequest.ProductType);
+            AppendField(sbRequest, "SourceProductType", objPositionConversionRequest.SourceProductType);
             return CloseRequest(sbRequest, "PositionConversion");
         }
     }

@@ -110,19 +110,19 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void OrderEntryRequestSentAsTheScreenSendsItReachesTheListenerAsTheParserBuiltIt()
+        public void ModifyAndCancelFromAnOrderBookRowReachTheListenerWithTheirOrderNumbers()
         {
             TcpListener objListener = new TcpListener(IPAddress.Loopback, 0);
             objListener.Start();
             int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
             User.OCToken = "TK1";
             User.SITemplateId = "7";
-            OrderEntryRequest objRequest = new OrderEntryRequest
+            // The row as the order book holds it: tag columns, and by name what has no tag.
+            GridDataRow objRow = new GridDataRow
             {
-                OrderSide = "BUY", Exchange = "NSE", Instrument = "EQUITIES", Symbol = "ACME", Series = "EQ",
-                OrderType = "RL", Quantity = 100, Price = 101.25, Validity = "DAY", ProductType = "DELIVERY",
-                MarketSegID = 1, MapMktSegID = 1, TokenNo = "2885", MarketLot = "1", PriceTick = "5",
-                ModifyFlag = true, ExchangeOrderNo = "X77", ClientOrderNumber = 3
+                { "_1", "1" }, { "_903", "EQUITIES" }, { "_7", "2885" }, { "_31", "ACME" }, { "_32", "EQ" }, { "_368", "DELIVERY" },
+                { "_488", ((int)IxtaVelTrading.C_S_ORDTYPE.RL).ToString() }, { "_9", "G55" }, { "_10", "X77" }, { "OrderSide", "BUY" },
+                { "Quantity", "100" }, { "PendingQty", "60" }, { "Price", "101.25" }, { "TriggerPrice", "" }, { "Validity", "DAY" }, { "OrderTime", "10:15:00" }
             };
 
             OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
@@ -135,14 +135,21 @@ namespace IxtaVel.Tests
                 RequestStore.RegisterComm(objComm);
                 try
                 {
-                    Messenger.Default.Send<OrderEntryRequest>(objRequest);
+                    foreach (bool bCancel in new[] { false, true })
+                    {
+                        OrderEntryRequest objRequest = TradingMethods.CreateOrderBookOrderRequest(objRow, !bCancel, bCancel, 1);
+                        Messenger.Default.Send<OrderEntryRequest>(objRequest);
 
-                    string strOrder = objComm.Parser.CreateOrderEntryRequest(objRequest);
-                    // A modify goes as request type 2 on the order code, with the scrip's tags.
-                    Assert.StartsWith("64=122|4=TK1|RequestType=2|200=NSE|1=1|MapMktSegID=1|7=2885|30=EQUITIES|31=ACME|32=EQ|", strOrder);
-                    Assert.Contains("|OrderSide=BUY|OrderType=RL|Quantity=100|Price=101.25|", strOrder);
-                    Assert.EndsWith("|ExchangeOrderNo=X77|GatewayOrderNo=|OrderTime=|ParticipantID=|ClientOrderNumber=3|OrigQty=0|SPOSType=|POSType=|COL=|5015=7", strOrder);
-                    Assert.Equal(strOrder, ReadText(objServer, Encoding.UTF8.GetByteCount(strOrder)));
+                        string strOrder = objComm.Parser.CreateOrderEntryRequest(objRequest);
+                        Assert.StartsWith("64=122|4=TK1|RequestType=" + (bCancel ? "3" : "2") + "|200=NSE|1=1|MapMktSegID=1|", strOrder);
+                        Assert.Contains("|30=EQUITIES|31=ACME|32=EQ|", strOrder);
+                        // An unset trigger price goes empty, not as NaN.
+                        Assert.Contains("|OrderSide=BUY|OrderType=RL|Quantity=60|Price=101.25|DiscQty=|TriggerPrice=|Validity=DAY|", strOrder);
+                        Assert.Contains("|ExchangeOrderNo=X77|GatewayOrderNo=G55|OrderTime=10:15:00|", strOrder);
+                        Assert.Contains("|OrigQty=100|", strOrder);
+                        Assert.EndsWith("|OldOrderType=RL|OldValidity=DAY|IsSpread=False|5015=7", strOrder);
+                        Assert.Equal(strOrder, ReadText(objServer, Encoding.UTF8.GetByteCount(strOrder)));
+                    }
                 }
                 finally
                 {
