@@ -37,11 +37,20 @@ namespace IxtaVel.Trading
             Loaded += new RoutedEventHandler(SmartOrderRouting_Loaded);
             Unloaded += new RoutedEventHandler(SmartOrderRouting_Unloaded);
             DefaultFocusElement = numTarget;
+            ctlLookup.evtAddScripHandler += new LookUp.AddScripHandler(PopulateScripDetails);
             if (objScrip != null)
             {
                 PopulateCurrentScripDetails(objScrip);
                 PopulateUnderlyingScripDetails(objScrip);
             }
+        }
+
+        /// <summary>A scrip picked in the look-up, shown with the same security on the other exchange.</summary>
+        private void PopulateScripDetails(Scrip objScrip)
+        {
+            StopPreviousScripRequest(objScrip);
+            PopulateCurrentScripDetails(objScrip);
+            PopulateUnderlyingScripDetails(objScrip);
         }
 
         /// <summary>The depth of the shown scrips is given up before another scrip is shown.</summary>
