@@ -592,7 +592,12 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     SeriesList = SplitList(e.Result.ResponseString);
-                    Series = SeriesList.Contains(Series) ? Series : SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
+                    // A series the list holds is kept without its setter, which would reset the
+                    // order type and validity; the symbol's scrip is looked up for it.
+                    if (SeriesList.Contains(Series))
+                        GetScripDetailsForEquities();
+                    else
+                        Series = SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
                 }
             }
             catch (Exception ex)

@@ -242,14 +242,16 @@ namespace IxtaVel.Tests
         {
             Order order = NewNseEquityOrder();
             order.Series = "BE";
+            order.OrderType = "SL";
 
-            // The series look-up's reply, as the client hands it on; the first entry is taken only
-            // when the list lacks the chosen one.
+            // The series look-up's reply, as the client hands it on: the chosen series and order type
+            // stay; the first entry is taken only when the list lacks the chosen one.
             MethodInfo miCompleted = typeof(Order).GetMethod("client_LoadScripSeriesCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
             WebGenericResponse objReply = new WebGenericResponse { ResponseStatus = true, ResponseString = "EQ#BE" };
             miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
             Assert.Equal(new List<string> { "EQ", "BE" }, order.SeriesList);
             Assert.Equal("BE", order.Series);
+            Assert.Equal("SL", order.OrderType);
 
             objReply.ResponseString = "EQ#BL";
             miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
