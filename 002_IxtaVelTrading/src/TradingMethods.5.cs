@@ -300,20 +300,20 @@ namespace IxtaVel.Trading
             OrderEntryRequest orderRequest = new OrderEntryRequest();
             try
             {
-                orderRequest.MapMktSegID = Convert.ToInt32(clickedRow["_1"]);
+                orderRequest.MapMktSegID = Convert.ToInt32(GetRowText(clickedRow, "1"));
                 orderRequest.MarketSegID = GetMarketSegmentID(orderRequest.MapMktSegID);
                 orderRequest.Exchange = GetExchangeName(orderRequest.MarketSegID);
-                orderRequest.Instrument = GetRowText(clickedRow, "_903");
-                orderRequest.TokenNo = GetRowText(clickedRow, "_7");
-                orderRequest.Symbol = GetRowText(clickedRow, "_31");
-                orderRequest.Series = GetRowText(clickedRow, "_32");
-                orderRequest.ExpiryDate = GetRowText(clickedRow, "_33");
-                orderRequest.StrikePrice = GetRowText(clickedRow, "_34");
-                orderRequest.OptionType = GetRowText(clickedRow, "_35");
-                orderRequest.ProductType = GetRowText(clickedRow, "_368");
-                orderRequest.OrderType = GetOrderType(Convert.ToInt32(clickedRow["_488"]));
-                orderRequest.GatewayOrderNo = GetRowText(clickedRow, "_9");
-                orderRequest.ExchangeOrderNo = GetRowText(clickedRow, "_10");
+                orderRequest.Instrument = GetRowText(clickedRow, "903");
+                orderRequest.TokenNo = GetRowText(clickedRow, "7");
+                orderRequest.Symbol = GetRowText(clickedRow, "31");
+                orderRequest.Series = GetRowText(clickedRow, "32");
+                orderRequest.ExpiryDate = GetRowText(clickedRow, "33");
+                orderRequest.StrikePrice = GetRowText(clickedRow, "34");
+                orderRequest.OptionType = GetRowText(clickedRow, "35");
+                orderRequest.ProductType = GetRowText(clickedRow, "368");
+                orderRequest.OrderType = GetOrderType(Convert.ToInt32(GetRowText(clickedRow, "488")));
+                orderRequest.GatewayOrderNo = GetRowText(clickedRow, "9");
+                orderRequest.ExchangeOrderNo = GetRowText(clickedRow, "10");
                 orderRequest.OrderSide = GetRowText(clickedRow, "OrderSide");
                 orderRequest.OrigQty = GetRowNumber(clickedRow, "Quantity");
                 orderRequest.Quantity = GetRowNumber(clickedRow, "PendingQty");
@@ -335,17 +335,18 @@ namespace IxtaVel.Trading
             return orderRequest;
         }
 
-        private static string GetRowText(GridDataRow objRow, string strKey)
+        /// <summary>The cell of a column id, under the name the report rows key it by.</summary>
+        private static string GetRowText(GridDataRow objRow, string strColumnId)
         {
             object objValue;
-            return objRow.TryGetValue(strKey, out objValue) && objValue != null ? objValue.ToString() : string.Empty;
+            return objRow.TryGetValue(CommonMethods.CreateModifiedName(strColumnId), out objValue) && objValue != null ? objValue.ToString() : string.Empty;
         }
 
         /// <summary>An empty or missing cell is a number not set (NaN), as the ticket keeps it.</summary>
-        private static double GetRowNumber(GridDataRow objRow, string strKey)
+        private static double GetRowNumber(GridDataRow objRow, string strColumnId)
         {
             double dblValue;
-            return double.TryParse(GetRowText(objRow, strKey), out dblValue) ? dblValue : double.NaN;
+            return double.TryParse(GetRowText(objRow, strColumnId), out dblValue) ? dblValue : double.NaN;
         }
 
         /// <summary>

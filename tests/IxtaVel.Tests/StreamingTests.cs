@@ -117,13 +117,15 @@ namespace IxtaVel.Tests
             int intPort = ((IPEndPoint)objListener.LocalEndpoint).Port;
             User.OCToken = "TK1";
             User.SITemplateId = "7";
-            // The row as the order book holds it: tag columns, and by name what has no tag.
-            GridDataRow objRow = new GridDataRow
+            // The row as the order book's report holds it: tag columns, and by name what has no tag.
+            GridDataRow objRow = new GridDataRow();
+            foreach (string[] arrCell in new[]
             {
-                { "_1", "1" }, { "_903", "EQUITIES" }, { "_7", "2885" }, { "_31", "ACME" }, { "_32", "EQ" }, { "_368", "DELIVERY" },
-                { "_488", ((int)IxtaVelTrading.C_S_ORDTYPE.RL).ToString() }, { "_9", "G55" }, { "_10", "X77" }, { "OrderSide", "BUY" },
-                { "Quantity", "100" }, { "PendingQty", "60" }, { "Price", "101.25" }, { "TriggerPrice", "" }, { "Validity", "DAY" }, { "OrderTime", "10:15:00" }
-            };
+                new[] { "1", "1" }, new[] { "903", "EQUITIES" }, new[] { "7", "2885" }, new[] { "31", "ACME" }, new[] { "32", "EQ" }, new[] { "368", "DELIVERY" },
+                new[] { "488", ((int)IxtaVelTrading.C_S_ORDTYPE.RL).ToString() }, new[] { "9", "G55" }, new[] { "10", "X77" }, new[] { "OrderSide", "BUY" },
+                new[] { "Quantity", "100" }, new[] { "PendingQty", "60" }, new[] { "Price", "101.25" }, new[] { "TriggerPrice", "" }, new[] { "Validity", "DAY" }, new[] { "OrderTime", "10:15:00" }
+            })
+                objRow[CommonMethods.CreateModifiedName(arrCell[0])] = arrCell[1];
 
             OCComm objComm = new OCComm("127.0.0.1", intPort, "1");
             objComm.Initilize("127.0.0.1", intPort, "1");
