@@ -238,6 +238,33 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
+        public void TicketFilledFromAnOrderBookCancelSendsItOnWithItsOrderNumbers()
+        {
+            NewNseEquityOrder();
+            Order order = OrderManager.CreateOrder("SPOT", "BUY");
+            OrderManager.PopulateOE(new OrderEntryRequest
+            {
+                Exchange = "NSE", Instrument = "EQUITIES", MarketSegID = 1, Series = "EQ", StrikePrice = "", OrderSide = "SELL", OrderType = "RL",
+                Validity = "DAY", Quantity = 60, Price = 101.25, CancelFlag = true, ExchangeOrderNo = "X77", GatewayOrderNo = "G55",
+                OrderTime = "10:15:00", OrigQty = 100, PageSource = "1", LTP = 101.5M
+            });
+
+            OrderEntryRequest request = order.FillFinalOrder();
+            Assert.True(request.CancelFlag);
+            Assert.Equal("SELL", request.OrderSide);
+            Assert.Equal("X77", request.ExchangeOrderNo);
+            Assert.Equal("G55", request.GatewayOrderNo);
+            Assert.Equal("10:15:00", request.OrderTime);
+            Assert.Equal(100, request.OrigQty);
+            Assert.Equal("1", request.PageSource);
+            Assert.Equal(101.5M, request.LTP);
+
+            // A submitted ticket is cleared, and its next order is no cancel.
+            order.ClearOrder();
+            Assert.False(order.FillFinalOrder().CancelFlag);
+        }
+
+        [Fact]
         public void LookUpReplyKeepsTheChosenContractWhenItsListHoldsIt()
         {
             Order order = NewNseEquityOrder();
