@@ -421,7 +421,7 @@ namespace IxtaVel.Trading
                                          Series = scriparr[5].Trim(),
                                          DecimalLocator = scriparr[10].Trim()
                                      } into tblSymbols
-                                     where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (objScripInfo.Instrument == "EQUITIES" ? string.Empty : objScripInfo.Instrument) && (tblSymbols.Series == objScripInfo.Series || objScripInfo.Instrument !="EQUITIES"))))
+                                     where (((tblSymbols.Symbol.StartsWith(text) && tblSymbols.Symbol.Length > 0 && tblSymbols.InstrumentName == (tblSymbols.InstrumentName == string.Empty ? string.Empty : objScripInfo.Instrument) && (tblSymbols.Series == objScripInfo.Series || objScripInfo.Instrument !="EQUITIES"))))
                                      select tblSymbols.TokenNo + "|" + tblSymbols.PriceTick + "|" + tblSymbols.MarketLot + "|" + tblSymbols.DecimalLocator;
 
                     strContain.AddRange(qrySymbols.Distinct().Take(_maxItems).ToList());
