@@ -35,11 +35,11 @@ namespace IxtaVel.Trading
         protected const string strTradeTickerCode = "207";
         protected const string strIndexDetailsCode = "1003";
         protected const string strOrderEntryCode = "122";
+        protected const string strPositionConversionCode = "260";
         protected const string strSmartOrderCode = "256";
         protected const string strMultiLegOECode = "257";
         protected const string strExchStatisticsCode = "258";
         protected const string strKeepAliveCode = "259";
-        protected const string strPositionConversionCode = "260";
 
         private static void AppendField(StringBuilder sbRequest, object objTag, object objValue)
         {
