@@ -508,7 +508,14 @@ namespace IxtaVel.Trading
 
         public virtual void HandlePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)
         {
-            SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));
+            try
+            {
+                SendMessage(Parser.CreatePositionConversionRequest(objPositionConversionRequest));
+            }
+            catch (Exception)
+            {
+                throw;
+            }
         }
     }
 }

@@ -124,6 +124,7 @@ namespace IxtaVel.Trading
         public int InstrumentID { get { return intInstrumentID; } set { intInstrumentID = value; } }
         public int DecimalLocator { get { return intDecimalLocator; } set { intDecimalLocator = value; RaisePropertyChanged("DecimalLocator"); } }
         public bool ModifyFlag { get { return bModifyFlag; } set { bModifyFlag = value; } }
+        public bool CancelFlag { get; set; }
         public bool IsSpread { get { return bIsSpread; } set { bIsSpread = value; } }
         public string PageSource { get { return strPageSource; } set { strPageSource = value; } }
         public string TokenNo { get { return strTokenNo; } set { strTokenNo = value; RaisePropertyChanged("TokenNo"); } }
@@ -324,6 +325,7 @@ namespace IxtaVel.Trading
             objRequest.MarketStatus = strMarketStatus.Length > 0 ? strMarketStatus : TradingMethods.GetMktStatus(MarketSegID);
             objRequest.PageSource = PageSource;
             objRequest.ModifyFlag = ModifyFlag;
+            objRequest.CancelFlag = CancelFlag;
             objRequest.OrigQty = OrigQty;
             objRequest.SPOSType = SPOSType;
             objRequest.POSType = POSType;
@@ -590,7 +592,12 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     SeriesList = SplitList(e.Result.ResponseString);
-                    Series = SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
+                    // A series the list holds is kept without its setter, which would reset the
+                    // order type and validity; the symbol's scrip is looked up for it.
+                    if (SeriesList.Contains(Series))
+                        GetScripDetailsForEquities();
+                    else
+                        Series = SeriesList.Count > 0 ? SeriesList[0] : string.Empty;
                 }
             }
             catch (Exception ex)
@@ -620,8 +627,12 @@ namespace IxtaVel.Trading
                     string[] arrLists = e.Result.ResponseString.Split('$');
                     ExpiryDatesList = SplitList(arrLists[0]).Distinct().ToDictionary(x => x, x => x);
                     ExpiryList = ExpiryDatesList.Values.ToList();
+                    // OptionTypeList's setter selects its first entry: a chosen type it holds is put back.
+                    string strOptType = OptionType;
                     OptionTypeList = arrLists.Length > 1 ? SplitList(arrLists[1]) : new List<string>();
-                    ExpiryDate = ExpiryList.Count > 0 ? ExpiryList[0] : string.Empty;
+                    if (strOptType != OptionType && OptionTypeList.Contains(strOptType))
+                        OptionType = strOptType;
+                    ExpiryDate = ExpiryList.Contains(ExpiryDate) ? ExpiryDate : ExpiryList.Count > 0 ? ExpiryList[0] : string.Empty;
                 }
             }
             catch (Exception ex)
@@ -647,7 +658,7 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     StrikePriceList = SplitList(e.Result.ResponseString);
-                    StrikePrice = StrikePriceList.Count > 0 ? StrikePriceList[0] : string.Empty;
+                    StrikePrice = StrikePriceList.Contains(StrikePrice) ? StrikePrice : StrikePriceList.Count > 0 ? StrikePriceList[0] : string.Empty;
                 }
             }
             catch (Exception ex)

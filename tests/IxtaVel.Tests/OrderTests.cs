@@ -2,8 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using IxtaVel.Common;
 using IxtaVel.Trading;
+using IxtaVel.Trading.TradingWCF;
 using Xunit;
 
 namespace IxtaVel.Tests
@@ -233,6 +235,54 @@ namespace IxtaVel.Tests
             Assert.Equal("SELL", order.BuySell1);
             Assert.Equal("BUY", order.BuySell2);
             Assert.Equal(20, order.Quantity2);
+        }
+
+        [Fact]
+        public void TicketFilledFromAnOrderBookCancelSendsItOnWithItsOrderNumbers()
+        {
+            NewNseEquityOrder();
+            Order order = OrderManager.CreateOrder("SPOT", "BUY");
+            OrderManager.PopulateOE(new OrderEntryRequest
+            {
+                Exchange = "NSE", Instrument = "EQUITIES", MarketSegID = 1, Series = "EQ", StrikePrice = "", OrderSide = "SELL", OrderType = "RL",
+                Validity = "DAY", Quantity = 60, Price = 101.25, CancelFlag = true, ExchangeOrderNo = "X77", GatewayOrderNo = "G55",
+                OrderTime = "10:15:00", OrigQty = 100, PageSource = "1", LTP = 101.5M
+            });
+
+            OrderEntryRequest request = order.FillFinalOrder();
+            Assert.True(request.CancelFlag);
+            Assert.Equal("SELL", request.OrderSide);
+            Assert.Equal("X77", request.ExchangeOrderNo);
+            Assert.Equal("G55", request.GatewayOrderNo);
+            Assert.Equal("10:15:00", request.OrderTime);
+            Assert.Equal(100, request.OrigQty);
+            Assert.Equal("1", request.PageSource);
+            Assert.Equal(101.5M, request.LTP);
+
+            // A submitted ticket is cleared, and its next order is no cancel.
+            order.ClearOrder();
+            Assert.False(order.FillFinalOrder().CancelFlag);
+        }
+
+        [Fact]
+        public void LookUpReplyKeepsTheChosenContractWhenItsListHoldsIt()
+        {
+            Order order = NewNseEquityOrder();
+            order.Series = "BE";
+            order.OrderType = "SL";
+
+            // The series look-up's reply, as the client hands it on: the chosen series and order type
+            // stay; the first entry is taken only when the list lacks the chosen one.
+            MethodInfo miCompleted = typeof(Order).GetMethod("client_LoadScripSeriesCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+            WebGenericResponse objReply = new WebGenericResponse { ResponseStatus = true, ResponseString = "EQ#BE" };
+            miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
+            Assert.Equal(new List<string> { "EQ", "BE" }, order.SeriesList);
+            Assert.Equal("BE", order.Series);
+            Assert.Equal("SL", order.OrderType);
+
+            objReply.ResponseString = "EQ#BL";
+            miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
+            Assert.Equal("EQ", order.Series);
         }
     }
 }
