@@ -26,6 +26,8 @@ namespace IxtaVel.Common
             ExpiryList = new List<string>();
             ExpiryDatesList = new Dictionary<string, string>();
             StrikePriceList = new List<string>();
+            OptionTypeList = new List<string>();
+            SeriesList = new List<string>();
             InstEnDis = true;
             ClearDetails();
         }
@@ -144,6 +146,10 @@ namespace IxtaVel.Common
         public List<string> ExpiryList { get; private set; }
 
         public List<string> StrikePriceList { get; private set; }
+
+        public List<string> OptionTypeList { get; private set; }
+
+        public List<string> SeriesList { get; private set; }
 
         public int TokenNo { get; private set; }
         public string DecimalLocator { get; private set; }
@@ -279,8 +285,9 @@ namespace IxtaVel.Common
         }
 
         /// <summary>
-        /// Narrows the stored rows by instrument and symbol (expiries), expiry (strikes), then
-        /// strike, option type and series; the first remaining row gives the scrip's details.
+        /// Narrows the stored rows by instrument and symbol (expiries), expiry (strikes), strike
+        /// (option types), option type (series), then series; the first remaining row gives the
+        /// scrip's details.
         /// </summary>
         void Resolve()
         {
@@ -307,8 +314,10 @@ namespace IxtaVel.Common
             if (StrikePrice.Length > 0)
                 lstRows = lstRows.Where(x => ScripRow.StrikeText(x) == StrikePrice
                     || (double.TryParse(StrikePrice, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) && ScripRow.StrikeText(x) == d.ToString(CultureInfo.InvariantCulture))).ToList();
+            OptionTypeList = lstRows.Select(x => ScripRow.Field(x, ScripRow.OptionType)).Where(x => x.Length > 0).Distinct().ToList();
             if (OptionType.Length > 0)
                 lstRows = lstRows.Where(x => ScripRow.Field(x, ScripRow.OptionType) == OptionType).ToList();
+            SeriesList = lstRows.Select(x => ScripRow.Field(x, ScripRow.Series)).Where(x => x.Length > 0).Distinct().ToList();
             if (Series.Length > 0)
                 lstRows = lstRows.Where(x => ScripRow.Field(x, ScripRow.Series) == Series).ToList();
 
@@ -343,6 +352,9 @@ namespace IxtaVel.Common
             }
             RaisePropertyChanged("ExpiryList");
             RaisePropertyChanged("StrikePriceList");
+            RaisePropertyChanged("OptionTypeList");
+            RaisePropertyChanged("SeriesList");
+            RaisePropertyChanged("Series");
             RaisePropertyChanged("TokenNo");
             RaisePropertyChanged("DecimalLocator");
             RaisePropertyChanged("PriceFormatter");
