@@ -21,25 +21,25 @@ namespace IxtaVel.Common
 
         public void LoadXapAsync(List<string> lstXapNames, object userState)
         {
-            BackgroundWorker bgw = new BackgroundWorker();
-            bgw.DoWork += (s, e) => e.Result = lstXapNames.SelectMany(name => ReadPackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name))).ToList();
-            bgw.RunWorkerCompleted += (s, e) =>
+            BackgroundWorker objBackgroundWorker = new BackgroundWorker();
+            objBackgroundWorker.DoWork += (s, e) => e.Result = lstXapNames.SelectMany(name => ReadPackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name))).ToList();
+            objBackgroundWorker.RunWorkerCompleted += (s, e) =>
             {
                 if (e.Error != null)
                     LogManager.WriteErrorLog("LoadXap.cs", "LoadXapAsync", e.Error);
                 else if (LoadXapCompleted != null)
                     LoadXapCompleted(this, new LoadXapCompletedEventArgs((List<Assembly>)e.Result, null, userState));
             };
-            bgw.RunWorkerAsync();
+            objBackgroundWorker.RunWorkerAsync();
         }
 
         private static IEnumerable<Assembly> ReadPackage(string strPath)
         {
             using (ZipArchive xap = ZipFile.OpenRead(strPath))
             {
-                XDocument manifest = XDocument.Load(xap.GetEntry("AppManifest.xaml").Open());
+                XDocument objManifest = XDocument.Load(xap.GetEntry("AppManifest.xaml").Open());
                 List<Assembly> lstAssemblies = new List<Assembly>();
-                foreach (XElement part in manifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
+                foreach (XElement part in objManifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
                 {
                     using (Stream stream = xap.GetEntry((string)part.Attribute("Source")).Open())
                     using (MemoryStream bytes = new MemoryStream())

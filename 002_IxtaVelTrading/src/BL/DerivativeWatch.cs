@@ -44,7 +44,7 @@ namespace IxtaVel.Trading.BL
             {
                 string strSymbol = Symbol.Trim();
                 string strInstrument = Instrument;
-                int iMktSegId = MarketSegmentMap.GetMappedMarketSegmentId(MarketSegID);
+                int iMktSegId = TradingMethods.GetMappedMarketSegmentId(MarketSegID);
                 if (scripDetails != null)
                 {
                     SelectedScrip = scripDetails;
