@@ -137,6 +137,29 @@ namespace IxtaVel.Trading
                 MWData objRow = row;
                 DispatcherHelper.CheckBeginInvokeOnUI(() => UpdateRow(objRow, objResp));
             }
+            // The derivative rows' underlying quote prices their options (fair value, column 716).
+            foreach (MWData row in MWScripList.Where(row => row.DervWatchData != null && row.ScripDetail != null && row.ScripDetail.AssetToken == objResp.Scrip.Token
+                && row.ScripDetail.UnderlyingMktSegId == objResp.Scrip.MktSegId && !string.IsNullOrEmpty(row.ScripDetail.InstrumentName) && row.ScripDetail.InstrumentName.StartsWith("OPT")).ToList())
+            {
+                MWData objRow = row;
+                DispatcherHelper.CheckBeginInvokeOnUI(() => UpdateFairValue(objRow, objResp.LTP));
+            }
+        }
+
+        /// <summary>An option row's fair value from the underlying's price, as the option value calculator prices it.</summary>
+        public static void UpdateFairValue(MWData row, decimal decUnderlyingPrice)
+        {
+            try
+            {
+                OptionCalculatorData objCalculatorData = new OptionCalculatorData(row.ScripDetail) { UnderlyingPrice = Convert.ToDouble(decUnderlyingPrice) };
+                objCalculatorData.Calculate();
+                if (!objCalculatorData.HasErrors)
+                    row.DervWatchData.FairValue = objCalculatorData.TheoreticalPrice.ToString("0.00");
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteErrorLog("MarketWatch.cs", "UpdateFairValue", ex);
+            }
         }
 
         /// <summary>Copies a quote into a row.</summary>

@@ -149,6 +149,32 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
+        public void UnderlyingQuotePricesTheDerivativeWatchOptions()
+        {
+            IxtaVel.Trading.BL.DerivativeWatch dw = new IxtaVel.Trading.BL.DerivativeWatch();
+            IxtaVel.Common.OptionsChainPreferences objSaved = UserTradingPreferences.OptionsChainPref;
+            UserTradingPreferences.OptionsChainPref = new IxtaVel.Common.OptionsChainPreferences { InterestRate = 10, CallVolatility = 20, OptionPricingModel = 1 };
+            GalaSoft.MvvmLight.Threading.DispatcherHelper.Initialize();
+            try
+            {
+                string strExpiry = System.DateTime.Today.AddDays(73).ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                dw.LoadChainResponse(ProfileReply("716", "", "35001$2$NIFTY$$FUTIDX$" + strExpiry + "$$$50$5$100$$0$0$26000#35002$2$NIFTY$$OPTIDX$" + strExpiry + "$2600000$CE$50$5$100$$0$0$26000", "UnderLyingMarketSegID=1"));
+                dw.RegisterResponse();
+
+                GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new MultiTouchLineResponse { Scrip = new IxtaVel.ScripKey { Token = "26000", MktSegId = 1 }, LTP = 26000m });
+
+                string strExpected = System.Math.Round(System.Convert.ToDouble(new OptionCalc().CalculateOptionPrice(26000, 26000, 10, 73, 20, 0, 0, 1, 0)[0]), 4).ToString("0.00");
+                Assert.Equal(new string[] { null, strExpected }, dw.MWScripList.Select(row => row.DervWatchData.FairValue));
+            }
+            finally
+            {
+                dw.UnRegisterResponse();
+                GalaSoft.MvvmLight.Threading.DispatcherHelper.Reset();
+                UserTradingPreferences.OptionsChainPref = objSaved;
+            }
+        }
+
+        [Fact]
         public void IndexRecordsGiveTheWatchedIndicesAndTheirValueTrend()
         {
             List<IndexData> lst = Index.ParseIndexRecords("1$26000$NIFTY$100#bad#3$1$SENSEX$");
