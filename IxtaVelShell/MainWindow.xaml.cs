@@ -39,5 +39,11 @@ namespace IxtaVel.Shell
         {
             ServiceManager.InvokeOperation(App.TradingModuleId, (string)((Button)sender).Tag, new object[] { MainPanel });
         }
+
+        /// <summary>Closes the tab selected in the main panel, as the host's tab close did; its menu opens it again.</summary>
+        private void CloseTab_Click(object sender, RoutedEventArgs e)
+        {
+            MainPanel.Items.Remove(MainPanel.SelectedItem);
+        }
     }
 }

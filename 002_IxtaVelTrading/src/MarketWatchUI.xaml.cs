@@ -70,6 +70,7 @@ namespace IxtaVel.Trading
             {
                 marketWatch.MWUId = Convert.ToString(intPageSourceId);
                 marketWatch.RegisterResponse();
+                Messenger.Default.Unregister<WorkItem>(this);
                 Messenger.Default.Register<WorkItem>(this, ReceiveWorkItemSaveRequest);
                 Messenger.Default.Register<ProfileSequenceRequest>(this, objReq => marketWatch.LoadProfileList());
                 if (marketWatch.Profiles.Count == 0)
@@ -89,8 +90,14 @@ namespace IxtaVel.Trading
             {
                 marketWatch.SendMarketWatchRequest(marketWatch.ScripKey, 2);
                 marketWatch.UnRegisterResponse();
-                Messenger.Default.Unregister<WorkItem>(this);
                 Messenger.Default.Unregister<ProfileSequenceRequest>(this);
+                // A tab switch also unloads the screen; a closed one has left its panel: its changes are offered
+                // to the save manager, whose items come after the unload.
+                UIEntity objUIEntity = UIManager.UIEntityList.FirstOrDefault(a => a.UIControl.Content == this);
+                if (objUIEntity != null && !objUIEntity.UIContainer.Items.Contains(objUIEntity.UIControl) && (marketWatch.IsProfileModified || marketWatch.IsTemplateModified))
+                    objProfList_evtProfileSave();
+                else
+                    Messenger.Default.Unregister<WorkItem>(this);
             }
             catch (Exception ex)
             {
