@@ -73,6 +73,7 @@ namespace IxtaVel.Trading
         int intMPTradingAllowed = 0;
         decimal decLTP = 0, decSelectedScripClosePrice = 0;
         bool bStkPrED = true;
+        bool bScripReply = false;
         bool bOrderSideEnDis = true, bExchEnDis = true, bInstEnDis = true, bSymbolEnDis = true, bSeriesEnDis = true;
         bool bExpDtEnDis = true, bOptionTypeEnDis = true, bOrderTypeEnDis = true, bQtyEnDis = true, bPriceEnDis = true;
         bool bDiscQtyEnDis = true, bTrigPriceEnDis = true, bProdTypeEnDis = true, bValidityEnDis = true, bDaysEnDis = true;
@@ -708,9 +709,9 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// The reply has the tag|value pairs of PopulateOrderEntry, '$'-separated: token (7),
-        /// market lot (47), price tick (48) and decimal locator (399), with the scrip flags
-        /// when present.
+        /// The reply has the tag|value pairs of PopulateOrderEntry, '$'-separated. It names the
+        /// ticket's own contract: a setter given the value it holds starts no look-up, and a modify
+        /// ticket stays a modify.
         /// </summary>
         private void SetScripDetails(WebGenericResponse objResponse, Exception objError)
         {
@@ -719,13 +720,13 @@ namespace IxtaVel.Trading
                 CommonMethods.ValidateSession(objResponse);
                 if (objError != null || !objResponse.ResponseStatus)
                     return;
-                Dictionary<string, string> dic = objResponse.ResponseString.Split('$').Select(x => x.Split(Constants.C_PIPE)).Where(x => x.Length > 1).ToDictionary(x => x[0], x => x[1]);
-                TokenNo = dic["7"];
-                MarketLot = dic["47"];
-                PriceTick = dic["48"];
-                DecimalLocator = dic["399"] != "0" ? Convert.ToInt32(dic["399"]) : 100;
-                IncrementLot = Convert.ToInt32(MarketLot);
-                IncrementPriceTick = Convert.ToDouble(PriceTick) / Convert.ToDouble(DecimalLocator);
+                bool bModify = ModifyFlag;
+                bScripReply = true;
+                bool bPopulated = PopulateOrderEntry(objResponse.ResponseString);
+                bScripReply = false;
+                ModifyFlag = bModify;
+                if (!bPopulated)
+                    return;
                 SetPriceFormatter(MarketSegID, DecimalLocator);
                 if (ProductType == Constants.C_S_PRODUCTTYPE_MP_TEXT)
                     ProcessMarginPlusValidations();

@@ -421,6 +421,8 @@ namespace IxtaVel.Trading
             {
                 // The symbol is stored upper-cased. A null value throws here, so callers must pass
                 // an empty string to clear it.
+                if (bScripReply && value.ToUpper() == strSymbol)
+                    return;
                 strSymbol = value.ToUpper();
                 if(strSymbol.Trim() != string.Empty)
                 {
@@ -488,6 +490,8 @@ namespace IxtaVel.Trading
             }
             set
             {
+                if (bScripReply && value == strSeries)
+                    return;
                 strSeries = value;
                 // Null only falls back to the first series when the list has entries. With an
                 // empty list Series stays null and the equity lookup below is skipped outside ADX
@@ -542,6 +546,8 @@ namespace IxtaVel.Trading
             }
             set
             {
+                if (bScripReply && value == strExpDate)
+                    return;
                 strExpDate = value;
                 // The fallback writes the field directly, so this setter does not run again.
                 if (strExpDate == null && ExpiryList.Count > 0)
@@ -586,6 +592,8 @@ namespace IxtaVel.Trading
             }
             set
             {
+                if (bScripReply && value == dblStrikePrice)
+                    return;
                 dblStrikePrice = value;
                 // A null strike falls back to the first listed strike. The nested call already
                 // runs the option lookup, so with a fallback GetScripDetailsForOptions runs twice.
@@ -633,6 +641,8 @@ namespace IxtaVel.Trading
             }
             set
             {
+                if (bScripReply && value == strOptionType)
+                    return;
                 strOptionType = value;
                 if (OptionType == null && OptionTypeList.Count > 0)
                     OptionType = OptionTypeList[0];

@@ -284,5 +284,36 @@ namespace IxtaVel.Tests
             miCompleted.Invoke(order, new object[] { null, new LoadScripSeriesCompletedEventArgs(new object[] { objReply }, null, false, null) });
             Assert.Equal("EQ", order.Series);
         }
+
+        [Fact]
+        public void ScripDetailsReplySetsTheExchangesParticipantAndKeepsAModifyTicket()
+        {
+            // The ticket holds RELIANCE EQ; its setters would start look-ups, which need the service.
+            Order order = NewNseEquityOrder();
+            typeof(Order).GetField("strSymbol", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(order, "RELIANCE");
+            typeof(Order).GetField("strSeries", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(order, "EQ");
+            order.OrderType = "SL";
+            order.ModifyFlag = true;
+            string strParticipant = User.NSEEQParticipantID;
+            User.NSEEQParticipantID = " NSEEQ01 ";
+            try
+            {
+                // The equity look-up's reply names the ticket's own scrip: its token, lot and tick
+                // are taken, the series setter's reset of the order type doesn't run.
+                MethodInfo miReply = typeof(Order).GetMethod("SetScripDetails", BindingFlags.NonPublic | BindingFlags.Instance);
+                WebGenericResponse objReply = new WebGenericResponse { ResponseStatus = true, ResponseString = "31|RELIANCE$32|EQ$7|2885$33|01Jan1980$34|$35|XX$47|50$48|10$399|100" };
+                miReply.Invoke(order, new object[] { objReply, null });
+                Assert.False(order.HasErrors);
+                Assert.Equal("NSEEQ01", order.ParticipantID);
+                Assert.Equal("50", order.MarketLot);
+                Assert.Equal(0.1, order.IncrementPriceTick, 6);
+                Assert.Equal("SL", order.OrderType);
+                Assert.True(order.ModifyFlag);
+            }
+            finally
+            {
+                User.NSEEQParticipantID = strParticipant;
+            }
+        }
     }
 }
