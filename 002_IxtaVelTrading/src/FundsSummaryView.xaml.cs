@@ -74,9 +74,9 @@ namespace IxtaVel.Trading
                 {
                     FundsSummaryItem objItem = new FundsSummaryItem();
                     objItem.PeriodicityID = (long)GetAmount(objRow, "PeriodicityID");
-                    objItem.PeriodicityName = GetText(objRow, "PeriodicityName");
-                    objItem.Exchange = GetText(objRow, "Exchange");
-                    objItem.ProductType = GetText(objRow, "ProductType");
+                    objItem.PeriodicityName = TradingMethods.GetRowText(objRow, "PeriodicityName");
+                    objItem.Exchange = TradingMethods.GetRowText(objRow, "Exchange");
+                    objItem.ProductType = TradingMethods.GetRowText(objRow, "ProductType");
                     objItem.AvailableLimit = GetAmount(objRow, "AvailableLimit");
                     objItem.UtilizedLimit = GetAmount(objRow, "UtilizedLimit");
                     objItem.NetAvailableLimit = objItem.AvailableLimit - objItem.UtilizedLimit;
@@ -92,16 +92,10 @@ namespace IxtaVel.Trading
         }
 
         // The reply's column ids are taken to be FundsSummaryItem's property names.
-        private static string GetText(GridDataRow objRow, string strColumnId)
-        {
-            object objX;
-            return objRow.TryGetValue(CommonMethods.CreateModifiedName(strColumnId), out objX) ? Convert.ToString(objX) : string.Empty;
-        }
-
         private static double GetAmount(GridDataRow objRow, string strColumnId)
         {
             double dblX;
-            double.TryParse(GetText(objRow, strColumnId), out dblX);
+            double.TryParse(TradingMethods.GetRowText(objRow, strColumnId), out dblX);
             return dblX;
         }
     }

@@ -336,7 +336,7 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>The cell of a column id, under the name the report rows key it by.</summary>
-        private static string GetRowText(GridDataRow objRow, string strColumnId)
+        internal static string GetRowText(GridDataRow objRow, string strColumnId)
         {
             object objValue;
             return objRow.TryGetValue(CommonMethods.CreateModifiedName(strColumnId), out objValue) && objValue != null ? objValue.ToString() : string.Empty;
