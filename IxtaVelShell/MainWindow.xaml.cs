@@ -6,6 +6,7 @@ namespace IxtaVel.Shell
 {
     /// <summary>
     /// The menu list beside the panels that UIManager fills with the screens, and the summary pane.
+    /// Each online message that ResponseStore sends shows as a toast over the window.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -13,6 +14,7 @@ namespace IxtaVel.Shell
         {
             InitializeComponent();
             MenuList.ItemsSource = MenuManager.MenuEntities.Values;
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<OnlineResponse>(Toast, Toast.TimerStart);
         }
 
         private void Menu_Click(object sender, RoutedEventArgs e)
