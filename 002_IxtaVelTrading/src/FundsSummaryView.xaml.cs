@@ -94,9 +94,9 @@ namespace IxtaVel.Trading
         // The reply's column ids are taken to be FundsSummaryItem's property names.
         private static double GetAmount(GridDataRow objRow, string strColumnId)
         {
-            double dblX;
-            double.TryParse(TradingMethods.GetRowText(objRow, strColumnId), out dblX);
-            return dblX;
+            double dblAmount;
+            double.TryParse(TradingMethods.GetRowText(objRow, strColumnId), out dblAmount);
+            return dblAmount;
         }
     }
 }

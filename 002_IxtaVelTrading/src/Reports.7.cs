@@ -597,13 +597,13 @@ namespace IxtaVel.Trading
                 foreach (GridDataColumn gdc in objTable.lstGridDataColumns)
                 {
                     object objValue;
-                    PropertyInfo piX = typeof(StockViewEntity).GetProperty(gdc.ID);
-                    if (piX == null || piX.PropertyType != typeof(string) || !objRow.TryGetValue(gdc.ModifiedName, out objValue))
+                    PropertyInfo piProperty = typeof(StockViewEntity).GetProperty(gdc.ID);
+                    if (piProperty == null || piProperty.PropertyType != typeof(string) || !objRow.TryGetValue(gdc.ModifiedName, out objValue))
                         continue;
                     if (gdc.ID == "ShortSellQty")
                         strShortSellQty = Convert.ToString(objValue);
                     else
-                        piX.SetValue(objEntity, Convert.ToString(objValue), null);
+                        piProperty.SetValue(objEntity, Convert.ToString(objValue), null);
                 }
                 if (strShortSellQty.Length > 0)
                     objEntity.ShortSellQty = strShortSellQty;

@@ -60,12 +60,12 @@ namespace IxtaVel.Common
         public void Compute(IEnumerable items, string strColumnName)
         {
             double dblTotal = 0;
-            double dblX;
+            double dblValue;
             foreach (object objItem in items)
             {
-                PropertyInfo piX = objItem == null ? null : objItem.GetType().GetProperty(strColumnName);
-                if (piX != null && double.TryParse(Convert.ToString(piX.GetValue(objItem, null)), out dblX))
-                    dblTotal += dblX;
+                PropertyInfo piProperty = objItem == null ? null : objItem.GetType().GetProperty(strColumnName);
+                if (piProperty != null && double.TryParse(Convert.ToString(piProperty.GetValue(objItem, null)), out dblValue))
+                    dblTotal += dblValue;
             }
             Value = dblTotal;
         }
