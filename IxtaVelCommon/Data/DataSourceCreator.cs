@@ -66,8 +66,8 @@ namespace IxtaVel.Common
 
                 if (moduleBuilder == null)
                 {
-                    AssemblyBuilder assemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("IxtaVelDataSource"), AssemblyBuilderAccess.Run);
-                    moduleBuilder = assemblyBuilder.DefineDynamicModule("IxtaVelDataSource");
+                    AssemblyBuilder objAssemblyBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("IxtaVelDataSource"), AssemblyBuilderAccess.Run);
+                    moduleBuilder = objAssemblyBuilder.DefineDynamicModule("IxtaVelDataSource");
                 }
 
                 TypeBuilder objTypeBuilder = moduleBuilder.DefineType("DataSourceRow" + dicTypes.Count,
@@ -76,17 +76,17 @@ namespace IxtaVel.Common
                 foreach (string strKey in lstKeys)
                 {
                     FieldBuilder objField = objTypeBuilder.DefineField("m" + strKey, typeof(object), FieldAttributes.Private);
-                    PropertyBuilder property = objTypeBuilder.DefineProperty(strKey, PropertyAttributes.None, typeof(object), null);
+                    PropertyBuilder objProperty = objTypeBuilder.DefineProperty(strKey, PropertyAttributes.None, typeof(object), null);
                     MethodAttributes accessorAttributes = MethodAttributes.Public | MethodAttributes.SpecialName | MethodAttributes.HideBySig;
 
-                    MethodBuilder getter = objTypeBuilder.DefineMethod("get_" + strKey, accessorAttributes, typeof(object), Type.EmptyTypes);
-                    ILGenerator objILGenerator = getter.GetILGenerator();
+                    MethodBuilder objGetter = objTypeBuilder.DefineMethod("get_" + strKey, accessorAttributes, typeof(object), Type.EmptyTypes);
+                    ILGenerator objILGenerator = objGetter.GetILGenerator();
                     objILGenerator.Emit(OpCodes.Ldarg_0);
                     objILGenerator.Emit(OpCodes.Ldfld, objField);
                     objILGenerator.Emit(OpCodes.Ret);
 
-                    MethodBuilder setter = objTypeBuilder.DefineMethod("set_" + strKey, accessorAttributes, null, new Type[] { typeof(object) });
-                    objILGenerator = setter.GetILGenerator();
+                    MethodBuilder objSetter = objTypeBuilder.DefineMethod("set_" + strKey, accessorAttributes, null, new Type[] { typeof(object) });
+                    objILGenerator = objSetter.GetILGenerator();
                     objILGenerator.Emit(OpCodes.Ldarg_0);
                     objILGenerator.Emit(OpCodes.Ldarg_1);
                     objILGenerator.Emit(OpCodes.Stfld, objField);
@@ -95,8 +95,8 @@ namespace IxtaVel.Common
                     objILGenerator.Emit(OpCodes.Call, miRaise);
                     objILGenerator.Emit(OpCodes.Ret);
 
-                    property.SetGetMethod(getter);
-                    property.SetSetMethod(setter);
+                    objProperty.SetGetMethod(objGetter);
+                    objProperty.SetSetMethod(objSetter);
                 }
 
                 objType = objTypeBuilder.CreateType();
