@@ -35,17 +35,17 @@ namespace IxtaVel.Common
 
         private static IEnumerable<Assembly> ReadPackage(string strPath)
         {
-            using (ZipArchive xap = ZipFile.OpenRead(strPath))
+            using (ZipArchive objXap = ZipFile.OpenRead(strPath))
             {
-                XDocument objManifest = XDocument.Load(xap.GetEntry("AppManifest.xaml").Open());
+                XDocument objManifest = XDocument.Load(objXap.GetEntry("AppManifest.xaml").Open());
                 List<Assembly> lstAssemblies = new List<Assembly>();
-                foreach (XElement part in objManifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
+                foreach (XElement objPart in objManifest.Descendants().Where(x => x.Name.LocalName == "AssemblyPart"))
                 {
-                    using (Stream stream = xap.GetEntry((string)part.Attribute("Source")).Open())
-                    using (MemoryStream bytes = new MemoryStream())
+                    using (Stream objStream = objXap.GetEntry((string)objPart.Attribute("Source")).Open())
+                    using (MemoryStream objBytes = new MemoryStream())
                     {
-                        stream.CopyTo(bytes);
-                        lstAssemblies.Add(Assembly.Load(bytes.ToArray()));
+                        objStream.CopyTo(objBytes);
+                        lstAssemblies.Add(Assembly.Load(objBytes.ToArray()));
                     }
                 }
                 return lstAssemblies;
