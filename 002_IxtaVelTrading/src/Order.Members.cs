@@ -673,7 +673,7 @@ namespace IxtaVel.Trading
             if (Symbol.Trim() == string.Empty)
                 return;
             TradingWCFClient objClient = new TradingWCFClient();
-            objClient.LoadScripDetailsForEQCompleted += new EventHandler<LoadScripDetailsForEQCompletedEventArgs>((s, e) => SetScripDetails(e.Result, e.Error));
+            objClient.LoadScripDetailsForEQCompleted += new EventHandler<LoadScripDetailsForEQCompletedEventArgs>((s, e) => SetScripDetails(e.Error == null ? e.Result : null, e.Error));
             objClient.LoadScripDetailsForEQAsync(CreateRequest(C_TAG_SERIES + "=" + Series), User.OCToken, User.OCTransactionId);
         }
 
@@ -682,7 +682,7 @@ namespace IxtaVel.Trading
             if (ExpiryDate.Trim() == string.Empty)
                 return;
             TradingWCFClient objClient = new TradingWCFClient();
-            objClient.LoadScripDetailsForFuturesCompleted += new EventHandler<LoadScripDetailsForFuturesCompletedEventArgs>((s, e) => SetScripDetails(e.Result, e.Error));
+            objClient.LoadScripDetailsForFuturesCompleted += new EventHandler<LoadScripDetailsForFuturesCompletedEventArgs>((s, e) => SetScripDetails(e.Error == null ? e.Result : null, e.Error));
             objClient.LoadScripDetailsForFuturesAsync(CreateRequest(C_TAG_EXPIRY + "=" + ExpiryDate), User.OCToken, User.OCTransactionId);
         }
 
@@ -694,7 +694,7 @@ namespace IxtaVel.Trading
             if (ExpiryDate.Trim() == string.Empty || string.IsNullOrEmpty(StrikePrice) || string.IsNullOrEmpty(OptionType))
                 return;
             TradingWCFClient objClient = new TradingWCFClient();
-            objClient.LoadScripDetailsForOptionsCompleted += new EventHandler<LoadScripDetailsForOptionsCompletedEventArgs>((s, e) => SetScripDetails(e.Result, e.Error));
+            objClient.LoadScripDetailsForOptionsCompleted += new EventHandler<LoadScripDetailsForOptionsCompletedEventArgs>((s, e) => SetScripDetails(e.Error == null ? e.Result : null, e.Error));
             objClient.LoadScripDetailsForOptionsAsync(CreateRequest(C_TAG_EXPIRY + "=" + ExpiryDate, C_TAG_STRIKE + "=" + StrikePrice, C_TAG_OPTTYPE + "=" + OptionType), User.OCToken, User.OCTransactionId);
         }
 
@@ -704,7 +704,7 @@ namespace IxtaVel.Trading
         private void GetScripDetails()
         {
             TradingWCFClient objClient = new TradingWCFClient();
-            objClient.LoadScripDetailsForSPOTCompleted += new EventHandler<LoadScripDetailsForSPOTCompletedEventArgs>((s, e) => SetScripDetails(e.Result, e.Error));
+            objClient.LoadScripDetailsForSPOTCompleted += new EventHandler<LoadScripDetailsForSPOTCompletedEventArgs>((s, e) => SetScripDetails(e.Error == null ? e.Result : null, e.Error));
             objClient.LoadScripDetailsForSPOTAsync(CreateRequest(), User.OCToken, User.OCTransactionId);
         }
 
