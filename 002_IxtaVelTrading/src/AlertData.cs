@@ -100,7 +100,7 @@ namespace IxtaVel.Trading
         public void CheckPrimaryValidations(bool bUpdate)
         {
             RemoveAllErrors();
-            if (ScripData == null || string.IsNullOrEmpty(ScripData.Token) || ScripData.MktSegId == 0)
+            if (ScripData == null || string.IsNullOrEmpty(ScripData.Token) || ScripData.Token == "0" || ScripData.MktSegId == 0)
                 AddError("Symbol", ConfigManager.dMsgMaster["NNSL26"]);
             if (string.IsNullOrEmpty(Param1))
                 AddError("Param1", ConfigManager.dMsgMaster["NNSL51"] + "Alert");

@@ -626,13 +626,19 @@ namespace IxtaVel.Trading
                 if (e.Result.ResponseStatus)
                 {
                     string[] arrLists = e.Result.ResponseString.Split('$');
-                    ExpiryDatesList = SplitList(arrLists[0]).Distinct().ToDictionary(x => x, x => x);
+                    // Keyed by the stored expiry, as the look-ups match the scrip rows.
+                    ExpiryDatesList = SplitList(arrLists[0]).Distinct().ToDictionary(x => ExpiryKey(x), x => x);
                     ExpiryList = ExpiryDatesList.Values.ToList();
-                    // OptionTypeList's setter selects its first entry: a chosen type it holds is put back.
-                    string strOptType = OptionType;
-                    OptionTypeList = arrLists.Length > 1 ? SplitList(arrLists[1]) : new List<string>();
-                    if (strOptType != OptionType && OptionTypeList.Contains(strOptType))
-                        OptionType = strOptType;
+                    // OptionTypeList's setter selects its first entry and looks it up: a chosen type
+                    // the list holds is kept without the setter.
+                    List<string> lstOptTypes = arrLists.Length > 1 ? SplitList(arrLists[1]) : new List<string>();
+                    if (lstOptTypes.Contains(OptionType))
+                    {
+                        lstOptionTypes = lstOptTypes;
+                        RaisePropertyChanged("OptionTypeList");
+                    }
+                    else
+                        OptionTypeList = lstOptTypes;
                     ExpiryDate = ExpiryList.Contains(ExpiryDate) ? ExpiryDate : ExpiryList.Count > 0 ? ExpiryList[0] : string.Empty;
                 }
             }
@@ -640,6 +646,16 @@ namespace IxtaVel.Trading
             {
                 LogManager.WriteErrorLog("Order.cs", "client_LoadScripExpDateNOptionTypeCompleted", ex);
             }
+        }
+
+        /// <summary>
+        /// The stored expiry (seconds, the 5th field of the scrip rows) whose text is the given
+        /// one; the text itself when no stored row has it.
+        /// </summary>
+        public string ExpiryKey(string strExpiry)
+        {
+            return (ScripList ?? new List<string>()).Select(x => ScripRow.Field(x.Split('|'), ScripRow.Expiry))
+                .FirstOrDefault(x => ScripRow.ExpiryText(x) == strExpiry) ?? strExpiry;
         }
 
         private void BindStrikePrice()

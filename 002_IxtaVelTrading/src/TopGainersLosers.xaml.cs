@@ -10,7 +10,8 @@ namespace IxtaVel.Trading
 {
     /// <summary>
     /// The top gainers or losers of the segment chosen in the filter, as the streaming server sends
-    /// them (TopGainerRequest / TopGainerResponse); SetControls picks the losers. In login mode 1,
+    /// them (TopGainerRequest / TopGainerResponse), named and priced from the downloaded scrip
+    /// master; SetControls picks the losers. In login mode 1,
     /// which has no streaming, the day's report (GetTopGainersLosers) is shown.
     /// </summary>
     public partial class TopGainersLosers : FTUserControl
@@ -20,7 +21,7 @@ namespace IxtaVel.Trading
         private TopGainerRequest objTopGainerRequest = null;
         private static readonly List<GridDataColumn> lstTopGainerColumns = new List<GridDataColumn>
         {
-            new GridDataColumn("1", "Token", "ScripDetail.ScripDet.Token", false, Visibility.Visible, true),
+            new GridDataColumn("1", "Symbol", "ScripDetail.Symbol", false, Visibility.Visible, true),
             new GridDataColumn("2", "Traded Price", "TradedPrice", false, Visibility.Visible, true),
             new GridDataColumn("3", "Prev. Close", "PrevClosePrice", false, Visibility.Visible, true),
             new GridDataColumn("4", "% Change", "PercentChanged", false, Visibility.Visible, true)
@@ -120,8 +121,25 @@ namespace IxtaVel.Trading
             {
                 if (objTopGainerRequest == null || !objTopGainerRequest.IsAnsweredBy(objResponse))
                     return;
+                // Each row shows the symbol and the prices in rupees of its scrip in the downloaded
+                // scrip master; the reply itself, which other views share, stays as it came.
+                List<TopGainerScrip> lstRows = new List<TopGainerScrip>();
+                ScripMaster objScripMaster = new ScripMaster();
+                foreach (TopGainerScrip objRow in objResponse.TopGainerData)
+                    objScripMaster.GetScripDetails(objRow.ScripDetail.ScripDet.MktSegId, objRow.ScripDetail.ScripDet.Token, objFound =>
+                    {
+                        Scrip objScrip = objFound;
+                        lstRows.Add(objScrip == null ? objRow : new TopGainerScrip
+                        {
+                            ScripDetail = objScrip,
+                            ChangeMarketIndicator = objRow.ChangeMarketIndicator,
+                            PercentChanged = objRow.PercentChanged,
+                            TradedPrice = TradingMethods.ConvertToRe(objRow.TradedPrice, objScrip.ScripDet.MapMktSegId, objScrip.DecimalLocator),
+                            PrevClosePrice = TradingMethods.ConvertToRe(objRow.PrevClosePrice, objScrip.ScripDet.MapMktSegId, objScrip.DecimalLocator)
+                        });
+                    });
                 Dictionary<string, IEnumerable> dictSources = new Dictionary<string, IEnumerable>();
-                dictSources["TBData"] = objResponse.TopGainerData;
+                dictSources["TBData"] = lstRows;
                 ftrgucTopGainersLosers.SetDataGridProperties(lstTopGainerColumns, dictSources);
             }
             catch (Exception ex)

@@ -52,8 +52,9 @@ namespace IxtaVel.Trading
                         // null param so InvokeOrderEntry applies its own BUY default. The null
                         // second element means no order request is attached.
                         if (param == null && sMenuId != "1001") param = sMenuId == "1010" ? new object[] { "BUY", null } : new object[] { "SELL", null };
-                        // Buy and sell open the spot ticket (menu 1001) with their side.
-                        if (sMenuId != "1001") objMenu = new IxtaVel.Common.Menu(MenuManager.GetMenuEntity(OrderManager.C_S_OE_SPOT_MENUID));
+                        // Buy and sell open the ticket of the attached request's contract with their
+                        // side, the spot ticket (menu 1001) when no request is attached.
+                        if (sMenuId != "1001") objMenu = new IxtaVel.Common.Menu(MenuManager.GetMenuEntity(param[1] is OrderEntryRequest objOERequest ? OrderManager.GetOEMenuId(objOERequest.MarketSegID, objOERequest.Instrument, objOERequest.IsSpread) : OrderManager.C_S_OE_SPOT_MENUID));
                         return InvokeOrderEntry(objMenu, param);
                     case "1002":
                         return InvokeOrderEntry(objMenu, param);

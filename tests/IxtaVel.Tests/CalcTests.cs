@@ -149,11 +149,11 @@ namespace IxtaVel.Tests
             Assert.False(alert.HasErrors);
         }
 
-        // No scrip and no choices: each missing piece is named.
+        // No scrip (the look-up found none: token 0) and no choices: each missing piece is named.
         [Fact]
         public void AlertWithoutScripOrChoicesNamesEachField()
         {
-            AlertData alert = new AlertData { ScripData = new ScripKey() };
+            AlertData alert = new AlertData { ScripData = new ScripKey { MktSegId = 1, Token = "0" } };
 
             alert.CheckPrimaryValidations(false);
 

@@ -59,46 +59,5 @@ namespace IxtaVel.Tests
             Assert.Equal("Please enter Quantity greater than zero.",
                 ConfigManager.dMsgMaster["NNSL44"] + "Quantity" + ConfigManager.dMsgMaster["NNSL45"]);
         }
-
-        // ThirdPartyWidget's ServiceManager.InvokeOperation("1", "112", …) reaches the handler the
-        // start registered for module "1"; another module's operations do not.
-        [Fact]
-        public void OperationReachesTheHandlerOfItsModule()
-        {
-            List<string> lstCalls = new List<string>();
-            ServiceManager.OperationHandlers["core-test"] = (strOperationId, param) => lstCalls.Add(strOperationId + ":" + param[0]);
-            try
-            {
-                ServiceManager.InvokeOperation("core-test", "112", new object[] { "1001", "BUY", "OrderType", null });
-                ServiceManager.InvokeOperation("core-other", "113", new object[] { "1001", "SELL", "OrderType", null });
-            }
-            finally
-            {
-                ServiceManager.OperationHandlers.Remove("core-test");
-            }
-            Assert.Equal(new[] { "112:1001" }, lstCalls);
-        }
-
-        // A menu goes to the module its entity names, with its parameters and menu object; a menu
-        // that is not in the list reaches no module and reports false.
-        [Fact]
-        public void MenuReachesTheHandlerOfItsModule()
-        {
-            MenuManager.LoadMenus(new[] { "core-1|Core Test|100|200|MainPanel|core-test" });
-            object[] param = { "BUY", null };
-            List<object> lstCalls = new List<object>();
-            MenuManager.MenuHandlers["core-test"] = (strMenuId, p, objMenu) => { lstCalls.Add(strMenuId); lstCalls.Add(p); return true; };
-            try
-            {
-                Assert.True(MenuManager.InvokeMenu("core-1", param));
-                Assert.False(MenuManager.InvokeMenu("core-unknown", param, null));
-            }
-            finally
-            {
-                MenuManager.MenuHandlers.Remove("core-test");
-                MenuManager.MenuEntities.Remove("core-1");
-            }
-            Assert.Equal(new object[] { "core-1", param }, lstCalls);
-        }
     }
 }

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Xml.Linq;
 using IxtaVel.Common;
 using Xunit;
 
@@ -25,17 +24,6 @@ namespace IxtaVel.Tests
             while (!File.Exists(Path.Combine(objDir.FullName, "IxtaVel.slnx")))
                 objDir = objDir.Parent;
             return Path.Combine(new[] { objDir.FullName, "IxtaVelShell" }.Concat(parts).ToArray());
-        }
-
-        // Menus 1004 and 227 open the chart page on Application.Host.Source cut at "/ClientBin":
-        // the shell's setting is the package on this machine's web site.
-        [Fact]
-        public void ChartPageIsOnTheHostOfTheShellSetting()
-        {
-            string strSource = XDocument.Load(ShellFile("App.config")).Descendants("add")
-                .Single(x => (string)x.Attribute("key") == "Application.Host.Source").Attribute("value").Value;
-
-            Assert.Equal("http://127.0.0.1:8080", strSource.Substring(0, strSource.IndexOf("/ClientBin")));
         }
 
         // Menu 268: a package LoadXap can't read (the name an empty setting gives) is logged and

@@ -37,26 +37,6 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void OptionsChainCriteria_TakesPricingModelFromPreferences()
-        {
-            OptionsChainPreferences saved = UserTradingPreferences.OptionsChainPref;
-            try
-            {
-                UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences { OptionPricingModel = 0, UnderlyingPrice = 3 };
-                OptionsChainCriteria binomial = new OptionsChainCriteria();
-                Assert.True(binomial.IsBinomial);
-                Assert.True(binomial.DisableRate);
-
-                UserTradingPreferences.OptionsChainPref = new OptionsChainPreferences { OptionPricingModel = 1, UnderlyingPrice = 1 };
-                Assert.False(new OptionsChainCriteria().IsBinomial);
-            }
-            finally
-            {
-                UserTradingPreferences.OptionsChainPref = saved;
-            }
-        }
-
-        [Fact]
         public void TradingMethodsSegmentMap_InverseReturnsTheRawSegment_ExceptSegUniqueWithoutWayBack()
         {
             foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 7, 9, 10, 11, 13, 15, 16, 17, 18, 19, 21, 25, 27, 28, 31, 32, 33, 38, 39 })

@@ -285,6 +285,28 @@ namespace IxtaVel.Tests
             Assert.Equal("EQ", order.Series);
         }
 
+        // The expiry and option type reply of a PE ticket: PE stays with no look-up for CE (the
+        // option type setter is not run), and each expiry is keyed by its stored seconds.
+        [Fact]
+        public void ExpiryReplyKeepsTheChosenOptionTypeAndKeysTheStoredExpiry()
+        {
+            Order order = NewNseEquityOrder();
+            foreach (string[] arrField in new[] { new[] { "strExpDate", "31DEC2026" }, new[] { "dblStrikePrice", "100" }, new[] { "strOptionType", "PE" } })
+                typeof(Order).GetField(arrField[0], BindingFlags.NonPublic | BindingFlags.Instance).SetValue(order, arrField[1]);
+            order.ScripList = new List<string> { "35001|ACC|CE|10000|1483142400|XX|OPTSTK", "35002|ACC|PE|10000|1483142400|XX|OPTSTK" };
+            List<string> lstChanged = new List<string>();
+            order.PropertyChanged += (s, e) => lstChanged.Add(e.PropertyName);
+
+            MethodInfo miCompleted = typeof(Order).GetMethod("client_LoadScripExpDateNOptionTypeCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+            WebGenericResponse objReply = new WebGenericResponse { ResponseStatus = true, ResponseString = "31DEC2026#28JAN2027$CE#PE" };
+            miCompleted.Invoke(order, new object[] { null, new LoadScripExpDateNOptionTypeCompletedEventArgs(new object[] { objReply }, null, false, null) });
+
+            Assert.Equal("PE", order.OptionType);
+            Assert.Equal(new List<string> { "CE", "PE" }, order.OptionTypeList);
+            Assert.DoesNotContain("OptionType", lstChanged);
+            Assert.Equal(new Dictionary<string, string> { { "1483142400", "31DEC2026" }, { "28JAN2027", "28JAN2027" } }, order.ExpiryDatesList);
+        }
+
         [Fact]
         public void ScripDetailsReplySetsTheExchangesParticipantAndKeepsAModifyTicket()
         {

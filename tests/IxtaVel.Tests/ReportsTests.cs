@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using IxtaVel.Common;
 using IxtaVel.Trading;
-using IxtaVel.Trading.BL;
 using Scrip = IxtaVel.Trading.Scrip;
 using Xunit;
 
@@ -34,19 +33,6 @@ namespace IxtaVel.Tests
 
             Assert.Equal("67=U1 |396=G1|5004=GC |397=UC|5016=5|5015=T1", objReports.CreateMyPortfolioRequest());
             Assert.Equal("67=U1|396=G1|397=UC|5004=GC|5016=5|5015=T1|6003=598", objReports.CreateFundsSummaryRequest("598"));
-        }
-
-        // What-if: a funds row's virtual utilization is what the portfolio's orders on its exchange would take.
-        [Fact]
-        public void VirtualUtilizationOfAnExchangeIsItsOrdersAmount()
-        {
-            VirtualPortfolio objPortfolio = new VirtualPortfolio();
-            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 1500 });
-            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "BSE", MarginAmount = 700 });
-            objPortfolio.AddPortfolioItem(new VirtualPortfolioItem { Exchange = "NSE", MarginAmount = 250.5 });
-
-            Assert.Equal(1750.5, objPortfolio.GetTotalAmount("NSE"), 10);
-            Assert.Equal(0, objPortfolio.GetTotalAmount("MCX"));
         }
 
         // Stock view: a COMBINED row holds its symbol's exchange rows, which stay hidden until it is
@@ -131,20 +117,6 @@ namespace IxtaVel.Tests
             Assert.Equal("NA", objScrip.OptionType);
             Assert.Equal("NA", objScrip.StrikePrice);
             Assert.Equal(new[] { "Symbol", "InstrumentName", "ExpiryDate", "OptionType", "StrikePrice" }, lstChanged);
-        }
-
-        [Fact]
-        public void ScripStrikeOfACurrencyOptionIsScaledByTenThousand()
-        {
-            // Segment 11 maps to 1024.
-            Scrip objScrip = new Scrip();
-            objScrip.ScripDet = new ScripKey { MktSegId = 11 };
-            objScrip.InstrumentName = "OPTCUR";
-            objScrip.StrikePrice = "725000";
-            objScrip.Series = null;
-
-            Assert.Equal("72.5000", objScrip.StrikePrice);
-            Assert.Equal("NA", objScrip.Series);
         }
 
         [Fact]

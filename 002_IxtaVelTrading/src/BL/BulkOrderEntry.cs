@@ -120,9 +120,9 @@ namespace IxtaVel.Trading.BL
                 order.Series = Series;
             if (!string.IsNullOrEmpty(ExpiryDate))
             {
-                // The look-up matches the row's expiry through ExpiryDatesList.
+                // The look-up matches the row's stored expiry with the key of ExpiryDatesList.
                 if (!order.ExpiryDatesList.ContainsValue(ExpiryDate))
-                    order.ExpiryDatesList[ExpiryDate] = ExpiryDate;
+                    order.ExpiryDatesList[order.ExpiryKey(ExpiryDate)] = ExpiryDate;
                 order.ExpiryDate = ExpiryDate;
             }
             if (!string.IsNullOrEmpty(StrikePrice))
