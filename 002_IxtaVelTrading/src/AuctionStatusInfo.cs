@@ -17,11 +17,11 @@ namespace IxtaVel.Trading
             get { return strExchange; }
             set
             {
-                // A null exchange is replaced with the first list entry; the recursive set then
-                // stores that entry. lstExchange must already be filled or this throws.
+                // A null exchange is replaced with the first list entry, or left blank when the
+                // list is empty; the recursive set then stores that entry.
                 this.strExchange = value;
                 if (this.Exchange == null)
-                    this.Exchange = lstExchange[0];
+                    this.Exchange = this.lstExchange.Count > 0 ? this.lstExchange[0] : string.Empty;
                 RaisePropertyChanged("Exchange");
             }
         }
@@ -31,10 +31,9 @@ namespace IxtaVel.Trading
             set
             {
                 this.lstExchange = value;
-                // Assigning a list picks its first entry as the current exchange, so the list must
-                // not be empty; if the user has none of the exchanges switched on, construction
-                // throws.
-                this.Exchange = this.lstExchange[0];
+                // Assigning a list picks its first entry as the current exchange; an empty list
+                // (none of the exchanges switched on) leaves it blank.
+                this.Exchange = this.lstExchange.Count > 0 ? this.lstExchange[0] : string.Empty;
                 RaisePropertyChanged("ExchangeList");
             }
         }
