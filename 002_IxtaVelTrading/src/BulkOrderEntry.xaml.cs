@@ -376,6 +376,8 @@ namespace IxtaVel.Trading
                 {
                     // In server mode every qualifying change sends a request. The results arrive
                     // through objOEParams_GetSymbolsCompleted.
+                    objOEParams.GetSymbolsCompleted -= new EventHandler<LoadScripSymbolsCompletedEventArgs>(objOEParams_GetSymbolsCompleted);
+                    objOEParams.GetSymbolsCompleted += new EventHandler<LoadScripSymbolsCompletedEventArgs>(objOEParams_GetSymbolsCompleted);
                     objOEParams.GetScripSymbols(text);
                 }
             }
@@ -682,6 +684,11 @@ namespace IxtaVel.Trading
                 // raised by the call is received. The handler removes itself after one result.
                 objOEParams = OrderManager.CreateBulkOrder(c1cboxlOrderType.SelectedIndex == 0 ? "SPOT" : "DERIVATIVES", c1OrderSide.SelectedIndex == 0 ? "BUY" : "SELL");
                 gridOrderEntryGrid.DataContext = objOEParams;
+                if (IsEdit)
+                {
+                    IsEdit = false;
+                    btnAddtoBasket.Content = "Add";
+                }
                 objOEParams.evMarginPlusVal += new Order.MarginPlusValidations(objOEParams_evMarginPlusVal);
                 objOEParams.MarginPlusCalc();
             }
@@ -1222,6 +1229,7 @@ namespace IxtaVel.Trading
         {
             c1cboxlOrderType.SelectedIndex = 0;
             c1OrderSide.SelectedIndex = 0;
+            if (IsEdit) c1cboxlOrderType_SelectedIndexChanged(null, null);
 
             if (!objOEParams.ModifyFlag)
                 objOEParams.ClearOrder();
