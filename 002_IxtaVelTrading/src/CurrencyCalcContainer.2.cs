@@ -199,6 +199,8 @@ namespace IxtaVel.Trading
         }
         void bgwCurrencyList_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                LogManager.WriteErrorLog("CurrencyCalc.cs", "bgwCurrencyList_RunWorkerCompleted", e.Error);
             if (GetMasterCurrencyListCompleted != null)
             {
                 GetMasterCurrencyListCompleted(this);
