@@ -18,6 +18,7 @@ namespace IxtaVel.Trading
         public CurrencyCalculator()
         {
             InitializeComponent();
+            winValidation = new ValidationWindow(LayoutRoot, 450, 200, "Currency Calculator");
 
             Loaded += new RoutedEventHandler(CurrencyCalculator_Loaded);
         }
@@ -33,10 +34,6 @@ namespace IxtaVel.Trading
         private void _currencyCalc_GetMasterCurrencyListCompleted(CurrencyCalcContainer currencyCalcContainer)
         {
             this.LayoutRoot.DataContext = currencyCalcContainer;
-
-            // Created only after the list loads, so a button click before then meets a null
-            // winValidation.
-            winValidation = new ValidationWindow(LayoutRoot, 450, 200, "Currency Calculator");
         }
 
         private void btnClear_Click(object sender, RoutedEventArgs e)
