@@ -129,9 +129,8 @@ namespace IxtaVel.Trading
                 strInstrument = User.ExchangeAllowed.First().Value;
             }
 
-            // SelectedValue is compared to "EQUITIES" as an object reference against a string, so
-            // it is not a value comparison of string contents.
-            if (MktSegment == ((int)Exchange.Type.ExchangeSegments.SLBM).ToString() && c1Inst.SelectedValue == "EQUITIES")
+            // Only SLBM equities take a group.
+            if (MktSegment == ((int)Exchange.Type.ExchangeSegments.SLBM).ToString() && "EQUITIES".Equals(c1Inst.SelectedValue))
             {
                 txtGroup.IsEnabled = true;
             }
