@@ -82,9 +82,8 @@ namespace IxtaVel.Trading
 
             set
             {
-                // This setter raises "IsPriceEnabled", not its own name.
                 bIsBetweenValuesEnabled = value;
-                RaisePropertyChanged("IsPriceEnabled");
+                RaisePropertyChanged("IsBetweenValuesEnabled");
             }
         }
 
@@ -94,9 +93,8 @@ namespace IxtaVel.Trading
 
             set
             {
-                // This setter raises "IsPriceEnabled", not its own name.
                 bIsTextEnabled = value;
-                RaisePropertyChanged("IsPriceEnabled");
+                RaisePropertyChanged("IsTextEnabled");
             }
         }
 
@@ -143,9 +141,8 @@ namespace IxtaVel.Trading
 
             set
             {
-                // TargetPrice has its own field but raises "Price".
                 dTargetPrice = value;
-                RaisePropertyChanged("Price");
+                RaisePropertyChanged("TargetPrice");
             }
         }
 
