@@ -232,7 +232,7 @@ namespace IxtaVel.Trading
                        SecurityName = a.scriparr[3].Trim(),
                        ExchangeName = a.scriparr[4]
                    })
-                   .Where(tblCompanyDet => !tblCompanyDet.Index.StartsWith(text) && tblCompanyDet.Index.Length > 0 && tblCompanyDet.SecurityName.Contains(text) && tblCompanyDet.ExchangeName == c1Exch.SelectedValue.ToString())
+                   .Where(tblCompanyDet => !tblCompanyDet.Index.StartsWith(text) && !tblCompanyDet.SecurityName.ToUpper().StartsWith(text) && tblCompanyDet.Index.Length > 0 && tblCompanyDet.SecurityName.ToUpper().Contains(text) && tblCompanyDet.ExchangeName == c1Exch.SelectedValue.ToString())
                    .Select(tblCompanyDet => tblCompanyDet.Index + "|" + tblCompanyDet.SecurityName)
                    .Distinct()
                    .Take(remainingItemCount);
