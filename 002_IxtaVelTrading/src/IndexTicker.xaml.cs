@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -63,13 +64,13 @@ namespace IxtaVel.Trading
 
         public double TrendValue
         {
-            get { return (double)GetValue(TrendValueProperty); }
-            set { SetValue(TrendValueProperty, value); }
+            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
+            set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
         }
 
         /// <summary>
-        /// Registered as string although the CLR wrapper casts to double; the change callback reads
-        /// the value as a string.
+        /// Registered as string under the double CLR wrapper; the change callback reads the value
+        /// as a string.
         /// </summary>
         public static readonly DependencyProperty TrendValueProperty =
             DependencyProperty.Register("TrendValue", typeof(string), typeof(IndexTicker), new PropertyMetadata(string.Empty, TrendValueChanged));
@@ -153,14 +154,14 @@ namespace IxtaVel.Trading
 
                     }
                 }
-                // Positive changes are truncated rather than rounded to two decimals through their
-                // string form: 12.3456 becomes 12.34 and is shown as "(+12.34)".
+                // Positive changes are truncated rather than rounded to the shown decimals through their
+                // string form: with two decimals 12.3456 becomes 12.34 and is shown as "(+12.34)".
                 if (change > 0)
                 {
                     if (Convert.ToString(change).Contains('.'))
                     {
                         string[] Changecon = Convert.ToString(change).Split('.');
-                        int intCount = ((Changecon[1]).Length > 1) ? 2 : 1;
+                        int intCount = Math.Min((strDecimalValue == "{0:0.0000}") ? 4 : 2, (Changecon[1]).Length);
                         string strSubstring = (Changecon[0] + "." + (Changecon[1]).Substring(0, intCount));
                         ctrl._txtChange.Text = string.Format("(+" + strDecimalValue + ")", Convert.ToDouble(strSubstring));
                     }
