@@ -64,9 +64,8 @@ namespace IxtaVel.Trading
 
         private void RefreshButton_Click(object sender, RoutedEventArgs e)
         {         
-            // Refreshing the upper grid also reloads the details. Both completions assign
-            // dataColumnList, so whichever reply arrives last sets the columns that the row
-            // formatters read.
+            // Refreshing the upper grid also reloads the details. Each completion assigns its
+            // own column list, which only its own grid's row formatter reads.
             reports.GetLimitsSet(User.UserId, User.GroupId, User.SITemplateId, User.ExchangeAllowed);
             reports.GetLimitsSetDetails(User.UserId, User.GroupId, User.SITemplateId, User.ExchangeAllowed);            
         }
@@ -165,7 +164,7 @@ namespace IxtaVel.Trading
                     System.Type type = e.Row.DataItem.GetType();
                     object ob;
                     string sValue = string.Empty;
-                    foreach (GridDataColumn gridDataColumn in dataColumnList)
+                    foreach (GridDataColumn gridDataColumn in upperDataColumnList)
                     {
                         ob = type.GetMethod("get_" + gridDataColumn.ModifiedName).Invoke(e.Row.DataItem, null);
 
@@ -218,13 +217,14 @@ namespace IxtaVel.Trading
 
         private Reports reports = null;
         IEnumerable dataColumnList;
+        IEnumerable upperDataColumnList;
         private void reports_GetLimitsSetsCompleted(object sender, ReportEventArgs e)
         {
             try
             {
-                // This list is shared with the details handler, and whichever completes last
-                // decides which columns both row formatters walk.
-                dataColumnList = e.BindableDataColumns;
+                // This list is kept apart from the details list, so the upper row formatter
+                // walks only the upper grid's columns.
+                upperDataColumnList = e.BindableDataColumns;
                 ftrgucLimitsSets.SetDataGridProperties(e.BindableDataColumns, e.BindableDataSources);
             }
             catch (Exception ex)
