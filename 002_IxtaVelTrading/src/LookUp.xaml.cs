@@ -178,7 +178,8 @@ namespace IxtaVel.Trading
         
         /// <summary>
         /// Loaded can fire again whenever the control is put back into the visual tree; the
-        /// isLoaded flag makes the manager and handlers be created only once.
+        /// isLoaded flag makes the manager be created only once, and the handlers and validation
+        /// window are attached again after an unload.
         /// </summary>
         private void LookUp_Loaded(object sender, RoutedEventArgs e)
         {
@@ -201,6 +202,12 @@ namespace IxtaVel.Trading
                      ScripMaster.evtSMCompleteHandler += new ScripMaster.ScripMasterCompleteHandler(ScripMaster_evtSMCompleteHandler);
                      objScripInfo.GetScripSymbolsCompleted += new ScripManager.GetScripSymbolsEvent(objScripInfo_GetScripSymbolsCompleted);
                      c1Exch.Focus();
+                 }
+                 else if (vwSummary == null)
+                 {
+                     vwSummary = new ValidationWindow(LayoutRoot, 400, 300, ConfigManager.dMsgMaster["NNSL96"]);
+                     ScripMaster.evtSMCompleteHandler += new ScripMaster.ScripMasterCompleteHandler(ScripMaster_evtSMCompleteHandler);
+                     objScripInfo.GetScripSymbolsCompleted += new ScripManager.GetScripSymbolsEvent(objScripInfo_GetScripSymbolsCompleted);
                  }
 
              }
@@ -256,7 +263,7 @@ namespace IxtaVel.Trading
 
         /// <summary>
         /// Unsubscribing with a new delegate works because delegate removal matches by target and
-        /// method. isLoaded stays true, so after this a later Loaded will not subscribe again.
+        /// method. isLoaded stays true, so a later Loaded keeps the manager and subscribes again.
         /// </summary>
         private void LookUp_UnLoaded(object sender, RoutedEventArgs e)
         {
