@@ -1210,6 +1210,7 @@ namespace IxtaVel.Trading
                 StrikePrice2 = objOE.StrikePrice2;
                 OptionType2 = objOE.OptionType2;
                 Quantity2 = objOE.Quantity2;
+                Price2 = objOE.Price2;
                 ProductType2 = objOE.ProductType2;
                 ExOrdNo2 = objOE.ExOrdNo2;
 
