@@ -195,10 +195,10 @@ namespace IxtaVel.Trading
                     MapMktSegID2 = TradingMethods.GetMappedMarketSegmentId(MarketSegID2);
                 }
 
-                // For an NSE spread, scrip details are not fetched per leg from the expiry here.
+                // For NSE, NSECDS and BSECDS spreads, scrip details are not fetched per leg from the expiry here.
                 // Otherwise futures fetch scrip details straight away, while options first fill
                 // the strike list, and choosing a strike then triggers the fetch.
-                if (!(this.Exchange == "NSE" && OrderType=="Spread"))
+                if ((Exchange != "NSE" && Exchange != "NSECDS" && Exchange != "BSECDS") || OrderType != "Spread")
                 {
                     // Instrument names starting with "OPT" are treated as options. Every other
                     // instrument takes the futures path.
@@ -281,9 +281,9 @@ namespace IxtaVel.Trading
                     MapMktSegID3 = TradingMethods.GetMappedMarketSegmentId(MarketSegID3);
                 }
 
-                // This is the same NSE-spread exemption as for leg 2. Leg 3 skips the scrip and
+                // This is the same spread exemption as for leg 2. Leg 3 skips the scrip and
                 // strike lookups in that case.
-                if(!(this.Exchange=="NSE" && OrderType=="Spread"))
+                if ((Exchange != "NSE" && Exchange != "NSECDS" && Exchange != "BSECDS") || OrderType != "Spread")
                 {
                                     
                 if (!Instrument3.StartsWith("OPT"))

@@ -875,9 +875,9 @@ namespace IxtaVel.Trading
                     MarketSegID1 = Convert.ToInt32(TradingMethods.GetMarketSegmentID(Exchange, Instrument1));
                     MapMktSegID1 = TradingMethods.GetMappedMarketSegmentId(MarketSegID1);
                 }
-                // Unlike the symbol setters, this checks only NSE, so NSECDS and BSECDS spreads
-                // still fetch details here.
-                if (Exchange != "NSE" || OrderType != "Spread")
+                // As in the symbol setters, NSE, NSECDS and BSECDS spreads take their legs from the
+                // spread symbol and fetch no details here.
+                if ((Exchange != "NSE" && Exchange != "NSECDS" && Exchange != "BSECDS") || OrderType != "Spread")
                 {
                     // Instruments starting with "OPT" need a strike price before a contract can be
                     // found. All others are looked up from the expiry alone.
