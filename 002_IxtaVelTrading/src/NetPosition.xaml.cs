@@ -338,7 +338,7 @@ namespace IxtaVel.Trading
             ScripKey scripKey = null;
 
             scripKey = new ScripKey();
-            scripKey.MktSegId = Convert.ToInt32(clickedRow["_SegmentId"]);
+            scripKey.MktSegId = TradingMethods.ConvertFromMappedSegmentIdToNormal(Convert.ToInt32(clickedRow["_SegmentId"]));
             scripKey.Token = Convert.ToString(clickedRow["_Token"]);
             this.scripList.Add(scripKey);
 
@@ -626,9 +626,9 @@ namespace IxtaVel.Trading
 
                 // Example: if the previous MTM was "120.00" and the new MTM is 150, the totals row
                 // moves by +30. If the cell was empty, the whole new value is added.
-                var dblMTMChange = dblMTM;
+                var dblMTMChange = double.IsNaN(dblMTM) ? 0 : dblMTM;
                 if (strPrevMTM != "")
-                    dblMTMChange = dblMTM - Convert.ToDouble(strPrevMTM);
+                    dblMTMChange = dblMTMChange - Convert.ToDouble(strPrevMTM);
                 rowSummary.UpdateSummaryMTM(dgrdNetPosition.Columns["_991"], dblMTMChange);
             }
             catch (Exception) { }
