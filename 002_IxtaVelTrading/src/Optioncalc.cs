@@ -264,7 +264,7 @@ public class OptionCalc
 
 
                 double nDeltaCall = temp1 * Nd1;
-                double nDeltaPut = nDeltaCall - 1;
+                double nDeltaPut = nDeltaCall - temp1;
 
                 a = nDeltaCall.ToString("0.0000");
                 b = nDeltaPut.ToString("0.0000");
@@ -274,8 +274,8 @@ public class OptionCalc
 
                 double nd1 = (Math.Exp((-Math.Pow(d1, 2)) / 2)) / (Math.Sqrt((2 * 3.14285714)));
 
-                m_nGammaCall = nd1 * temp1 / (temp3 * pnVolatility * z);
-                m_nGammaPut = nd1 * temp1 / (temp3 * pnVolatility * z);
+                m_nGammaCall = nd1 * temp1 / (pnIndexPrice * pnVolatility * z);
+                m_nGammaPut = nd1 * temp1 / (pnIndexPrice * pnVolatility * z);
 
                 a = m_nGammaCall.ToString("0.0000");
                 b = m_nGammaPut.ToString("0.0000");
@@ -283,8 +283,8 @@ public class OptionCalc
                 m_nGammaCall = System.Convert.ToDouble(a);
                 m_nGammaPut = System.Convert.ToDouble(b);
 
-                double dmVegaCall = temp3 * z * nd1 * temp1;
-                double dmVegaPut = temp3 * z * nd1 * temp1;
+                double dmVegaCall = temp3 * z * nd1;
+                double dmVegaPut = temp3 * z * nd1;
 
                 dmVegaCall = dmVegaCall / HUNDRED_FLOAT;
                 a = dmVegaCall.ToString("0.0000");
@@ -296,8 +296,8 @@ public class OptionCalc
                 m_nVegaPut = System.Convert.ToDouble(b);
 
 
-                m_nThetaCall = (-(temp3 * nd1 * temp1 * pnVolatility) / 2 / z + pnDividendYield * temp3 * Nd1 * temp1 - pnInterestRate * pnStrikePrice * temp * Nd2) / 365;
-                m_nThetaPut = (-(temp3 * nd1 * temp1 * pnVolatility) / 2 / z - pnDividendYield * temp3 * (1 - Nd1) * temp1 + pnInterestRate * pnStrikePrice * temp * (1 - Nd2)) / 365;
+                m_nThetaCall = (-(temp3 * nd1 * pnVolatility) / 2 / z + pnDividendYield * temp3 * Nd1 - pnInterestRate * pnStrikePrice * temp * Nd2) / 365;
+                m_nThetaPut = (-(temp3 * nd1 * pnVolatility) / 2 / z - pnDividendYield * temp3 * (1 - Nd1) + pnInterestRate * pnStrikePrice * temp * (1 - Nd2)) / 365;
 
                 a = m_nThetaCall.ToString("0.0000");
                 b = m_nThetaPut.ToString("0.0000");
