@@ -108,6 +108,13 @@ namespace IxtaVel.Trading
 
         void wcfclient_GetOptionsScripCompleted(object sender, GetOptionsScripCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                LogManager.WriteErrorLog("OptionsChainBL.cs", "wcfclient_GetOptionsScripCompleted", e.Error);
+                if (evtStopBusyIndicator != null)
+                    evtStopBusyIndicator();
+                return;
+            }
             // Only the first table and row "0" are read. When there are no rows, the busy
             // indicator is stopped and no chain is loaded.
             if (e.Result.ResponseSLDataSet.Tables.First().Value.Rows.Count() > 0)
@@ -165,8 +172,9 @@ namespace IxtaVel.Trading
                     iToIndex = iStartIndex + iToIndex;
                     iFromIndex = iStartIndex - iFromIndex;
                 }
-                // The band assumes the strike list has at least 11 entries; with fewer, the
-                // computed indexes can fall outside the list.
+                // With fewer than 11 strikes the band is clamped to the list.
+                iFromIndex = Math.Max(0, iFromIndex);
+                iToIndex = Math.Min(iLastIndex, iToIndex);
                 this.Criteria.ScripManagerObject.StrikePrice = lstStrikePrice[iFromIndex];
                 this.Criteria.ScripManagerObject.StrikePriceTo = lstStrikePrice[iToIndex];
                 LoadOptionsChainScrips();
@@ -456,6 +464,13 @@ namespace IxtaVel.Trading
             // The client is closed before the result is read. The result is already held in the
             // event arguments.
             client.CloseAsync();
+            if (e.Error != null)
+            {
+                LogManager.WriteErrorLog("OptionsChainBL.cs", "objClient_GetOptionsChainScripsCompleted", e.Error);
+                if (evtStopBusyIndicator != null)
+                    evtStopBusyIndicator();
+                return;
+            }
             // The session check runs before the status, so an expired session is handled even when
             // the response has failed.
             CommonMethods.ValidateSession(e.Result);
