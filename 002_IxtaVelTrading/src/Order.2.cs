@@ -62,11 +62,11 @@ namespace IxtaVel.Trading
                     {
                         if (this.MarketLot.Length == 0) AddError("MarketLot", "Market Lot cannot be empty");
 
-                        // An empty MarketLot adds an error above, but Convert.ToInt32 then throws
-                        // on the empty string and the exception leaves through the catch below.
+                        // An empty MarketLot adds an error above and skips the lot-multiple
+                        // check below.
                         // The value 999999999 skips the lot-multiple message, and so does an empty
                         // TokenNo.
-                        if (!(this.Quantity % (Convert.ToInt32(this.MarketLot)) == 0))
+                        if (this.MarketLot.Length != 0 && !(this.Quantity % (Convert.ToInt32(this.MarketLot)) == 0))
                         {
                             if (this.MarketLot != "999999999")
                             {
@@ -349,7 +349,7 @@ namespace IxtaVel.Trading
 
                         // Inside this block DiscQty is never NaN, so a zero disclosed quantity
                         // always passes because 0 % lot is 0.
-                        if (!(this.DiscQty % (Convert.ToInt32(this.MarketLot)) == 0))
+                        if (this.MarketLot.Length != 0 && !(this.DiscQty % (Convert.ToInt32(this.MarketLot)) == 0))
                         {
                             if (this.MarketLot != "999999999")
                             {
