@@ -135,7 +135,7 @@ namespace IxtaVel.Trading
         /// <summary>
         /// The completed handler checks the session first, then moves the reply to a worker only
         /// when the response string is not empty. Any exception, including a failed call, is
-        /// ignored.
+        /// logged and reported as an error before bqo is called.
         /// </summary>
         private void client_GetCurrentServerDateTimeCompleted(object sender, GetCurrentServerDateTimeCompletedEventArgs e)
         {
@@ -151,9 +151,12 @@ namespace IxtaVel.Trading
                     bgServerTimeWorker.RunWorkerAsync(e);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                LogManager.WriteErrorLog("Order.cs", "client_GetCurrentServerDateTimeCompleted", ex);
+                AddError("OrderEntry", ConfigManager.dMsgMaster["NNSL90"]);
+                if (bqo != null)
+                    bqo(this);
             }
         }
 
@@ -163,8 +166,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                // A null worker result throws at ToString and is swallowed by the catch, so bqo is
-                // never called in that case.
+                // e.Result is null when the server-time call failed (see DoWork).
                 string[] arrServTime = e.Result.ToString().Split('|');
 
                 // The reply is expected to have at least six pipe-separated fields, with hours,
@@ -199,9 +201,12 @@ namespace IxtaVel.Trading
                         bqo(this);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                LogManager.WriteErrorLog("Order.cs", "bgServerTimeWorker_RunWorkerCompleted", ex);
+                AddError("OrderEntry", ConfigManager.dMsgMaster["NNSL90"]);
+                if (bqo != null)
+                    bqo(this);
             }
         }
 
