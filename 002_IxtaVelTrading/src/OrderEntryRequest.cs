@@ -642,10 +642,10 @@ namespace IxtaVel.Trading
             if (SelectedScripSellPrice.Length > 0 || SelectedScripBuyPrice.Length > 0)
             {
                 if (orderSide == "BUY")
-                    this.dblPrice = Convert.ToDouble(SelectedScripSellPrice);
+                    this.dblPrice = SelectedScripSellPrice.Length > 0 ? Convert.ToDouble(SelectedScripSellPrice) : 0;
                 else
                 {
-                    this.dblPrice = Convert.ToDouble(SelectedScripBuyPrice);
+                    this.dblPrice = SelectedScripBuyPrice.Length > 0 ? Convert.ToDouble(SelectedScripBuyPrice) : 0;
                 }
             }
             else
@@ -747,12 +747,12 @@ namespace IxtaVel.Trading
             }
 
             // Only SELL takes Quantity from the sell-quantity string, which must then parse, and
-            // an empty string throws. BUY leaves Quantity at 0.
+            // an empty string throws. BUY starts at 0 and takes the market lot below.
             if (orderSide == "SELL")
                 this.Quantity = Convert.ToDouble(SelectedScripSellQty);
-            // Strictly less than zero, so a 0 quantity (every BUY) is not replaced by the market
-            // lot. The first constructor uses <= instead.
-            if (this.Quantity < 0)
+            // A zero or negative quantity is replaced by the market lot, as in the first
+            // constructor.
+            if (this.Quantity <= 0)
             {
                 if (!string.IsNullOrEmpty(mktLot))
                     this.Quantity = Convert.ToDouble(mktLot);
@@ -761,10 +761,10 @@ namespace IxtaVel.Trading
             if (SelectedScripSellPrice.Length > 0 || SelectedScripBuyPrice.Length > 0)
             {
                 if (orderSide == "BUY")
-                    this.dblPrice = Convert.ToDouble(SelectedScripSellPrice);
+                    this.dblPrice = SelectedScripSellPrice.Length > 0 ? Convert.ToDouble(SelectedScripSellPrice) : 0;
                 else
                 {
-                    this.dblPrice = Convert.ToDouble(SelectedScripBuyPrice);
+                    this.dblPrice = SelectedScripBuyPrice.Length > 0 ? Convert.ToDouble(SelectedScripBuyPrice) : 0;
                 }
             }
             else
