@@ -472,6 +472,8 @@ namespace IxtaVel.Trading
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("PivotPointData.cs", "LoadPPDataForSpecifiedScrip", ex);
+                if (callback != null)
+                    callback.Invoke(false);
             }
         }
 
@@ -495,11 +497,17 @@ namespace IxtaVel.Trading
                     }
                 }
                 else
+                {
                     LogManager.WriteErrorLog("PivotPointData.cs", "objClient_GetPPDataForSpecifiedScripCompleted", e.Result.ResponseString);
+                    if (callback != null)
+                        callback.Invoke(false);
+                }
             }
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("PivotPointData.cs", "objClient_GetPPDataForSpecifiedScripCompleted", ex);
+                if (callback != null)
+                    callback.Invoke(false);
             }
         }
         
