@@ -281,13 +281,12 @@ namespace IxtaVel.Trading
             {
                 foreach (MWData mwData in wtch.MWScripList)
                 {
-                    // Rows with no pivot data are skipped. The loop stops at the first row whose
-                    // method and formula already match the selection, so rows after that row are
-                    // not recalculated in this pass.
+                    // Rows with no pivot data, or already on the chosen method and formula, are
+                    // skipped.
                     if (mwData.PPWData == null)
                         continue;
                     else if (mwData.PPWData.CalculationMethod == cbCalcMethod.SelectedItem.ToString() && mwData.PPWData.PPFormula == cbFormula.SelectedItem.ToString())
-                        break;
+                        continue;
                     
                     // The method and formula are stored on the row before CalculatePP runs, which
                     // lets the calculation read the new choice.
