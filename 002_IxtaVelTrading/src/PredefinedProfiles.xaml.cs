@@ -193,8 +193,13 @@ namespace IxtaVel.Trading
         /// <summary>Event handler for the above method.</summary>
         private void objClient_GetPredefinedIndexProfilesCompleted(object sender, GetPredefinedIndexProfilesCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                LogManager.WriteErrorLog("PredefinedProfiles.xaml.cs", "objClient_GetPredefinedIndexProfilesCompleted", e.Error);
+                return;
+            }
             // Session validation runs before ResponseStatus is checked, so an expired session is
-            // handled even when the call fails.
+            // handled even when the service reports a failure.
             CommonMethods.ValidateSession(e.Result);
 
             /// <summary>Preformats the predefined profile into a list for binding.</summary>
@@ -216,11 +221,13 @@ namespace IxtaVel.Trading
         private void chkAll_Click(object sender, RoutedEventArgs e)
         {
             CheckBox chkAll = (CheckBox)sender;
-            // The list is null until a preview runs, so this loop assumes the checkbox can only be
-            // clicked after the grid has data.
-            foreach (var objMW in _vmMarketWatch.MWScripList)
+            // The list is null until a preview runs, so the loop is skipped when there is no data.
+            if (_vmMarketWatch.MWScripList != null)
             {
-                objMW.IsSelected = chkAll.IsChecked.Value;
+                foreach (var objMW in _vmMarketWatch.MWScripList)
+                {
+                    objMW.IsSelected = chkAll.IsChecked.Value;
+                }
             }
         }
 
