@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -76,8 +77,11 @@ namespace IxtaVel.Trading {
 		}
 
 		public double TrendValue {
-			get { return (double)GetValue(TrendValueProperty); }
-			set { SetValue(TrendValueProperty, value); }
+			get {
+				double d;
+				return double.TryParse((string)GetValue(TrendValueProperty), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0d;
+			}
+			set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
 		}
 
 		public string BindingSource {
