@@ -187,8 +187,9 @@ namespace IxtaVel.Trading
 
                 #region Validate User Session
                 // The session is validated before the response status is checked, so every reply
-                // reaches it.
-                IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
+                // without an error reaches it.
+                if (args.Error == null)
+                    IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
                 #endregion
 
                 // The shared args object is updated only when there is no error, a result exists
@@ -197,7 +198,7 @@ namespace IxtaVel.Trading
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
+                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
                     if (ReportsDataTable != null)
                     {
                         #region To rename columns
@@ -344,13 +345,13 @@ namespace IxtaVel.Trading
                 GetAlertDataCompletedEventArgs args = e.Argument as GetAlertDataCompletedEventArgs;
 
                 #region Validate User Session
-                IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
+                if (args.Error == null) IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
                 #endregion
 
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
+                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
 
                     if (ReportsDataTable != null)
                     {
@@ -476,13 +477,13 @@ namespace IxtaVel.Trading
                 GetAlertConditionsCompletedEventArgs args = e.Argument as GetAlertConditionsCompletedEventArgs;
 
                 #region Validate User Session
-                IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
+                if (args.Error == null) IxtaVel.Common.CommonMethods.ValidateSession(args.Result);
                 #endregion
 
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
+                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
                     // Alert conditions pass the table through with no column renaming or hiding.
                     if (ReportsDataTable != null)
                     {
