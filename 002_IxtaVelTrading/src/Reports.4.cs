@@ -38,9 +38,9 @@ namespace IxtaVel.Trading
         {
             try
             {
-                // The session check runs on every reply before the status test, including replies
-                // whose status is false.
-                CommonMethods.ValidateSession(e.Result);
+                // The session check runs on every reply without an error before the status test,
+                // including replies whose status is false.
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     // This reply carries the dataset as serialized bytes, while others such as
@@ -100,7 +100,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);                
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = DeserializeResponse(e.Result.ByteData);
@@ -145,7 +145,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = DeserializeResponse(e.Result.ByteData);
@@ -189,7 +189,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     // This reply already holds an SLDataSet, so no byte deserialization is needed.
@@ -229,8 +229,9 @@ namespace IxtaVel.Trading
         {
             try
             {
-                // There is no status or session check here. A failed or empty reply surfaces as an
-                // exception, which is rethrown.
+                // There is no status or session check here. A failed or empty reply is ignored.
+                if (e.Error != null || e.Result == null)
+                    return;
                 SLDataSet objReceivedData = e.Result.ResponseSLDataSet;
                 ReportsDataTable = GenerateFormattedGridDataSet(objReceivedData, true);
                 AddExtraColumns(ReportsDataTable);
@@ -351,7 +352,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = e.Result.ResponseSLDataSet;
@@ -393,7 +394,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = DeserializeResponse(e.Result.ByteData);
@@ -438,7 +439,7 @@ namespace IxtaVel.Trading
         {
             // There is no try block here, so any exception, including one from the session check,
             // propagates out of the handler.
-            CommonMethods.ValidateSession(e.Result);
+            if (e.Error == null) CommonMethods.ValidateSession(e.Result);
             if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
             {
                 SLDataSet objReceivedData = DeserializeResponse(e.Result.ByteData);
@@ -528,7 +529,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = e.Result.ResponseSLDataSet;
@@ -590,7 +591,7 @@ namespace IxtaVel.Trading
         {           
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = e.Result.ResponseSLDataSet;
@@ -657,7 +658,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = e.Result.ResponseSLDataSet;
@@ -700,7 +701,7 @@ namespace IxtaVel.Trading
         {            
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     SLDataSet objReceivedData = DeserializeResponse(e.Result.ByteData);
