@@ -161,14 +161,12 @@ namespace IxtaVel.Trading
 
                         if (LastColumns.Count() > 0)
                         {
-                            // In this branch, the type and filter come from the first data row of
-                            // table "0", not from the metadata row in table "1". Because of this,
-                            // every matching column gets the same type and filter. If row "0"
-                            // lacks either key, the out value is null and the ToString call below
-                            // throws. That exception is not caught here, so it leaves the whole
-                            // method.
-                            slds.Tables["0"].Rows["0"].TryGetValue("cFilterType", out probableFilterType);
-                            slds.Tables["0"].Rows["0"].TryGetValue("cFullTypeName", out probableFullTypeName);
+                            // In this branch, the type and filter come from the column's own
+                            // metadata row in table "1". If that row lacks either key, the out
+                            // value is null and the ToString call below throws. That exception is
+                            // not caught here, so it leaves the whole method.
+                            LastColumns.First().TryGetValue("cFilterType", out probableFilterType);
+                            LastColumns.First().TryGetValue("cFullTypeName", out probableFullTypeName);
 
                             gridDataColumn.DataType =
                                 Type.GetType(probableFullTypeName.ToString());
