@@ -46,8 +46,9 @@ namespace IxtaVel.Trading
         private void objWCFClient_GetTradeBookTestCompleted(object sender, IxtaVel.Trading.TradingWCF.GetTradeBookTestCompletedEventArgs e)
         {
             // Only runs when the async call completes, and runs on the UI thread in Silverlight.
-            // If the call failed, e.Error is set and reading e.Result throws here, not in
-            // GetTradeBookTest.
+            // A failed or cancelled call has no result.
+            if (e.Error != null || e.Cancelled)
+                return;
             var dstest = e.Result.ResponseSLDataSet;
         }
 
