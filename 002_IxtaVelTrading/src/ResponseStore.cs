@@ -11,7 +11,7 @@ namespace IxtaVel.Trading
 {
     /// <summary>
     /// Static cache shared by all screens; lookups and inserts that take a lock use
-    /// lock(typeof(ResponseStore)), while the Remove methods and list adders run without it.
+    /// lock(typeof(ResponseStore)), as do the Remove methods, while the list adders run without it.
     /// </summary>
     public static class ResponseStore
     {
@@ -221,11 +221,13 @@ namespace IxtaVel.Trading
         /// <param name="skScrip"></param>
         public static void RemoveTouchLineResponseObject(ScripKey skScrip)
         {
-            // No lock is taken here, unlike the getters.
-            var Key = dcTouchLineResponseList.FirstOrDefault(m => m.Key.MktSegId == skScrip.MktSegId && m.Key.Token == skScrip.Token);
-            if (Key.Key!= null)
+            lock (typeof(ResponseStore))
             {
-                dcTouchLineResponseList.Remove(Key.Key);
+                var Key = dcTouchLineResponseList.FirstOrDefault(m => m.Key.MktSegId == skScrip.MktSegId && m.Key.Token == skScrip.Token);
+                if (Key.Key!= null)
+                {
+                    dcTouchLineResponseList.Remove(Key.Key);
+                }
             }
         }
 
@@ -320,10 +322,13 @@ namespace IxtaVel.Trading
         /// <param name="objScrip"></param>
         public static void RemoveBest5ResponseObject(Scrip objScrip)
         {
-            KeyValuePair<Scrip, BestFiveResponse> Key = dcBest5ResponseList.FirstOrDefault(m => m.Key.ScripDet.MktSegId == objScrip.ScripDet.MktSegId && m.Key.ScripDet.Token == objScrip.ScripDet.Token);
-            if (Key.Key != null)
+            lock (typeof(ResponseStore))
             {
-                dcBest5ResponseList.Remove(Key.Key);
+                KeyValuePair<Scrip, BestFiveResponse> Key = dcBest5ResponseList.FirstOrDefault(m => m.Key.ScripDet.MktSegId == objScrip.ScripDet.MktSegId && m.Key.ScripDet.Token == objScrip.ScripDet.Token);
+                if (Key.Key != null)
+                {
+                    dcBest5ResponseList.Remove(Key.Key);
+                }
             }
         }
 
