@@ -57,13 +57,15 @@ namespace IxtaVel.Trading
         /// <param name="skScrip"></param>
         public static void RemoveTouchLineResponseObject(ScripKey skScrip)
         {
-            // This removal does not take the lock that GetTouchLineResponseObject uses.
-            KeyValuePair<ScripKey, MultiTouchLineResponse_API> objExistingScrip =
-                    dcTouchLineResponseList.FirstOrDefault(m => m.Key.MktSegId == skScrip.MktSegId && m.Key.Token == skScrip.Token);
-
-            if (objExistingScrip.Key != null)
+            lock (typeof(ResponseStore_API))
             {
-                dcTouchLineResponseList.Remove(objExistingScrip.Key);
+                KeyValuePair<ScripKey, MultiTouchLineResponse_API> objExistingScrip =
+                        dcTouchLineResponseList.FirstOrDefault(m => m.Key.MktSegId == skScrip.MktSegId && m.Key.Token == skScrip.Token);
+
+                if (objExistingScrip.Key != null)
+                {
+                    dcTouchLineResponseList.Remove(objExistingScrip.Key);
+                }
             }
         }
     }
