@@ -487,7 +487,7 @@ namespace IxtaVel.Trading
         /// <summary>
         /// Subscribes or unsubscribes touch-line quotes. When isolated storage is off and
         /// OperationType is 1, decimal settings are fetched first, and sending happens only when
-        /// that call completes. Other operation types first drop the cached best-five decimal
+        /// that call completes. Other operation types first drop the cached touch-line decimal
         /// entries for these scrips and then send straight away.
         /// </summary>
         public override void HandleTouchLineRequest(MultiTouchLineRequest objMultiTLRequest)
@@ -522,10 +522,12 @@ namespace IxtaVel.Trading
                     {
                         foreach (var scip in lstScripList)
                         {
-                            var value = ResponseStore.B5DecLocator.FirstOrDefault(a => a.Key.MapMktSegId == scip.MktSegId && a.Key.Token == scip.Token);
+                            if (ResponseStore.TouchLineDecLocator == null)
+                                break;
+                            var value = ResponseStore.TouchLineDecLocator.FirstOrDefault(a => a.Key.MapMktSegId == scip.MktSegId && a.Key.Token == scip.Token);
                            
                             if(value.Key != null)
-                               ResponseStore.B5DecLocator.Remove(value.Key);    
+                               ResponseStore.TouchLineDecLocator.Remove(value.Key);    
                         }
 
                         HandleTouchLineRequestOnDecLoaded(lstScripList, objMultiTLRequest.OperationType);
@@ -624,12 +626,12 @@ namespace IxtaVel.Trading
         /// <summary>
         /// The response is split on '#' into records, each split on '|'. Field 0 is the segment,
         /// field 1 the token and field 3 the decimal setting. A record with fewer than 4 fields
-        /// throws. On a failed or empty response the stored scrip list is not sent and stays in
-        /// dicTouchLineRequest.
+        /// is skipped. On a failed or empty response nothing is stored, but the scrip list is still
+        /// sent and removed from dicTouchLineRequest.
         /// </summary>
         void client_GetScripDecimalLocatorForMTLCompleted(object sender, GetScripDecimalLocatorCompletedEventArgs e)
         {
-            if (e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
+            if (e.Error == null && e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
             {
                 if (ResponseStore.TouchLineDecLocator == null)
                     ResponseStore.TouchLineDecLocator = new Dictionary<ScripKey, string>();
@@ -639,6 +641,8 @@ namespace IxtaVel.Trading
                 foreach (var response in strResponseStrAr)
                 {
                     var res = response.Split('|');
+                    if (res.Length < 4)
+                        continue;
                     var key = new ScripKey();
                     key.MktSegId = Convert.ToInt32(res[0]);
                     key.Token = res[1];
@@ -648,12 +652,12 @@ namespace IxtaVel.Trading
                     if (val.Key == null || !ResponseStore.TouchLineDecLocator.Keys.Contains(val.Key))
                         ResponseStore.TouchLineDecLocator.Add(key, res[3]);
                 }
-
-                // The pending list is sent as a subscribe (1) and then removed. A UserState that
-                // is not in the dictionary throws KeyNotFoundException.
-                HandleTouchLineRequestOnDecLoaded(dicTouchLineRequest[(e.UserState as Random)], 1);
-                dicTouchLineRequest.Remove(e.UserState as Random);
             }
+
+            // The pending list is sent as a subscribe (1) and then removed. A UserState that
+            // is not in the dictionary throws KeyNotFoundException.
+            HandleTouchLineRequestOnDecLoaded(dicTouchLineRequest[(e.UserState as Random)], 1);
+            dicTouchLineRequest.Remove(e.UserState as Random);
         }
 
         /// <summary>
@@ -682,9 +686,12 @@ namespace IxtaVel.Trading
                     }
                     else
                     {
-                        var value = ResponseStore.B5DecLocator.FirstOrDefault(a => a.Key.MapMktSegId == objBestFiveRequest.Scrip.ScripDet.MktSegId && a.Key.Token == objBestFiveRequest.Scrip.ScripDet.Token);
-                        if (value.Key != null)
-                            ResponseStore.B5DecLocator.Remove(value.Key);
+                        if (ResponseStore.B5DecLocator != null)
+                        {
+                            var value = ResponseStore.B5DecLocator.FirstOrDefault(a => a.Key.MapMktSegId == objBestFiveRequest.Scrip.ScripDet.MktSegId && a.Key.Token == objBestFiveRequest.Scrip.ScripDet.Token);
+                            if (value.Key != null)
+                                ResponseStore.B5DecLocator.Remove(value.Key);
+                        }
 
                         HandleBestFiveRequestOnDecLoaded(objBestFiveRequest);
                     }
@@ -747,22 +754,25 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// Expects a single '|' record with field 3 as the decimal setting. ResponseStatus is not
-        /// checked here, so a null or short response string throws.
+        /// Expects a single '|' record with field 3 as the decimal setting. A failed, empty or
+        /// short response stores nothing, and the waiting request is still sent.
         /// </summary>
         void client_GetScripDecimalLocatorForB5Completed(object sender, GetScripDecimalLocatorCompletedEventArgs e)
         {
             if (ResponseStore.B5DecLocator == null)
                 ResponseStore.B5DecLocator = new Dictionary<ScripKey, string>();
 
-            string strResponseString = e.Result.ResponseString;
-            var res = strResponseString.Split('|');
-            var key = new ScripKey();
-            key.MktSegId = Convert.ToInt32(res[0]);
-            key.Token = res[1];
-            var val = ResponseStore.B5DecLocator.FirstOrDefault(a => a.Key.MapMktSegId == key.MktSegId && a.Key.Token == key.Token);
-            if (val.Key == null || !ResponseStore.B5DecLocator.Keys.Contains(val.Key))
-                ResponseStore.B5DecLocator.Add(key, res[3]);
+            string strResponseString = (e.Error == null && e.Result.ResponseStatus) ? e.Result.ResponseString : null;
+            var res = (strResponseString ?? string.Empty).Split('|');
+            if (res.Length > 3)
+            {
+                var key = new ScripKey();
+                key.MktSegId = Convert.ToInt32(res[0]);
+                key.Token = res[1];
+                var val = ResponseStore.B5DecLocator.FirstOrDefault(a => a.Key.MapMktSegId == key.MktSegId && a.Key.Token == key.Token);
+                if (val.Key == null || !ResponseStore.B5DecLocator.Keys.Contains(val.Key))
+                    ResponseStore.B5DecLocator.Add(key, res[3]);
+            }
             
             // Continues the waiting request and then removes its entry keyed by the Random passed
             // as user state.
