@@ -14,12 +14,12 @@ namespace IxtaVel.Trading
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // A null value or a value of another type makes details null, and the Exchange read
-            // then throws.
+            // A null value or a value of another type makes details null, and such a row
+            // gets the "SellOff" style.
             StockViewEntity details = value as StockViewEntity;
 
             Button button = new Button();
-            if (details.Exchange == "COMBINED")
+            if (details != null && details.Exchange == "COMBINED")
             {
                 if (ConfigManager.MANAGECOLLATERAL_ALLOWED == "ON")
                     return System.Windows.Application.Current.Resources["ManageCollateral"] as Style;
