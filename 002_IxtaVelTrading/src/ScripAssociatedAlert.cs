@@ -147,16 +147,17 @@ namespace IxtaVel.Trading
         private void bnAddAlert_Click(object sender, RoutedEventArgs e)
         {
             ScripAlert objAlert = this.DataContext as ScripAlert;
-            AlertWindowManager.InvokeAlertWindowForAdd(
-
-                new Scrip()
+            Scrip objScrip = new Scrip()
                 {
-                    ScripDet = { MktSegId = objAlert.ScripData.MktSegId, Token = objAlert.ScripData.Token },
-                    DecimalLocator = objAlert.AlertDataList[0].Decimals,
-                    InstrumentName = objAlert.AlertDataList[0].InstName,
-                    Symbol = objAlert.AlertDataList[0].Symbol
-                }                
-                );
+                    ScripDet = { MktSegId = objAlert.ScripData.MktSegId, Token = objAlert.ScripData.Token }
+                };
+            if (objAlert.AlertDataList.Count > 0)
+            {
+                objScrip.DecimalLocator = objAlert.AlertDataList[0].Decimals;
+                objScrip.InstrumentName = objAlert.AlertDataList[0].InstName;
+                objScrip.Symbol = objAlert.AlertDataList[0].Symbol;
+            }
+            AlertWindowManager.InvokeAlertWindowForAdd(objScrip);
         }
 
         public override void OnApplyTemplate()
