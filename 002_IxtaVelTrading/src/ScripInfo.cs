@@ -764,14 +764,13 @@ namespace IxtaVel.Trading
                 string strDecimalFormtter = string.Empty;
                 if (!string.IsNullOrEmpty(dictDetails["nPriceTick"]))
                 {
-                    // A zero locator is replaced by "100" on the scrip itself, but the divisor is
-                    // still read from the raw field on the next line. A zero there would make the
-                    // decimal division throw, and the catch below would then hide it.
+                    // A zero locator is replaced by "100" on the scrip itself, and the divisor
+                    // below falls back to 100 for it as well.
                     if (dictDetails["nDecimalLocator"].Equals("0"))
                         ScripDetail.DecimalLocator = "100";
-                    // A blank locator falls back to 100. A non-numeric one throws, and the empty
+                    // A blank or zero locator falls back to 100. A non-numeric one throws, and the empty
                     // catch swallows it, leaving the remaining fields unset.
-                    intDecimalLocator = dictDetails["nDecimalLocator"] != string.Empty ? Convert.ToInt32(dictDetails["nDecimalLocator"]) : 100;
+                    intDecimalLocator = dictDetails["nDecimalLocator"] != string.Empty && !dictDetails["nDecimalLocator"].Equals("0") ? Convert.ToInt32(dictDetails["nDecimalLocator"]) : 100;
                     strDecimalFormtter = TradingMethods.GetPriceFormatter(intDecimalLocator.ToString(), ScripDetail.ScripDet.MapMktSegId);
                     if (ScripDetail.InstrumentName == "INDEX")
                         strDecimalFormtter = "0.00";
@@ -846,7 +845,7 @@ namespace IxtaVel.Trading
                     ScripDetail.ScripDet.MapMktSegId == 32769)
                     IssueDate = "NA";
                 else
-                    IssueDate = dictDetails["nExpiryDate"] != "0" ? TradingMethods.FormatDate(Convert.ToDouble(dictDetails["nIssuePDate"].ToString().Trim()), "ddMMMyyyy") : string.Empty;
+                    IssueDate = dictDetails["nIssuePDate"] != "0" ? TradingMethods.FormatDate(Convert.ToDouble(dictDetails["nIssuePDate"].ToString().Trim()), "ddMMMyyyy") : string.Empty;
                 if (TradingMethods.CheckNonBlankNonZero(dictDetails["nIssueStartDate"].ToString()) && ScripDetail.ScripDet.MapMktSegId != 4)
                 {
 
