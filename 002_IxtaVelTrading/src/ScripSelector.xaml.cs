@@ -55,9 +55,12 @@ namespace IxtaVel.Trading
                     vwSummary = new ValidationWindow(LayoutRoot, 400.0, 300.0, ConfigManager.dMsgMaster["NNSL96"]);                   
 
                     isLoaded = true;
-                    // Subscribed once, guarded by isLoaded. Unloaded removes it but does not reset
-                    // isLoaded, so after a reload the control no longer gets scrip master
-                    // completion.
+                    // Removed on Unloaded and subscribed again on the next load.
+                    ScripMaster.evtSMCompleteHandler += new ScripMaster.ScripMasterCompleteHandler(ScripMaster_evtSMCompleteHandler);
+                }
+                else if (vwSummary == null)
+                {
+                    vwSummary = new ValidationWindow(LayoutRoot, 400.0, 300.0, ConfigManager.dMsgMaster["NNSL96"]);
                     ScripMaster.evtSMCompleteHandler += new ScripMaster.ScripMasterCompleteHandler(ScripMaster_evtSMCompleteHandler);
                 }
             }
@@ -80,8 +83,7 @@ namespace IxtaVel.Trading
         /// <param name="e"></param>
         private void LookUp_UnLoaded(object sender, RoutedEventArgs e)
         {
-            // vwSummary is made only on the first load but cleared here, so Add or Get after a
-            // second load would hit a null.
+            // vwSummary is cleared here and made again on the next load.
             if (vwSummary != null)
                 vwSummary.CleanUp();
 
@@ -709,8 +711,8 @@ namespace IxtaVel.Trading
         {
             //Get the file contents.
             var scripListFromSegment = ISManager<List<string>>.RetrieveScripList(objScripInfo.MarketSegID + "-Segment.txt");
-            // With no symbol or no file, the previous values are kept as they were, not reset to
-            // 1.
+            SetDefaultDenominators();
+            // Reset to 1; a matching row in the segment file overrides these.
             if (scripListFromSegment != null && !string.IsNullOrEmpty(objScripInfo.Symbol))
             {
                 // The segment file rows need at least 25 '|' fields; fields 21 to 24 hold price
