@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -84,8 +85,8 @@ namespace IxtaVel.Trading
 
         public double TrendValue
         {
-            get { return (double)GetValue(TrendValueProperty); }
-            set { SetValue(TrendValueProperty, value); }
+            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
+            set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
         }
 
         public static readonly DependencyProperty PriceValueProperty =
