@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Controls;
 using IxtaVel.Common;
 using System.Windows;
@@ -160,16 +161,15 @@ namespace IxtaVel.Trading
         }
 
         /// <summary>
-        /// The wrapper is typed double, but the registered type is string. Reading or writing it in
-        /// code fails the cast or type check. Only bindings, which go through the dependency
-        /// property, work.
+        /// The wrapper is typed double, but the registered type is string: a rise is stored as
+        /// "+x", a fall as "-x" and no change as "=", the signs TrendValueChanged reads.
         /// </summary>
         public double TrendValue
         {
-            get { return (double)GetValue(TrendValueProperty); }
+            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
             set
             {
-                SetValue(TrendValueProperty, value);
+                SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "=");
             }
         }
 
@@ -178,10 +178,10 @@ namespace IxtaVel.Trading
         /// </summary>
         public double PercChangeValue
         {
-            get { return (double)GetValue(PercChangeValueProperty); }
+            get { double d; double.TryParse(GetValue(PercChangeValueProperty) as string, out d); return d; }
             set
             {
-                SetValue(PercChangeValueProperty, value);
+                SetValue(PercChangeValueProperty, value.ToString());
             }
         }
 
