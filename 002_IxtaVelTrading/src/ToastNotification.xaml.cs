@@ -83,14 +83,19 @@ namespace IxtaVel.Trading
             }
         }
         /// <summary>
-        /// Enqueues the alert (if one is given), then shows the oldest queued alert, so alerts
-        /// appear in arrival order. With null and an empty queue, the current content is shown
+        /// Enqueues the alert (if one is given); while the popup is open it waits its turn, otherwise
+        /// the oldest queued alert is shown, so alerts appear in arrival order. With null and an
+        /// empty queue, the current content is shown
         /// again.
         /// </summary>
         public void TimerStart(OnlineResponse objOnlineResp = null)
         {
             if (objOnlineResp != null)
+            {
                 MessageQueue.Enqueue(objOnlineResp);
+                if (NotificationPopUp.IsOpen)
+                    return;
+            }
             if (MessageQueue.Count > 0)
                 this.stplMessageContent.DataContext = MessageQueue.Dequeue();
 
