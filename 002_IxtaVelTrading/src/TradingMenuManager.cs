@@ -80,20 +80,20 @@ namespace IxtaVel.Trading
                             // order, with literal "0" fields in fixed slots; the receiving page
                             // reads them by position, so fields must not be reordered, added or
                             // dropped. param must be non-null with a scrip or MWData in slot 0.
-                            Url = Url + "/;?params=" + ConvertToScripDetails(param[0]).ScripDet.Token + "|" +
-                                                    ConvertToScripDetails(param[0]).ScripDet.MktSegId + "|" +
-                                                    ConvertToScripDetails(param[0]).Symbol + "|" +
-                                                    ConvertToScripDetails(param[0]).InstrumentName + "|" +
-                                                    ConvertToScripDetails(param[0]).Series + "|" +
-                                                    ConvertToScripDetails(param[0]).ExpiryDate + "|" +
-                                                    ConvertToScripDetails(param[0]).StrikePrice + "|" +
-                                                    ConvertToScripDetails(param[0]).OptionType + "|0|0|0|" +
-                                                    ConvertToScripDetails(param[0]).MarketLot + "|" +
-                                                    ConvertToScripDetails(param[0]).PriceTick + "|" +
-                                                    ConvertToScripDetails(param[0]).DecimalLocator + "|" +
-                                                    ConvertToScripDetails(param[0]).ExchangeName + "|" +
-                                                    ConvertToScripDetails(param[0]).ISIN + "|0|" +
-                                                    "|" + ConvertToScripDetails(param[0]).SPOS +
+                            Url = Url + "/;?params=" + EncodeChartField(ConvertToScripDetails(param[0]).ScripDet.Token) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ScripDet.MktSegId) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).Symbol) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).InstrumentName) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).Series) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ExpiryDate) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).StrikePrice) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).OptionType) + "|0|0|0|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).MarketLot) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).PriceTick) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).DecimalLocator) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ExchangeName) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ISIN) + "|0|" +
+                                                    "|" + EncodeChartField(ConvertToScripDetails(param[0]).SPOS) +
                                                     "&MenuId=5555" + "&UserID=" + User.UserId + "&GroupId=" + User.GroupId +
                                                     "&OCToken=" + User.OCToken + "&ManagerId=" + User.ManagerIP + "&UserCode=" + User.UserCode + "&GroupCode=" + User.GroupCode + "&Product=" + contID;
 
@@ -120,22 +120,22 @@ namespace IxtaVel.Trading
 
                             // This chart list differs from menu 1004: it uses the mapped market
                             // segment id, a named page, and an extra ContractCode query value.
-                            Url = Url + @"/IxtaVelAllied.aspx?params=" + ConvertToScripDetails(param[0]).ScripDet.Token + "|" +
-                                                    ConvertToScripDetails(param[0]).ScripDet.MapMktSegId + "|" +
-                                                    ConvertToScripDetails(param[0]).Symbol + "|" +
-                                                    ConvertToScripDetails(param[0]).InstrumentName + "|" +
-                                                    ConvertToScripDetails(param[0]).Series + "|" +
-                                                    ConvertToScripDetails(param[0]).ExpiryDate + "|" +
-                                                    ConvertToScripDetails(param[0]).StrikePrice + "|" +
-                                                    ConvertToScripDetails(param[0]).OptionType + "|0|0|0|" +
-                                                    ConvertToScripDetails(param[0]).MarketLot + "|" +
-                                                    ConvertToScripDetails(param[0]).PriceTick + "|" +
-                                                    ConvertToScripDetails(param[0]).DecimalLocator + "|" +
-                                                    ConvertToScripDetails(param[0]).ExchangeName + "|" +
-                                                    ConvertToScripDetails(param[0]).ISIN + "|0|" +
-                                                    "|" + ConvertToScripDetails(param[0]).SPOS +
+                            Url = Url + @"/IxtaVelAllied.aspx?params=" + EncodeChartField(ConvertToScripDetails(param[0]).ScripDet.Token) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ScripDet.MapMktSegId) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).Symbol) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).InstrumentName) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).Series) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ExpiryDate) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).StrikePrice) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).OptionType) + "|0|0|0|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).MarketLot) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).PriceTick) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).DecimalLocator) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ExchangeName) + "|" +
+                                                    EncodeChartField(ConvertToScripDetails(param[0]).ISIN) + "|0|" +
+                                                    "|" + EncodeChartField(ConvertToScripDetails(param[0]).SPOS) +
                                                     "&MenuId=5555" + "&UserID=" + User.UserId + "&GroupId=" + User.GroupId +
-                                                    "&OCToken=" + User.OCToken + "&ManagerId=" + User.ManagerIP + "&UserCode=" + User.UserCode + "&GroupCode=" + User.GroupCode + "&Product=" + contID + "&ContractCode="+ConvertToScripDetails(param[0]).ContractCode;
+                                                    "&OCToken=" + User.OCToken + "&ManagerId=" + User.ManagerIP + "&UserCode=" + User.UserCode + "&GroupCode=" + User.GroupCode + "&Product=" + contID + "&ContractCode="+EncodeChartField(ConvertToScripDetails(param[0]).ContractCode);
 
                             object obj = System.Windows.Browser.HtmlPage.Window.Invoke("OpenHTMLCharts", Url, "", "", "");
                         }
@@ -332,6 +332,14 @@ namespace IxtaVel.Trading
                 // open from a normal one by this value.
                 return true;
             }
+        }
+
+        /// <summary>
+        /// Returns a chart parameter value escaped for use in a query string.
+        /// </summary>
+        private static string EncodeChartField(object value)
+        {
+            return Uri.EscapeDataString(Convert.ToString(value) ?? string.Empty);
         }
 
         private static void InvokeTradeTicker(IxtaVel.Common.Menu objMenu, object[] param)
