@@ -191,16 +191,25 @@ namespace IxtaVel.Trading
                     case (int)C_S_EXCHMKTSEG.DSE_UNIQUE_VALUE:
                         iMktSegID = (int)C_S_EXCHMKTSEG.DSE_VALUE;
                         break;
-                    // There is no case for UCX_SEG_UNIQUE_VALUE, DGCX_SEG_UNIQUE_VALUE or
-                    // BFX_SEG_UNIQUE_VALUE, so those mapped codes come back as INVALID_VALUE.
+                    // UCX_SEG_UNIQUE_VALUE, DGCX_SEG_UNIQUE_VALUE and BFX_SEG_UNIQUE_VALUE map back
+                    // to their special-interest segment codes.
                     case (int)C_S_EXCHMKTSEG.UCX_UNIQUE_VALUE:
                         iMktSegID = (int)C_S_EXCHMKTSEG.UCX_VALUE;
+                        break;
+                    case (int)C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE:
+                        iMktSegID = (int)C_S_EXCHMKTSEG.UCX_SPL_INT_VALUE;
                         break;
                     case (int)C_S_EXCHMKTSEG.DGCX_UNIQUE_VALUE:
                             iMktSegID = (int)C_S_EXCHMKTSEG.DGCX_VALUE;
                             break;
+                    case (int)C_S_EXCHMKTSEG.DGCX_SEG_UNIQUE_VALUE:
+                            iMktSegID = (int)C_S_EXCHMKTSEG.DGCX_SPL_INT_VALUE;
+                            break;
                     case (int)C_S_EXCHMKTSEG.BFX_UNIQUE_VALUE:
                             iMktSegID = (int)C_S_EXCHMKTSEG.BFX_VALUE;
+                            break;
+                    case (int)C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE:
+                            iMktSegID = (int)C_S_EXCHMKTSEG.BFX_SPL_INT_VALUE;
                             break;
                     case (int)C_S_EXCHMKTSEG.DFM_UNIQUE_VALUE:
                             iMktSegID = (int)C_S_EXCHMKTSEG.DFM_VALUE;

@@ -37,12 +37,12 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void TradingMethodsSegmentMap_InverseReturnsTheRawSegment_ExceptSegUniqueWithoutWayBack()
+        public void TradingMethodsSegmentMap_InverseReturnsTheRawSegment()
         {
             foreach (int iSeg in new[] { 1, 2, 3, 4, 5, 7, 9, 10, 11, 13, 15, 16, 17, 18, 19, 21, 25, 27, 28, 31, 32, 33, 38, 39 })
                 Assert.Equal(iSeg, TradingMethods.GetMarketSegmentID(TradingMethods.GetMappedMarketSegmentId(iSeg)));
-            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE));
-            Assert.Equal(C_S_EXCHMKTSEG.INVALID_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
+            Assert.Equal(C_S_EXCHMKTSEG.UCX_SPL_INT_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.UCX_SEG_UNIQUE_VALUE));
+            Assert.Equal(C_S_EXCHMKTSEG.BFX_SPL_INT_VALUE, TradingMethods.GetMarketSegmentID(C_S_EXCHMKTSEG.BFX_SEG_UNIQUE_VALUE));
         }
 
         [Fact]
