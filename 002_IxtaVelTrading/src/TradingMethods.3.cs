@@ -263,9 +263,7 @@ namespace IxtaVel.Trading
         public static string GetOrderStatusValue(string sOrderStatus)
         {
             string strOrderStatus = string.Empty;
-            // Trimming strips the space GetOrderStatus adds, but it also strips the leading space
-            // of " ORDER ERROR", so that label as produced by GetOrderStatus can never match the
-            // comparison below.
+            // Trimmed, so the labels of GetOrderStatus (padded with spaces) match.
             sOrderStatus = sOrderStatus.Trim();
             if (sOrderStatus == "OMS XMITTED")
                 strOrderStatus = "3";
@@ -281,7 +279,7 @@ namespace IxtaVel.Trading
                 strOrderStatus = "8";
             else if (sOrderStatus == "OMS REJECT")
                 strOrderStatus = "10";
-            else if (sOrderStatus == " ORDER ERROR")
+            else if (sOrderStatus == "ORDER ERROR")
                 strOrderStatus = "11";
             else if (sOrderStatus == "FROZEN")
                 strOrderStatus = "12";
