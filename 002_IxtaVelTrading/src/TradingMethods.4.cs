@@ -42,11 +42,10 @@ namespace IxtaVel.Trading
                 });
                 // Keys are trimmed and upper-cased, but strKey is used as given, so a caller must
                 // pass an upper-case key with no padding or it will never match.
-                Func<string[], string> keySelector = tag => tag[0].Trim().ToUpper();
-                // A field with no "||" splits into a single element, and tag[1] then throws. The
-                // catch turns that into an empty result for the whole message, even when the key
-                // sits in another field.
-                Func<string[], string> elementSelector = tag => tag[1];
+                Func<string[], string> keySelector = tag => (tag.Length > 0) ? tag[0].Trim().ToUpper() : string.Empty;
+                // A field with no "||" or with nothing after it splits into a single element, and
+                // its value is then read as an empty string.
+                Func<string[], string> elementSelector = tag => (tag.Length > 1) ? tag[1] : string.Empty;
                 ILookup<string, string> lookup = sequence.ToLookup<string[], string, string>(keySelector, elementSelector);
                 if (lookup.Contains(strKey))
                 {
