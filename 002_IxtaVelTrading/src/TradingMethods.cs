@@ -377,7 +377,7 @@ namespace IxtaVel.Trading
                 // An empty locator is treated as "0" so the defaults below apply; a null locator
                 // throws and returns "0.00".
                 if (decimalLoc.Length == 0) decimalLoc = "0";
-                if (mktSegId == 1024 || mktSegId == 1025 || mktSegId == 11 ||
+                if (mktSegId == 1024 || mktSegId == 1025 || mktSegId == 11 || mktSegId == 13 || mktSegId == 14 ||
                     mktSegId == 2048 || mktSegId == 2049 || mktSegId == 268435456 ||
                      mktSegId == 268435457 || mktSegId == 16)
                 {
