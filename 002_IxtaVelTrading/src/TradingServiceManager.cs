@@ -335,7 +335,7 @@ namespace IxtaVel.Trading
 
             int AdvChartMenuId = Convert.ToInt32(sender[1]);
            
-            if (sender != null && sender.Count() > 0)
+            if (sender != null && sender.Count() > 0 && sender[0] != null)
             {
                 MWData obj = sender[0] as MWData;
                 // Charts for a row are checked against that scrip's mapped segment. Without a row,
