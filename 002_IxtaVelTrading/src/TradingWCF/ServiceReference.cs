@@ -327,7 +327,6 @@ namespace IxtaVel.Trading.TradingWCF
     using System.ServiceModel;
     
     
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial interface TradingWCF
     {
@@ -408,7 +407,6 @@ namespace IxtaVel.Trading.TradingWCF
         IxtaVelCommon.API.Alert[] EndGetAlertData(System.IAsyncResult result);
     }
 
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface TradingWCFChannel : TradingWCF, System.ServiceModel.IClientChannel
     {
