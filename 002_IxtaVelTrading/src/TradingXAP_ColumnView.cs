@@ -605,6 +605,7 @@ namespace IxtaVel.Trading
                     objColView.ColumnFreezeId = string.Empty;
                     objColView.IsDefault = false;
                     MELBERENMessageBox.Show(ConfigManager.dMsgMaster["NNSL191"], "Column View", C1MessageBoxButton.OK, C1MessageBoxIcon.Information);
+                    vsColumnView.Errors.Clear();
                     this.DialogResult = MessageBoxResult.OK;
                 }
             }
@@ -702,6 +703,7 @@ namespace IxtaVel.Trading
                 {
                     // DialogResult is set to OK before the message box shows, so the close event
                     // runs with the saved layout.
+                    vsColumnView.Errors.Clear();
                     this.DialogResult = MessageBoxResult.OK;
                     MELBERENMessageBox.Show(ConfigManager.dMsgMaster["NNSL189"], "Column View", C1MessageBoxButton.OK, C1MessageBoxIcon.Information);
                 }
