@@ -58,9 +58,9 @@ namespace IxtaVel.Trading
         {
             if (isSuccess)
             {
-                // On success, the edited object itself becomes the shared preference, so later
-                // edits in this panel change it directly.
-                UserTradingPreferences.PivotPointPreference = this.objPivotPointPref;
+                // On success, a copy of the edited object becomes the shared preference, so later
+                // edits in this panel do not change it until the next save.
+                UserTradingPreferences.PivotPointPreference = new PivotPointPreferences(this.objPivotPointPref);
                 MELBERENMessageBox.Show(ConfigManager.dMsgMaster["NNSL221"], ConfigManager.dMsgMaster["NNSL243"], HandleClose);
             }
             else
