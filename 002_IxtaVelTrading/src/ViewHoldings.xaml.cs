@@ -216,8 +216,8 @@ namespace IxtaVel.Trading {
             for (int i = 0; i < grdDT.lstGridDataRows.Count; i++)
             {
 
-                // isGlobal is never reset to "0", so once a segment-2 row has been seen, every row
-                // after it is also sent with "1".
+                // Only segment-2 rows are sent as global.
+                isGlobal = "0";
                 if (Convert.ToInt32(grdDT.lstGridDataRows[i]["MarketSegmentID"]) == 2)
                         isGlobal = "1";
 
