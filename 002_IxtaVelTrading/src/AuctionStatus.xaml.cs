@@ -89,9 +89,8 @@ namespace IxtaVel.Trading {
             // Show messages cached in memory - online mode 
             foreach (AuctionStatusResponse objMsg in ResponseStore.OnlineAuctionStatus)
             {
-                // Assumes the combo box already has a selected item after loading; a null
-                // selection would throw here.
-                if (c1Exch.SelectedItem.ToString() == objMsg.ExchName)
+                // With no exchange switched on the combo box has no selected item and no message shows.
+                if (System.Convert.ToString(c1Exch.SelectedItem) == objMsg.ExchName)
                     lstMsgs.Items.Add(objMsg);
             }
         }
@@ -120,7 +119,7 @@ namespace IxtaVel.Trading {
                     // The incoming response is not added directly; the list is rebuilt from the
                     // cache for the selected exchange, so responses for other exchanges only
                     // trigger a redraw.
-                    if (c1Exch.SelectedItem.ToString() == objMsg.ExchName)
+                    if (System.Convert.ToString(c1Exch.SelectedItem) == objMsg.ExchName)
                         lstMsgs.Items.Add(objMsg);
                 }
             }
@@ -146,7 +145,7 @@ namespace IxtaVel.Trading {
             // Show messages cached in memory - online mode 
             foreach (AuctionStatusResponse objMsg in ResponseStore.OnlineAuctionStatus)
             {
-                if (c1Exch.SelectedItem.ToString() == objMsg.ExchName)
+                if (System.Convert.ToString(c1Exch.SelectedItem) == objMsg.ExchName)
                 {
                     lstMsgs.Items.Add(objMsg);
                 }
