@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -43,8 +44,8 @@ namespace IxtaVel.Trading
         /// </value>
         public double TrendValue
         {
-            get { return (double)this.GetValue(TrendValueProperty); }
-            set { this.SetValue(TrendValueProperty, value); }
+            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
+            set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
         }
 
         /// <summary>
@@ -55,8 +56,8 @@ namespace IxtaVel.Trading
         /// </value>
         public double PercValue
         {
-            get { return (double)this.GetValue(PercValueProperty); }
-            set { this.SetValue(PercValueProperty, value); }
+            get { double d; double.TryParse(GetValue(PercValueProperty) as string, out d); return d; }
+            set { SetValue(PercValueProperty, value.ToString()); }
         }
 
         /// <summary>
