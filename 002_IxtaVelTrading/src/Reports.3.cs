@@ -25,14 +25,14 @@ namespace IxtaVel.Trading
         /// <param name="e"></param>
         private void bgwTradeBook_DoWork(object sender, DoWorkEventArgs e)
         {
-            // If the service call failed, reading Result throws; the catch below logs it, and the
-            // completion event still fires with whatever rptTradeBookArgs held before.
+            // If the service call failed, the completion event still fires with whatever
+            // rptTradeBookArgs held before.
             try
             {
                 GetTradeBookCompletedEventArgs objGetTradeBookCompleted = e.Argument as GetTradeBookCompletedEventArgs;
-                // The session check runs before the error and status test, so it sees every
-                // response, including one that is about to be ignored.
-                CommonMethods.ValidateSession(objGetTradeBookCompleted.Result);
+                // The session check sees every reply without an error, including one that the
+                // status test below ignores.
+                if (objGetTradeBookCompleted.Error == null) CommonMethods.ValidateSession(objGetTradeBookCompleted.Result);
                 if (objGetTradeBookCompleted.Error == null && objGetTradeBookCompleted.Result != null && objGetTradeBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetTradeBookCompleted.Result.ByteData);
@@ -116,7 +116,7 @@ namespace IxtaVel.Trading
             try
             {
                 GetOrderBookCompletedEventArgs objGetOrderBookCompleted = e.Argument as GetOrderBookCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetOrderBookCompleted.Result);
+                if (objGetOrderBookCompleted.Error == null) CommonMethods.ValidateSession(objGetOrderBookCompleted.Result);
                 if (objGetOrderBookCompleted.Error == null && objGetOrderBookCompleted.Result != null && objGetOrderBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetOrderBookCompleted.Result.ByteData);
@@ -185,7 +185,7 @@ namespace IxtaVel.Trading
             try
             {
                 GetMultiLegOrderBookCompletedEventArgs objGetOrderBookCompleted = e.Argument as GetMultiLegOrderBookCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetOrderBookCompleted.Result);
+                if (objGetOrderBookCompleted.Error == null) CommonMethods.ValidateSession(objGetOrderBookCompleted.Result);
                 if (objGetOrderBookCompleted.Error == null && objGetOrderBookCompleted.Result != null && objGetOrderBookCompleted.Result.ResponseStatus)
                 {
                     var sDataSet = DeserializeResponse(objGetOrderBookCompleted.Result.ByteData);
@@ -256,7 +256,7 @@ namespace IxtaVel.Trading
             try
             {
                 GetNetPositionCompletedEventArgs objGetNetPositionCompleatedArgs = e.Argument as GetNetPositionCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetNetPositionCompleatedArgs.Result);
+                if (objGetNetPositionCompleatedArgs.Error == null) CommonMethods.ValidateSession(objGetNetPositionCompleatedArgs.Result);
                 if (objGetNetPositionCompleatedArgs.Error == null && objGetNetPositionCompleatedArgs.Result != null
                     && objGetNetPositionCompleatedArgs.Result.ResponseStatus)
                 {
@@ -327,7 +327,7 @@ namespace IxtaVel.Trading
             try
             {
                 GetConsolidatedNetPositionCompletedEventArgs objGetConsolidatedNetPositionCompleatedArgs = e.Argument as GetConsolidatedNetPositionCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetConsolidatedNetPositionCompleatedArgs.Result);
+                if (objGetConsolidatedNetPositionCompleatedArgs.Error == null) CommonMethods.ValidateSession(objGetConsolidatedNetPositionCompleatedArgs.Result);
                 if (objGetConsolidatedNetPositionCompleatedArgs.Error == null && objGetConsolidatedNetPositionCompleatedArgs.Result != null
                     && objGetConsolidatedNetPositionCompleatedArgs.Result.ResponseStatus)
                 {

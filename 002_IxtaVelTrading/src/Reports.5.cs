@@ -77,7 +77,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportEventArgs objEvtArgs = new ReportEventArgs();
@@ -126,10 +126,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                // The session is validated before Error is checked, so e.Result is read even when
-                // the call failed. Reading Result on a failed WCF async call throws, and the catch
-                // rethrows it.
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 // Exchange master is processed directly on the callback thread, with no
                 // BackgroundWorker, unlike the funds, allocation, collateral, credit-for-sale and
                 // margin reports.
@@ -289,7 +286,7 @@ namespace IxtaVel.Trading
                 GetSORLogsCompletedEventArgs objdata = e.Argument as GetSORLogsCompletedEventArgs;
                 // The session check runs before the status test, so it sees the response even when
                 // ResponseStatus is false.
-                CommonMethods.ValidateSession(objdata.Result);
+                if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
                 if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
                 {
                     SLDataSet SORLog = objdata.Result.ResponseSLDataSet;
@@ -368,7 +365,7 @@ namespace IxtaVel.Trading
             // failing session check, reaches RunWorkerCompleted through e.Error. The handler does
             // not read e.Error and raises the event with the args as they stand.
             GetFundsReportCompletedEventArgs objdata = e.Argument as GetFundsReportCompletedEventArgs;
-            CommonMethods.ValidateSession(objdata.Result);
+            if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             // All three conditions must hold before Result is read. Error set by WCF, a null
             // Result, or ResponseStatus false each leave the args with no bound data.
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
@@ -512,7 +509,7 @@ namespace IxtaVel.Trading
             // This DoWork has no try/catch, so failures surface only through RunWorkerCompleted's
             // e.Error, which is not inspected.
             GetFundAllocationReportCompletedEventArgs objdata = e.Argument as GetFundAllocationReportCompletedEventArgs;
-            CommonMethods.ValidateSession(objdata.Result);
+            if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
             {
                 SLDataSet FundAllocReport = objdata.Result.ResponseSLDataSet;
@@ -666,7 +663,7 @@ namespace IxtaVel.Trading
 
             GetCollateralBenefitReportCompletedEventArgs objdata = e.Argument as GetCollateralBenefitReportCompletedEventArgs;
             // The session check runs before the status test, as in the other report workers.
-            CommonMethods.ValidateSession(objdata.Result);
+            if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
             {
                 SLDataSet CollateralBenifitReport = objdata.Result.ResponseSLDataSet;
@@ -753,7 +750,7 @@ namespace IxtaVel.Trading
             GetCreditForSaleReportCompletedEventArgs objdata = e.Argument as GetCreditForSaleReportCompletedEventArgs;
             // An exception here propagates out of DoWork and is handed to RunWorkerCompleted,
             // which raises ayd regardless.
-            CommonMethods.ValidateSession(objdata.Result);
+            if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
             {
                 SLDataSet CreditForSaleReport = objdata.Result.ResponseSLDataSet;
@@ -855,7 +852,7 @@ namespace IxtaVel.Trading
             GetMarginReportDataCompletedEventArgs objdata = e.Argument as GetMarginReportDataCompletedEventArgs;
             // Without a try/catch, a null objdata throws here, and the event still fires with
             // empty args.
-            CommonMethods.ValidateSession(objdata.Result);
+            if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
             {
                 SLDataSet MarginReport = objdata.Result.ResponseSLDataSet;

@@ -423,7 +423,7 @@ namespace IxtaVel.Trading
             {
                 // Subscribers are notified only when ResponseStatus is true. Failures, including
                 // any exception thrown by session validation, are logged and no event is raised.
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
 
                 if (e.Result.ResponseStatus == true)
                 {
@@ -460,7 +460,7 @@ namespace IxtaVel.Trading
             {
                 // This uses the same pattern as the scrip list: a response is passed to
                 // subscribers only when it succeeds, and errors are logged.
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
 
                 if (e.Result.ResponseStatus == true)
                 {
@@ -513,7 +513,7 @@ namespace IxtaVel.Trading
                 // Error and Result are checked only after ValidateSession has received Result.
                 // When the callback carries an error, any resulting exception is caught and
                 // logged.
-                CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
+                if (objGetHoldingPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
 
                 if (objGetHoldingPortfolioCompletedEventArgs.Error == null && objGetHoldingPortfolioCompletedEventArgs.Result != null && objGetHoldingPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {
@@ -572,7 +572,7 @@ namespace IxtaVel.Trading
             try
             {
                 TradingWCF.GetTodaysPortfolioCompletedEventArgs objGetHoldingPortfolioCompletedEventArgs = e.Argument as TradingWCF.GetTodaysPortfolioCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
+                if (objGetHoldingPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
 
                 if (objGetHoldingPortfolioCompletedEventArgs.Error == null && objGetHoldingPortfolioCompletedEventArgs.Result != null && objGetHoldingPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {
@@ -625,7 +625,7 @@ namespace IxtaVel.Trading
             try
             {
                 TradingWCF.GetCombinedPortfolioCompletedEventArgs objGetCombinedPortfolioCompletedEventArgs = e.Argument as TradingWCF.GetCombinedPortfolioCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetCombinedPortfolioCompletedEventArgs.Result);
+                if (objGetCombinedPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetCombinedPortfolioCompletedEventArgs.Result);
 
                 if (objGetCombinedPortfolioCompletedEventArgs.Error == null && objGetCombinedPortfolioCompletedEventArgs.Result != null && objGetCombinedPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {

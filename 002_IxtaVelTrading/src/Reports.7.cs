@@ -500,7 +500,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -538,7 +538,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -561,7 +561,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -633,7 +633,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -655,7 +655,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, true);

@@ -29,7 +29,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -66,7 +66,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
@@ -104,7 +104,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result != null && e.Result.ResponseStatus)
                 {
                     ReportsDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
