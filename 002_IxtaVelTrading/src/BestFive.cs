@@ -442,9 +442,8 @@ namespace IxtaVel.Trading
         void bgwDPRLifeTimeHighLow_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             GetDPRLifeTimeHighLowCompletedEventArgs objCompleteEvent = e.Argument as GetDPRLifeTimeHighLowCompletedEventArgs;
-            // Session validation runs before the error check, so it sees the result even when the
-            // call failed.
-            CommonMethods.ValidateSession(objCompleteEvent.Result);
+            // Session validation runs before the status check, on every reply without an error.
+            if (objCompleteEvent.Error == null) CommonMethods.ValidateSession(objCompleteEvent.Result);
             if (objCompleteEvent.Error == null && objCompleteEvent.Result.ResponseSLDataSet != null && objCompleteEvent.Result.ResponseStatus)
             {
                 SLDataSet objData = objCompleteEvent.Result.ResponseSLDataSet;

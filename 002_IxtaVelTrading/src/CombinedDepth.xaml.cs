@@ -64,7 +64,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                 {
                     GridDataTable objTable = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true);

@@ -45,7 +45,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                 {
                     lstConditions = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, false).lstGridDataRows.Select(RowTo<EventScannerData>).ToList();
@@ -82,7 +82,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                     dgResults.ItemsSource = DataSourceCreator.ToDataSource(GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Cast<IDictionary>());
                 else

@@ -50,7 +50,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                 {
                     lstConditions = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, false).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchData>).ToList();
@@ -90,7 +90,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus && e.Result.ResponseSLDataSet != null)
                 {
                     lstResults = GridDataTable.GenerateGridDataTable(e.Result.ResponseSLDataSet, true).lstGridDataRows.Select(EventScanner.RowTo<FilterWatchResponse>).ToList();

@@ -358,7 +358,7 @@ namespace IxtaVel.Trading
             {
                 try
                 {
-                    CommonMethods.ValidateSession(e.Result);
+                    if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                     if (e.Error != null || !e.Result.ResponseStatus)
                         return;
                     string[] arrLists = e.Result.ResponseString.Split('$');
@@ -388,7 +388,7 @@ namespace IxtaVel.Trading
             {
                 try
                 {
-                    CommonMethods.ValidateSession(e.Result);
+                    if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                     if (e.Error != null || !e.Result.ResponseStatus)
                         return;
                     List<string> lstStrikes = SplitList(e.Result.ResponseString);
@@ -486,7 +486,7 @@ namespace IxtaVel.Trading
             {
                 try
                 {
-                    CommonMethods.ValidateSession(e.Result);
+                    if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                     if (e.Error != null || !e.Result.ResponseStatus)
                         return;
                     Dictionary<string, string> dcSpread = new Dictionary<string, string>();
@@ -516,7 +516,7 @@ namespace IxtaVel.Trading
             {
                 try
                 {
-                    CommonMethods.ValidateSession(e.Result);
+                    if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                     if (e.Error != null || !e.Result.ResponseStatus)
                         return;
                     string[] arrLegs = e.Result.ResponseString.Split('#');

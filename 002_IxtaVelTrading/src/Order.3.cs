@@ -220,7 +220,7 @@ namespace IxtaVel.Trading
             {
                 GetCurrentServerDateTimeCompletedEventArgs eResult = e.Argument as GetCurrentServerDateTimeCompletedEventArgs;
 
-                CommonMethods.ValidateSession(eResult.Result);
+                if (eResult.Error == null) CommonMethods.ValidateSession(eResult.Result);
 
                 if (eResult.Error == null && eResult.Result != null && eResult.Result.ResponseStatus)
                 {

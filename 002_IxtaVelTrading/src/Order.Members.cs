@@ -383,7 +383,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus)
                     MktStatusInfo.MCXSXEQSPOSStatus = e.Result.ResponseString;
             }
@@ -770,7 +770,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 if (e.Error == null && e.Result.ResponseStatus)
                     PurchasePower = Convert.ToDouble(e.Result.ResponseString);
             }
@@ -800,7 +800,7 @@ namespace IxtaVel.Trading
         {
             try
             {
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
                 MPSuccessFailure = e.Error == null && e.Result.ResponseStatus;
                 if (MPSuccessFailure)
                 {
