@@ -1951,6 +1951,7 @@ namespace IxtaVel.Trading
             if (TradingMethods.GetMktSegmentsHavingLots().Contains(strMKtSegId))
             {
                 bMktSegmentsHavingLots = true;
+                PriceNumerator = PriceDenominator = GenNumerator = GenDenominator = 1;
                 List<string> scripdetails = ISManager<List<string>>.RetrieveScripList(strMKtSegId + "-Segment.txt");
                 if (scripdetails != null)
                 {
@@ -1969,7 +1970,7 @@ namespace IxtaVel.Trading
                                 };
 
 
-                    // If no row matches the token, the properties keep their earlier values.
+                    // If no row matches the token, the properties stay at 1.
                     query = query.Where(tblScrips => tblScrips.Token == objOEParams.TokenNo);
 
                     if (query.Count() > 0)
