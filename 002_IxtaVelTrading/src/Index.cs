@@ -95,6 +95,11 @@ namespace IxtaVel.Trading
 
         private void objClient_SaveMoreAndGlobalIndexInfoDetailsCompleted(object sender, SaveMoreAndGlobalIndexInfoDetailsCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                LogManager.WriteErrorLog("Index.cs", "objClient_SaveMoreAndGlobalIndexInfoDetailsCompleted", e.Error);
+                return;
+            }
             CommonMethods.ValidateSession(e.Result);
             if (!e.Result.ResponseStatus)
                 LogManager.WriteErrorLog("Index.cs", "objClient_SaveMoreAndGlobalIndexInfoDetailsCompleted", e.Result.ResponseString);

@@ -218,6 +218,11 @@ namespace IxtaVel.Trading
 
         private void objClient_RemoveMarketWatchProfileCompleted(object sender, RemoveMarketWatchProfileCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                LogManager.WriteErrorLog("MarketWatchUI.xaml.cs", "objClient_RemoveMarketWatchProfileCompleted", e.Error);
+                return;
+            }
             CommonMethods.ValidateSession(e.Result);
             if (e.Result.ResponseStatus)
             {
