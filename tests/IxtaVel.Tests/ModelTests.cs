@@ -46,6 +46,14 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
+        public void CurrencyPricesKeepFourDecimalsAndOrderStatusLabelsMapBack()
+        {
+            Assert.Equal(12.3457.ToString("0.0000"), TradingMethods.GetFormattedPrice("123456789", 13, "0"));
+            foreach (string strCode in new[] { "3", "8", "10", "11", "12" })
+                Assert.Equal(strCode, TradingMethods.GetOrderStatusValue(TradingMethods.GetOrderStatus(strCode)));
+        }
+
+        [Fact]
         public void GridColumnNames_AreBindableIdentifiers()
         {
             Assert.Equal("_14", CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars("14")));

@@ -21,6 +21,18 @@ namespace IxtaVel.Tests
             Assert.Equal(0, At(put, 6));
         }
 
+        // S = K = 100, r = 10 %, 365 days, volatility 20 %, dividend yield 5 %, European.
+        [Fact]
+        public void DividendYieldGreeksFollowBlackScholesMerton()
+        {
+            string[] values = new OptionCalc().CalculateOptionPrice(100, 100, 10, 365, 20, 5, 0, 1);
+
+            Assert.Equal(-0.3455, At(values, 3), 4);
+            Assert.Equal(0.0178, At(values, 4), 4);
+            Assert.Equal(-0.0036, At(values, 7), 4);
+            Assert.Equal(0.3569, At(values, 8), 4);
+        }
+
         [Fact]
         public void AmericanTreeStaysCloseToClosedFormForCall()
         {

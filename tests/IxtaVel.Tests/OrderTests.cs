@@ -171,6 +171,32 @@ namespace IxtaVel.Tests
             Assert.True(order.HasErrors);
             Assert.NotEmpty(Errors(order, "MarketLot"));
         }
+
+        [Fact]
+        public void EmptyMarketLotStillChecksThePrice()
+        {
+            Order order = NewNseEquityOrder();
+            order.MarketLot = string.Empty;
+            order.Quantity = 10;
+            order.Price = 101.23;
+
+            Send(order);
+
+            Assert.NotEmpty(Errors(order, "MarketLot"));
+            Assert.Contains(Msg("NNSL62") + "5" + Msg("NNSL63"), Errors(order, "Price"));
+        }
+
+        // A buy from a portfolio row takes the market lot; a quote with only a bid gives a buy no price.
+        [Fact]
+        public void BuyRequestTakesTheMarketLotAndNoPriceWithoutAnAsk()
+        {
+            OrderEntryRequest portfolioBuy = new OrderEntryRequest("NSE", "EQUITIES", "1", "5", "DELIVERY", "ACC", 1, "EQ", "22", "BUY", "", "", "", "", "", "", false);
+            Assert.Equal(1, portfolioBuy.Quantity);
+
+            IxtaVel.Trading.Scrip scrip = new IxtaVel.Trading.Scrip { MarketLot = "1" };
+            OrderEntryRequest quoteBuy = new OrderEntryRequest(scrip, "BUY", "101.5", "", "10", "", "", "");
+            Assert.Equal(0, quoteBuy.Price);
+        }
         [Fact]
         public void MarginPlusBuyWantsTheSecondLegTriggerAtOrAboveItsLimit()
         {
@@ -235,6 +261,23 @@ namespace IxtaVel.Tests
             Assert.Equal("SELL", order.BuySell1);
             Assert.Equal("BUY", order.BuySell2);
             Assert.Equal(20, order.Quantity2);
+        }
+
+        [Fact]
+        public void ModifyingAMultiLegOrderLoadsTheLegTwoPrice()
+        {
+            ConfigManager.ISOLATEDSTORAGEFLAG = "OFF";
+            User.AllowedExchangeList = new List<string> { "MCX" };
+            User.InstrumentMaster["MCX|DERIVATIVES"] = new List<string> { "FUTCOM", "OPTFUT" };
+            User.ProductTypeMaster["5"] = new List<string> { "MARGIN" };
+            MultiLegOERequest objOE = new MultiLegOERequest { Exchange = "MCX", OrderType = "Spread",
+                BuySell1 = "BUY", BuySell2 = "SELL", Instrument1 = "FUTCOM", Instrument2 = "FUTCOM",
+                Quantity1 = 20, Quantity2 = 20, Price1 = 10.5, Price2 = 11.25 };
+
+            MultiLegOrder order = new MultiLegOrder(string.Empty, string.Empty, double.NaN, true, objOE, "MCX");
+
+            Assert.Equal(10.5, order.Price1);
+            Assert.Equal(11.25, order.Price2);
         }
 
         [Fact]

@@ -24,6 +24,13 @@ namespace IxtaVel.Tests
                 info.Exchange = "NSEL";
                 info.Exchange = null;
                 Assert.Equal("MCX", info.Exchange);
+
+                // With none switched on, the list is empty and the choice stays blank.
+                User.ExchangeAllowed = new Dictionary<string, string> { { "1", "OFF" }, { "16", "OFF" }, { "2048", "OFF" } };
+                info = new AuctionStatusInfo();
+                Assert.Empty(info.ExchangeList);
+                info.Exchange = null;
+                Assert.Equal(string.Empty, info.Exchange);
             }
             finally
             {
