@@ -161,14 +161,12 @@ namespace IxtaVel.Trading
 
                         if (LastColumns.Count() > 0)
                         {
-                            // In this branch, the type and filter come from the first data row of
-                            // table "0", not from the metadata row in table "1". Because of this,
-                            // every matching column gets the same type and filter. If row "0"
-                            // lacks either key, the out value is null and the ToString call below
-                            // throws. That exception is not caught here, so it leaves the whole
-                            // method.
-                            slds.Tables["0"].Rows["0"].TryGetValue("cFilterType", out probableFilterType);
-                            slds.Tables["0"].Rows["0"].TryGetValue("cFullTypeName", out probableFullTypeName);
+                            // In this branch, the type and filter come from the column's own
+                            // metadata row in table "1". If that row lacks either key, the out
+                            // value is null and the ToString call below throws. That exception is
+                            // not caught here, so it leaves the whole method.
+                            LastColumns.First().TryGetValue("cFilterType", out probableFilterType);
+                            LastColumns.First().TryGetValue("cFullTypeName", out probableFullTypeName);
 
                             gridDataColumn.DataType =
                                 Type.GetType(probableFullTypeName.ToString());
@@ -425,7 +423,7 @@ namespace IxtaVel.Trading
             {
                 // Subscribers are notified only when ResponseStatus is true. Failures, including
                 // any exception thrown by session validation, are logged and no event is raised.
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
 
                 if (e.Result.ResponseStatus == true)
                 {
@@ -462,7 +460,7 @@ namespace IxtaVel.Trading
             {
                 // This uses the same pattern as the scrip list: a response is passed to
                 // subscribers only when it succeeds, and errors are logged.
-                CommonMethods.ValidateSession(e.Result);
+                if (e.Error == null) CommonMethods.ValidateSession(e.Result);
 
                 if (e.Result.ResponseStatus == true)
                 {
@@ -515,7 +513,7 @@ namespace IxtaVel.Trading
                 // Error and Result are checked only after ValidateSession has received Result.
                 // When the callback carries an error, any resulting exception is caught and
                 // logged.
-                CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
+                if (objGetHoldingPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
 
                 if (objGetHoldingPortfolioCompletedEventArgs.Error == null && objGetHoldingPortfolioCompletedEventArgs.Result != null && objGetHoldingPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {
@@ -574,7 +572,7 @@ namespace IxtaVel.Trading
             try
             {
                 TradingWCF.GetTodaysPortfolioCompletedEventArgs objGetHoldingPortfolioCompletedEventArgs = e.Argument as TradingWCF.GetTodaysPortfolioCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
+                if (objGetHoldingPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetHoldingPortfolioCompletedEventArgs.Result);
 
                 if (objGetHoldingPortfolioCompletedEventArgs.Error == null && objGetHoldingPortfolioCompletedEventArgs.Result != null && objGetHoldingPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {
@@ -627,7 +625,7 @@ namespace IxtaVel.Trading
             try
             {
                 TradingWCF.GetCombinedPortfolioCompletedEventArgs objGetCombinedPortfolioCompletedEventArgs = e.Argument as TradingWCF.GetCombinedPortfolioCompletedEventArgs;
-                CommonMethods.ValidateSession(objGetCombinedPortfolioCompletedEventArgs.Result);
+                if (objGetCombinedPortfolioCompletedEventArgs.Error == null) CommonMethods.ValidateSession(objGetCombinedPortfolioCompletedEventArgs.Result);
 
                 if (objGetCombinedPortfolioCompletedEventArgs.Error == null && objGetCombinedPortfolioCompletedEventArgs.Result != null && objGetCombinedPortfolioCompletedEventArgs.Result.ResponseStatus)
                 {
