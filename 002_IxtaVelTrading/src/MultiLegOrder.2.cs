@@ -611,47 +611,47 @@ namespace IxtaVel.Trading
 
         public ScripKey SelectedScripKey
         {
-            get { return aft; }
-            set { aft = value; }
+            get { return objSelectedScripKey; }
+            set { objSelectedScripKey = value; }
         }
         public List<ScripKey> lstScriptKey
         {
-            get { return afu; }
-            set { afu = value; }
+            get { return lstScripKeys; }
+            set { lstScripKeys = value; }
         }
 
         [DefaultValue(1)]
         public int PriceNumerator
         {
-            get { return afv; }
-            set { afv = value; }
+            get { return intPriceNumerator; }
+            set { intPriceNumerator = value; }
         }
 
         [DefaultValue(1)]
         public int PriceDenominator
         {
-            get { return afw; }
-            set { afw = value; }
+            get { return intPriceDenominator; }
+            set { intPriceDenominator = value; }
         }
 
         [DefaultValue(1)]
         public int GenNumerator
         {
-            get { return afx; }
-            set { afx = value; }
+            get { return intGenNumerator; }
+            set { intGenNumerator = value; }
         }
 
         [DefaultValue(1)]
         public int GenDenominator
         {
-            get { return afy; }
-            set { afy = value; }
+            get { return intGenDenominator; }
+            set { intGenDenominator = value; }
         }
 
         public decimal LTP
         {
-            get { return afz; }
-            set { afz = value; }
+            get { return decLTP; }
+            set { decLTP = value; }
         }
 
         public string PriceFormatter
@@ -1083,14 +1083,14 @@ namespace IxtaVel.Trading
 
         public double SpreadPrice1
         {
-            get { return aga; }
-            set { aga = value; }
+            get { return dblSpreadPrice1; }
+            set { dblSpreadPrice1 = value; }
         }
 
         public double SpreadPrice2
         {
-            get { return agb; }
-            set { agb = value; }
+            get { return dblSpreadPrice2; }
+            set { dblSpreadPrice2 = value; }
         }
 
         public bool ModifyFlag

@@ -18,11 +18,11 @@ namespace IxtaVel.Trading
         public delegate void GetScripSymbolsEvent2(string strResponse);
         public delegate void GetScripSymbolsEvent3(string strResponse);
 
-        ScripKey aft;
-        List<ScripKey> afu;
-        int afv = 1, afw = 1, afx = 1, afy = 1;
-        decimal afz;
-        double aga, agb;
+        ScripKey objSelectedScripKey;
+        List<ScripKey> lstScripKeys;
+        int intPriceNumerator = 1, intPriceDenominator = 1, intGenNumerator = 1, intGenDenominator = 1;
+        decimal decLTP;
+        double dblSpreadPrice1, dblSpreadPrice2;
 
         #region Masters
         private void InitializeLegDict()

@@ -135,7 +135,7 @@ namespace IxtaVel.Trading
         /// <summary>
         /// The completed handler checks the session first, then moves the reply to a worker only
         /// when the response string is not empty. Any exception, including a failed call, is
-        /// logged and reported as an error before bqo is called.
+        /// logged and reported as an error before evOrderRequest is raised.
         /// </summary>
         private void client_GetCurrentServerDateTimeCompleted(object sender, GetCurrentServerDateTimeCompletedEventArgs e)
         {
@@ -155,8 +155,8 @@ namespace IxtaVel.Trading
             {
                 LogManager.WriteErrorLog("Order.cs", "client_GetCurrentServerDateTimeCompleted", ex);
                 AddError("OrderEntry", ConfigManager.dMsgMaster["NNSL90"]);
-                if (bqo != null)
-                    bqo(this);
+                if (evOrderRequest != null)
+                    evOrderRequest(this);
             }
         }
 
@@ -183,12 +183,12 @@ namespace IxtaVel.Trading
                     AddError("OrderEntry", ConfigManager.dMsgMaster["NNSL341"]);
                 }
 
-                // bqo is called whether or not there are errors, so the caller must check
-                // HasErrors itself.
+                // evOrderRequest is raised whether or not there are errors, so the caller must
+                // check HasErrors itself.
                 if (HasErrors)
                 {
-                    if (bqo != null)
-                        bqo(this);
+                    if (evOrderRequest != null)
+                        evOrderRequest(this);
                 }
                 else 
                 {
@@ -197,16 +197,16 @@ namespace IxtaVel.Trading
                     if (Validity == "GTT")
                         Days = tsOETime.ToString();
 
-                    if (bqo != null)
-                        bqo(this);
+                    if (evOrderRequest != null)
+                        evOrderRequest(this);
                 }
             }
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("Order.cs", "bgServerTimeWorker_RunWorkerCompleted", ex);
                 AddError("OrderEntry", ConfigManager.dMsgMaster["NNSL90"]);
-                if (bqo != null)
-                    bqo(this);
+                if (evOrderRequest != null)
+                    evOrderRequest(this);
             }
         }
 

@@ -96,15 +96,6 @@ namespace IxtaVel.Trading
             lstFillType = new List<string>();
         }
 
-        /// <summary>
-        /// The order request raised after validation; the GTT path raises it from the server
-        /// time reply.
-        /// </summary>
-        private OrderRequest bqo
-        {
-            get { return evOrderRequest; }
-        }
-
         #region Properties
         /// <summary>
         /// SPOT or DERIVATIVES. The panel offers the exchanges that have instruments on it, and

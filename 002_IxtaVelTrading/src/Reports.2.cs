@@ -29,78 +29,78 @@ namespace IxtaVel.Trading
         /// </summary>
         public event EventHandler<ReportEventArgs> GetSpanMarginCompleted
         {
-            add { axz += value; }
-            remove { axz -= value; }
+            add { getSpanMarginCompleted += value; }
+            remove { getSpanMarginCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetFundsReportCompleted
         {
-            add { aya += value; }
-            remove { aya -= value; }
+            add { getFundsReportCompleted += value; }
+            remove { getFundsReportCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetFundAllocReportCompleted
         {
-            add { ayb += value; }
-            remove { ayb -= value; }
+            add { getFundAllocReportCompleted += value; }
+            remove { getFundAllocReportCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetCollateralBenfitReportCompleted
         {
-            add { ayc += value; }
-            remove { ayc -= value; }
+            add { getCollateralBenfitReportCompleted += value; }
+            remove { getCollateralBenfitReportCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetCreditForSaleReportCompleted
         {
-            add { ayd += value; }
-            remove { ayd -= value; }
+            add { getCreditForSaleReportCompleted += value; }
+            remove { getCreditForSaleReportCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetMarginReportCompleted
         {
-            add { aye += value; }
-            remove { aye -= value; }
+            add { getMarginReportCompleted += value; }
+            remove { getMarginReportCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetMultiLegOrderBookCompleted
         {
-            add { ayf += value; }
-            remove { ayf -= value; }
+            add { getMultiLegOrderBookCompleted += value; }
+            remove { getMultiLegOrderBookCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetAlertConditionsCompleted
         {
-            add { ayg += value; }
-            remove { ayg -= value; }
+            add { getAlertConditionsCompleted += value; }
+            remove { getAlertConditionsCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetExchangeMasterCompleted
         {
-            add { ayh += value; }
-            remove { ayh -= value; }
+            add { getExchangeMasterCompleted += value; }
+            remove { getExchangeMasterCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetPurchasePowerCompleted
         {
-            add { ayi += value; }
-            remove { ayi -= value; }
+            add { getPurchasePowerCompleted += value; }
+            remove { getPurchasePowerCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetUserHoldingsCompleted
         {
-            add { ayj += value; }
-            remove { ayj -= value; }
+            add { getUserHoldingsCompleted += value; }
+            remove { getUserHoldingsCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetTradeTicekrDetailsCompleted
         {
-            add { ayk += value; }
-            remove { ayk -= value; }
+            add { getTradeTicekrDetailsCompleted += value; }
+            remove { getTradeTicekrDetailsCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetHoldingPortfolioCompleted
         {
-            add { ayl += value; }
-            remove { ayl -= value; }
+            add { getHoldingPortfolioCompleted += value; }
+            remove { getHoldingPortfolioCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetTodayPortfolioCompleted
         {
-            add { aym += value; }
-            remove { aym -= value; }
+            add { getTodayPortfolioCompleted += value; }
+            remove { getTodayPortfolioCompleted -= value; }
         }
         public event EventHandler<ReportEventArgs> GetCombinedPortfolioCompleted
         {
-            add { ayn += value; }
-            remove { ayn -= value; }
+            add { getCombinedPortfolioCompleted += value; }
+            remove { getCombinedPortfolioCompleted -= value; }
         }
 
         /// <summary>
@@ -110,8 +110,8 @@ namespace IxtaVel.Trading
         public delegate void GetFundsSummaryCompleted(object sender, ReportEventArgs e);
         public event GetFundsSummaryCompleted evtFundsSummaryCompleted
         {
-            add { ayo += value; }
-            remove { ayo -= value; }
+            add { fundsSummaryCompleted += value; }
+            remove { fundsSummaryCompleted -= value; }
         }
         #endregion Handlers
 
@@ -240,8 +240,8 @@ namespace IxtaVel.Trading
         /// </summary>
         private void bgwAlertLog_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (this.axa != null)
-                this.axa(this, rpAlertLogArgs);
+            if (this.GetAlertLogCompleted != null)
+                this.GetAlertLogCompleted(this, rpAlertLogArgs);
         }
 
         #region Nesper Alerts Log
@@ -435,8 +435,8 @@ namespace IxtaVel.Trading
         /// </summary>
         private void bgwAlertView_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (this.axb != null)
-                this.axb(this, rpAlertViewArgs);
+            if (this.GetAlertViewCompleted != null)
+                this.GetAlertViewCompleted(this, rpAlertViewArgs);
         }
 
         #endregion  Alert View
@@ -503,8 +503,8 @@ namespace IxtaVel.Trading
         {
             // The conditions result is raised through the field behind
             // GetAlertConditionsCompleted.
-            if (this.ayg != null)
-                this.ayg(this, rpAlertConditionArgs);
+            if (this.getAlertConditionsCompleted != null)
+                this.getAlertConditionsCompleted(this, rpAlertConditionArgs);
         }
 
         #endregion Alert Conditions

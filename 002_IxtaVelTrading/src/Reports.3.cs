@@ -60,8 +60,8 @@ namespace IxtaVel.Trading
         /// </summary>
         private void bgwTradeBook_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (axc != null)
-                axc(this, rptTradeBookArgs);
+            if (GetTradeBookCompleted != null)
+                GetTradeBookCompleted(this, rptTradeBookArgs);
         }
         #endregion
 
@@ -141,8 +141,8 @@ namespace IxtaVel.Trading
         /// </summary>
         private void bgwOrderBook_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (axd != null)
-                axd(this, rptOrderBookArgs);
+            if (GetOrderBookCompleted != null)
+                GetOrderBookCompleted(this, rptOrderBookArgs);
         }
         #endregion
 
@@ -207,8 +207,8 @@ namespace IxtaVel.Trading
         private void bgwMLOrderBook_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // This fires on every completion, whether or not DoWork filled new data.
-            if (ayf != null)
-                ayf(this, rptMultiLegOrderBookArgs);
+            if (getMultiLegOrderBookCompleted != null)
+                getMultiLegOrderBookCompleted(this, rptMultiLegOrderBookArgs);
         }
         #endregion
 
@@ -281,8 +281,8 @@ namespace IxtaVel.Trading
         {
             // This fires after every run. When the response was rejected, the listener gets the
             // previous rptNetPositionArgs.
-            if (axf != null)
-                axf(this, rptNetPositionArgs);
+            if (GetNetPositionCompleted != null)
+                GetNetPositionCompleted(this, rptNetPositionArgs);
         }
 
         /// <summary>
@@ -318,8 +318,8 @@ namespace IxtaVel.Trading
         private void bgwConsolidatedNetPosition_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // This fires even when DoWork failed, with the last filled rptCNetPositionArgs.
-            if (axg != null)
-                axg(this, rptCNetPositionArgs);
+            if (GetConsolidatedNetPositionCompleted != null)
+                GetConsolidatedNetPositionCompleted(this, rptCNetPositionArgs);
         }
 
         private void bgwConsolidatedNetPosition_DoWork(object sender, DoWorkEventArgs e)

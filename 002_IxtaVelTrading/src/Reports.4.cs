@@ -62,8 +62,8 @@ namespace IxtaVel.Trading
 
                     // The event is raised only when someone has subscribed. Without a subscriber
                     // the formatted table is still stored in ReportsDataTable.
-                    if (null != axk)
-                        axk(this, objEvtArgs);
+                    if (null != GetLimitsSetCompleted)
+                        GetLimitsSetCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -111,8 +111,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axl)
-                        axl(this, objEvtArgs);
+                    if (null != GetLimitsSetDetailsCompleted)
+                        GetLimitsSetDetailsCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -158,8 +158,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axm)
-                        axm(this, objEvtArgs);
+                    if (null != GetMarketMovementCompleted)
+                        GetMarketMovementCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -201,8 +201,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axn)
-                        axn(this, objEvtArgs);
+                    if (null != GetMostActiveSecuritiesCompleted)
+                        GetMostActiveSecuritiesCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -240,8 +240,8 @@ namespace IxtaVel.Trading
                 objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                 objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                if (null != axo)
-                    axo(this, objEvtArgs);
+                if (null != GetTopGainersLosersCompleted)
+                    GetTopGainersLosersCompleted(this, objEvtArgs);
             }
             catch (Exception)
             {
@@ -286,8 +286,8 @@ namespace IxtaVel.Trading
                 objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                 objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                if (null != axp)
-                    axp(this, objEvtArgs);
+                if (null != GetIndexDetailsCompleted)
+                    GetIndexDetailsCompleted(this, objEvtArgs);
             }
             catch (Exception ex)
             {
@@ -322,8 +322,8 @@ namespace IxtaVel.Trading
                 objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                 objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                if (null != ayk)
-                    ayk(this, objEvtArgs);
+                if (null != getTradeTicekrDetailsCompleted)
+                    getTradeTicekrDetailsCompleted(this, objEvtArgs);
             }
             catch (Exception ex)
             {
@@ -363,8 +363,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axq)
-                        axq(this, objEvtArgs);
+                    if (null != GetMyConnectionInfoCompleted)
+                        GetMyConnectionInfoCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -405,8 +405,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axr)
-                        axr(this, objEvtArgs);
+                    if (null != GetTradeHistoryCompleted)
+                        GetTradeHistoryCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -450,8 +450,8 @@ namespace IxtaVel.Trading
                 objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                 objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                if (null != axs)
-                    axs(this, objEvtArgs);
+                if (null != GetOrderBookHistoryCompleted)
+                    GetOrderBookHistoryCompleted(this, objEvtArgs);
             }
         }     
 
@@ -542,8 +542,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableGridDataTable = ReportsDataTable;
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != ayj)
-                        ayj(this, objEvtArgs);
+                    if (null != getUserHoldingsCompleted)
+                        getUserHoldingsCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -604,8 +604,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableGridDataTable = ReportsDataTable;
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != ayi)
-                        ayi(this, objEvtArgs);
+                    if (null != getPurchasePowerCompleted)
+                        getPurchasePowerCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -669,8 +669,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axw)
-                        axw(this, objEvtArgs);
+                    if (null != GetPeriodicityListForMRCompleted)
+                        GetPeriodicityListForMRCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception ex)
@@ -712,8 +712,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axx)
-                        axx(this, objEvtArgs);
+                    if (null != GetFundViewCompleted)
+                        GetFundViewCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)
@@ -762,8 +762,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableGridDataTable = ReportsDataTable;
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axy)
-                        axy(this, objEvtArgs);
+                    if (null != GetAdvanceFundViewCompleted)
+                        GetAdvanceFundViewCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception)

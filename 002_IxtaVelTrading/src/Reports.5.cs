@@ -82,8 +82,8 @@ namespace IxtaVel.Trading
                 {
                     ReportEventArgs objEvtArgs = new ReportEventArgs();
                     objEvtArgs.BindableGridDataTable = GenerateFormattedGridDataSet(e.Result.ResponseSLDataSet, false);
-                    if (ayo != null)
-                        ayo(this, objEvtArgs);
+                    if (fundsSummaryCompleted != null)
+                        fundsSummaryCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception ex)
@@ -139,15 +139,15 @@ namespace IxtaVel.Trading
                     ReportsDataTable = GenerateFormattedGridDataSet(memtrSLDataset, true);
 
                     AddExtraColumns(ReportsDataTable);
-                    // A new args object is built per response, and ayh is raised only when the
-                    // response succeeded. On failure subscribers hear nothing.
+                    // A new args object is built per response, and getExchangeMasterCompleted is
+                    // raised only when the response succeeded. On failure subscribers hear nothing.
                     ReportEventArgs report = new ReportEventArgs();
                     report.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     report.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (ayh != null)
+                    if (getExchangeMasterCompleted != null)
                     {
-                        ayh(this, report);
+                        getExchangeMasterCompleted(this, report);
                     }
 
                 }
@@ -268,12 +268,12 @@ namespace IxtaVel.Trading
         }
         private void bgwSORlog_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (awz != null)
+            if (GetSORLogCompleted != null)
             {
                 // rpSORLogArgs is filled in DoWork and raised here unchanged. If DoWork skipped
                 // the fill because the response failed, subscribers still receive this object with
                 // whatever it already held.
-                awz(this, rpSORLogArgs);
+                GetSORLogCompleted(this, rpSORLogArgs);
             }
         }
         private void bgwSORlog_DoWork(object sender, DoWorkEventArgs e)
@@ -395,9 +395,9 @@ namespace IxtaVel.Trading
         {
             // Raised even when DoWork produced nothing, so subscribers must handle an args object
             // with no "TBData" entry.
-            if (aya != null)
+            if (getFundsReportCompleted != null)
             {
-                aya(this, objrptFundsReportargs);
+                getFundsReportCompleted(this, objrptFundsReportargs);
             }
         }
 
@@ -532,9 +532,9 @@ namespace IxtaVel.Trading
         /// <param name="e"></param>
         private void bgwFundAllocReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (ayb != null)
+            if (getFundAllocReportCompleted != null)
             {
-                ayb(this, objrptFundAllocReportargs);
+                getFundAllocReportCompleted(this, objrptFundAllocReportargs);
             }
         }
 
@@ -647,9 +647,9 @@ namespace IxtaVel.Trading
         /// <param name="e"></param>
         private void bgwCollBenfitReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (ayc != null)
+            if (getCollateralBenfitReportCompleted != null)
             {
-                ayc(this, objrptCollBenefitReportargs);
+                getCollateralBenfitReportCompleted(this, objrptCollBenefitReportargs);
             }
         }
 
@@ -733,9 +733,9 @@ namespace IxtaVel.Trading
         /// <param name="e"></param>
         private void bgwCreditForSaleReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (ayd != null)
+            if (getCreditForSaleReportCompleted != null)
             {
-                ayd(this, objrptCreditForSaleReportargs);
+                getCreditForSaleReportCompleted(this, objrptCreditForSaleReportargs);
             }
         }
 
@@ -749,7 +749,7 @@ namespace IxtaVel.Trading
 
             GetCreditForSaleReportCompletedEventArgs objdata = e.Argument as GetCreditForSaleReportCompletedEventArgs;
             // An exception here propagates out of DoWork and is handed to RunWorkerCompleted,
-            // which raises ayd regardless.
+            // which raises getCreditForSaleReportCompleted regardless.
             if (objdata.Error == null) CommonMethods.ValidateSession(objdata.Result);
             if (objdata.Error == null && objdata.Result != null && objdata.Result.ResponseStatus)
             {
@@ -842,8 +842,8 @@ namespace IxtaVel.Trading
         private void bgwMarginReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Raised whether or not DoWork filled the args object.
-            if (aye != null)
-                aye(this, objrptMarginReportargs);
+            if (getMarginReportCompleted != null)
+                getMarginReportCompleted(this, objrptMarginReportargs);
         }
 
         private void bgwMarginReport_DoWork(object sender, DoWorkEventArgs e)
@@ -912,8 +912,8 @@ namespace IxtaVel.Trading
         /// </summary>
         public GridDataTable ReportsDataTable
         {
-            get { return ayr; }
-            set { ayr = value; }
+            get { return reportsDataTable; }
+            set { reportsDataTable = value; }
         }
 
         #region Private methods

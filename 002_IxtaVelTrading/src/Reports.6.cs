@@ -42,14 +42,14 @@ namespace IxtaVel.Trading
 
         public event GetScripsEvent GetScripsCompleted
         {
-            add { ayp += value; }
-            remove { ayp -= value; }
+            add { getScripsCompleted += value; }
+            remove { getScripsCompleted -= value; }
         }
 
         public event GetScripDecimalLocatorEvent GetScripDecimalLocatorCompleted
         {
-            add { ayq += value; }
-            remove { ayq -= value; }
+            add { getScripDecimalLocatorCompleted += value; }
+            remove { getScripDecimalLocatorCompleted -= value; }
         }
 
         #endregion
@@ -429,9 +429,9 @@ namespace IxtaVel.Trading
                 {
                     string rsp = e.Result.ResponseString;
 
-                    if (ayp != null)
+                    if (getScripsCompleted != null)
                     {
-                        ayp(rsp);
+                        getScripsCompleted(rsp);
                     }
                 }
             }
@@ -466,9 +466,9 @@ namespace IxtaVel.Trading
                 {
                     string rsp = e.Result.ResponseString;
 
-                    if (ayq != null)
+                    if (getScripDecimalLocatorCompleted != null)
                     {
-                        ayq(rsp);
+                        getScripDecimalLocatorCompleted(rsp);
                     }
                 }
             }
@@ -538,8 +538,8 @@ namespace IxtaVel.Trading
         {
             // The completion event is raised even when DoWork failed, so subscribers have to cope
             // with the previous contents of rptMyPortfolioArgs.
-            if (ayl != null)
-                ayl(this, rptMyPortfolioArgs);
+            if (getHoldingPortfolioCompleted != null)
+                getHoldingPortfolioCompleted(this, rptMyPortfolioArgs);
         }
         #endregion
         #region Today's Portfolio Report
@@ -591,8 +591,8 @@ namespace IxtaVel.Trading
 
         private void bgwTodayPortfolio_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (aym != null)
-                aym(this, rptMyPortfolioArgs);
+            if (getTodayPortfolioCompleted != null)
+                getTodayPortfolioCompleted(this, rptMyPortfolioArgs);
         }
         #endregion
         #region Combined Portfolio Report
@@ -644,8 +644,8 @@ namespace IxtaVel.Trading
 
         private void bgwCombinedPortfolio_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (ayn != null)
-                ayn(this, rptMyPortfolioArgs);
+            if (getCombinedPortfolioCompleted != null)
+                getCombinedPortfolioCompleted(this, rptMyPortfolioArgs);
         }
 
         /// <summary>

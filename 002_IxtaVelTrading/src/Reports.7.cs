@@ -21,49 +21,28 @@ namespace IxtaVel.Trading
     {
         #region Handler fields
 
-        // The parts raise the field-like events of Reports.cs under these names.
-        private EventHandler<ReportEventArgs> awz { get { return GetSORLogCompleted; } }
-        private EventHandler<ReportEventArgs> axa { get { return GetAlertLogCompleted; } }
-        private EventHandler<ReportEventArgs> axb { get { return GetAlertViewCompleted; } }
-        private EventHandler<ReportEventArgs> axc { get { return GetTradeBookCompleted; } }
-        private EventHandler<ReportEventArgs> axd { get { return GetOrderBookCompleted; } }
-        private EventHandler<ReportEventArgs> axf { get { return GetNetPositionCompleted; } }
-        private EventHandler<ReportEventArgs> axg { get { return GetConsolidatedNetPositionCompleted; } }
-        private EventHandler<ReportEventArgs> axk { get { return GetLimitsSetCompleted; } }
-        private EventHandler<ReportEventArgs> axl { get { return GetLimitsSetDetailsCompleted; } }
-        private EventHandler<ReportEventArgs> axm { get { return GetMarketMovementCompleted; } }
-        private EventHandler<ReportEventArgs> axn { get { return GetMostActiveSecuritiesCompleted; } }
-        private EventHandler<ReportEventArgs> axo { get { return GetTopGainersLosersCompleted; } }
-        private EventHandler<ReportEventArgs> axp { get { return GetIndexDetailsCompleted; } }
-        private EventHandler<ReportEventArgs> axq { get { return GetMyConnectionInfoCompleted; } }
-        private EventHandler<ReportEventArgs> axr { get { return GetTradeHistoryCompleted; } }
-        private EventHandler<ReportEventArgs> axs { get { return GetOrderBookHistoryCompleted; } }
-        private EventHandler<ReportEventArgs> axw { get { return GetPeriodicityListForMRCompleted; } }
-        private EventHandler<ReportEventArgs> axx { get { return GetFundViewCompleted; } }
-        private EventHandler<ReportEventArgs> axy { get { return GetAdvanceFundViewCompleted; } }
-
         // Stores of the events that Reports.2 and Reports.6 declare with add/remove accessors.
-        private EventHandler<ReportEventArgs> axz;
-        private EventHandler<ReportEventArgs> aya;
-        private EventHandler<ReportEventArgs> ayb;
-        private EventHandler<ReportEventArgs> ayc;
-        private EventHandler<ReportEventArgs> ayd;
-        private EventHandler<ReportEventArgs> aye;
-        private EventHandler<ReportEventArgs> ayf;
-        private EventHandler<ReportEventArgs> ayg;
-        private EventHandler<ReportEventArgs> ayh;
-        private EventHandler<ReportEventArgs> ayi;
-        private EventHandler<ReportEventArgs> ayj;
-        private EventHandler<ReportEventArgs> ayk;
-        private EventHandler<ReportEventArgs> ayl;
-        private EventHandler<ReportEventArgs> aym;
-        private EventHandler<ReportEventArgs> ayn;
-        private GetFundsSummaryCompleted ayo;
-        private GetScripsEvent ayp;
-        private GetScripDecimalLocatorEvent ayq;
+        private EventHandler<ReportEventArgs> getSpanMarginCompleted;
+        private EventHandler<ReportEventArgs> getFundsReportCompleted;
+        private EventHandler<ReportEventArgs> getFundAllocReportCompleted;
+        private EventHandler<ReportEventArgs> getCollateralBenfitReportCompleted;
+        private EventHandler<ReportEventArgs> getCreditForSaleReportCompleted;
+        private EventHandler<ReportEventArgs> getMarginReportCompleted;
+        private EventHandler<ReportEventArgs> getMultiLegOrderBookCompleted;
+        private EventHandler<ReportEventArgs> getAlertConditionsCompleted;
+        private EventHandler<ReportEventArgs> getExchangeMasterCompleted;
+        private EventHandler<ReportEventArgs> getPurchasePowerCompleted;
+        private EventHandler<ReportEventArgs> getUserHoldingsCompleted;
+        private EventHandler<ReportEventArgs> getTradeTicekrDetailsCompleted;
+        private EventHandler<ReportEventArgs> getHoldingPortfolioCompleted;
+        private EventHandler<ReportEventArgs> getTodayPortfolioCompleted;
+        private EventHandler<ReportEventArgs> getCombinedPortfolioCompleted;
+        private GetFundsSummaryCompleted fundsSummaryCompleted;
+        private GetScripsEvent getScripsCompleted;
+        private GetScripDecimalLocatorEvent getScripDecimalLocatorCompleted;
 
         // Backing store of ReportsDataTable.
-        private GridDataTable ayr;
+        private GridDataTable reportsDataTable;
 
         #endregion
 
@@ -547,8 +526,8 @@ namespace IxtaVel.Trading
                     objEvtArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     objEvtArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
 
-                    if (null != axz)
-                        axz(this, objEvtArgs);
+                    if (null != getSpanMarginCompleted)
+                        getSpanMarginCompleted(this, objEvtArgs);
                 }
             }
             catch (Exception ex)
