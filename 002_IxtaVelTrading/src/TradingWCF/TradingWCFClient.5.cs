@@ -14,134 +14,134 @@ namespace IxtaVel.Trading.TradingWCF
 
 		public event EventHandler<GetAlertDataForSpecificScripCompletedEventArgs> GetAlertDataForSpecificScripCompleted
 		{
-			add { wy += value; }
-			remove { wy -= value; }
+			add { getAlertDataForSpecificScripCompleted += value; }
+			remove { getAlertDataForSpecificScripCompleted -= value; }
 		}
 
 		public event EventHandler<DeleteAlertCompletedEventArgs> DeleteAlertCompleted
 		{
-			add { wz += value; }
-			remove { wz -= value; }
+			add { deleteAlertCompleted += value; }
+			remove { deleteAlertCompleted -= value; }
 		}
 
 		public event EventHandler<DeleteAlertsCompletedEventArgs> DeleteAlertsCompleted
 		{
-			add { xa += value; }
-			remove { xa -= value; }
+			add { deleteAlertsCompleted += value; }
+			remove { deleteAlertsCompleted -= value; }
 		}
 
 		public event EventHandler<GetAlertsLogCompletedEventArgs> GetAlertsLogCompleted
 		{
-			add { xb += value; }
-			remove { xb -= value; }
+			add { getAlertsLogCompleted += value; }
+			remove { getAlertsLogCompleted -= value; }
 		}
 
 		public event EventHandler<StartEventScannerCompletedEventArgs> StartEventScannerCompleted
 		{
-			add { xc += value; }
-			remove { xc -= value; }
+			add { startEventScannerCompleted += value; }
+			remove { startEventScannerCompleted -= value; }
 		}
 
 		public event EventHandler<StartFilterWatchCompletedEventArgs> StartFilterWatchCompleted
 		{
-			add { xd += value; }
-			remove { xd -= value; }
+			add { startFilterWatchCompleted += value; }
+			remove { startFilterWatchCompleted -= value; }
 		}
 
 		public event EventHandler<GetConditionsListCompletedEventArgs> GetConditionsListCompleted
 		{
-			add { xe += value; }
-			remove { xe -= value; }
+			add { getConditionsListCompleted += value; }
+			remove { getConditionsListCompleted -= value; }
 		}
 
 		public event EventHandler<DeleteFilterWatchConditionCompletedEventArgs> DeleteFilterWatchConditionCompleted
 		{
-			add { xf += value; }
-			remove { xf -= value; }
+			add { deleteFilterWatchConditionCompleted += value; }
+			remove { deleteFilterWatchConditionCompleted -= value; }
 		}
 
 		public event EventHandler<GetAllPropertiesDetailsCompletedEventArgs> GetAllPropertiesDetailsCompleted
 		{
-			add { xg += value; }
-			remove { xg -= value; }
+			add { getAllPropertiesDetailsCompleted += value; }
+			remove { getAllPropertiesDetailsCompleted -= value; }
 		}
 
 		public event EventHandler<SaveConditionCompletedEventArgs> SaveConditionCompleted
 		{
-			add { xh += value; }
-			remove { xh -= value; }
+			add { saveConditionCompleted += value; }
+			remove { saveConditionCompleted -= value; }
 		}
 
 		public event EventHandler<GetTargetPropertiesDetailsCompletedEventArgs> GetTargetPropertiesDetailsCompleted
 		{
-			add { xi += value; }
-			remove { xi -= value; }
+			add { getTargetPropertiesDetailsCompleted += value; }
+			remove { getTargetPropertiesDetailsCompleted -= value; }
 		}
 
 		public event EventHandler<GetAlertConditionsCompletedEventArgs> GetAlertConditionsCompleted
 		{
-			add { xj += value; }
-			remove { xj -= value; }
+			add { getAlertConditionsCompleted += value; }
+			remove { getAlertConditionsCompleted -= value; }
 		}
 
 		public event EventHandler<GetBhavCopyDataCompletedEventArgs> GetBhavCopyDataCompleted
 		{
-			add { xk += value; }
-			remove { xk -= value; }
+			add { getBhavCopyDataCompleted += value; }
+			remove { getBhavCopyDataCompleted -= value; }
 		}
 
 		public event EventHandler<RetrieveIndexInfoDetailsCompletedEventArgs> RetrieveIndexInfoDetailsCompleted
 		{
-			add { xl += value; }
-			remove { xl -= value; }
+			add { retrieveIndexInfoDetailsCompleted += value; }
+			remove { retrieveIndexInfoDetailsCompleted -= value; }
 		}
 
 		public event EventHandler<RetrieveMoreAndGlobalIndexInfoDetailsCompletedEventArgs> RetrieveMoreAndGlobalIndexInfoDetailsCompleted
 		{
-			add { xm += value; }
-			remove { xm -= value; }
+			add { retrieveMoreAndGlobalIndexInfoDetailsCompleted += value; }
+			remove { retrieveMoreAndGlobalIndexInfoDetailsCompleted -= value; }
 		}
 
 		public event EventHandler<SaveMoreAndGlobalIndexInfoDetailsCompletedEventArgs> SaveMoreAndGlobalIndexInfoDetailsCompleted
 		{
-			add { xn += value; }
-			remove { xn -= value; }
+			add { saveMoreAndGlobalIndexInfoDetailsCompleted += value; }
+			remove { saveMoreAndGlobalIndexInfoDetailsCompleted -= value; }
 		}
 
 		public event EventHandler<GetSecuirtyInfoCompletedEventArgs> GetSecuirtyInfoCompleted
 		{
-			add { xo += value; }
-			remove { xo -= value; }
+			add { getSecuirtyInfoCompleted += value; }
+			remove { getSecuirtyInfoCompleted -= value; }
 		}
 
 		public event EventHandler<GetContractInfoCompletedEventArgs> GetContractInfoCompleted
 		{
-			add { xp += value; }
-			remove { xp -= value; }
+			add { getContractInfoCompleted += value; }
+			remove { getContractInfoCompleted -= value; }
 		}
 
 		public event EventHandler<GetBrokerMessagesCompletedEventArgs> GetBrokerMessagesCompleted
 		{
-			add { xq += value; }
-			remove { xq -= value; }
+			add { getBrokerMessagesCompleted += value; }
+			remove { getBrokerMessagesCompleted -= value; }
 		}
 
 		public event EventHandler<GetExchangeMessagesCompletedEventArgs> GetExchangeMessagesCompleted
 		{
-			add { xr += value; }
-			remove { xr -= value; }
+			add { getExchangeMessagesCompleted += value; }
+			remove { getExchangeMessagesCompleted -= value; }
 		}
 
 		public event EventHandler<GetOrderMessagesCompletedEventArgs> GetOrderMessagesCompleted
 		{
-			add { xs += value; }
-			remove { xs -= value; }
+			add { getOrderMessagesCompleted += value; }
+			remove { getOrderMessagesCompleted -= value; }
 		}
 
 		public event EventHandler<GetOrderBookHistoryCompletedEventArgs> GetOrderBookHistoryCompleted
 		{
-			add { xt += value; }
-			remove { xt -= value; }
+			add { getOrderBookHistoryCompleted += value; }
+			remove { getOrderBookHistoryCompleted -= value; }
 		}
     }
 }

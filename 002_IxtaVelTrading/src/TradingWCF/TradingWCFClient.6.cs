@@ -5,13 +5,13 @@ namespace IxtaVel.Trading.TradingWCF {
         /// Occurs when the GetBrokerInfo operation completes.
         /// </summary>
         public event System.EventHandler<GetBrokerInfoCompletedEventArgs> GetBrokerInfoCompleted {
-            // Each event stores its handlers in its own backing delegate field (xu here, then xv,
-            // xw and so on in order); the completion path for GetBrokerInfo must raise this same
-            // field, or subscribers added here are never called.
-            add { xu += value; }
+            // Each event stores its handlers in its own backing delegate field, named after the
+            // event; the completion path for GetBrokerInfo must raise this same field, or
+            // subscribers added here are never called.
+            add { getBrokerInfoCompleted += value; }
             // Removing a handler that was never added leaves the field unchanged, and removing the
             // last one sets it to null, so whatever raises it has to test for null first.
-            remove { xu -= value; }
+            remove { getBrokerInfoCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetLimitsSet operation completes.
@@ -20,8 +20,8 @@ namespace IxtaVel.Trading.TradingWCF {
             // The add and remove accessors of one event must name the same field; pairing
             // GetLimitsSetCompleted's add with one field and its remove with another would leave
             // handlers that can never be unsubscribed.
-            add { xv += value; }
-            remove { xv -= value; }
+            add { getLimitsSetCompleted += value; }
+            remove { getLimitsSetCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetLimitsSetDetails operation completes.
@@ -29,80 +29,79 @@ namespace IxtaVel.Trading.TradingWCF {
         public event System.EventHandler<GetLimitsSetDetailsCompletedEventArgs> GetLimitsSetDetailsCompleted {
             // GetLimitsSetDetails gets a separate field from GetLimitsSet so that a subscriber to
             // one operation is not called when the other completes.
-            add { xw += value; }
-            remove { xw -= value; }
+            add { getLimitsSetDetailsCompleted += value; }
+            remove { getLimitsSetDetailsCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetMarketMovement operation completes.
         /// </summary>
         public event System.EventHandler<GetMarketMovementCompletedEventArgs> GetMarketMovementCompleted {
-            add { xx += value; }
-            remove { xx -= value; }
+            add { getMarketMovementCompleted += value; }
+            remove { getMarketMovementCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetMostActiveSecurities operation completes.
         /// </summary>
         public event System.EventHandler<GetMostActiveSecuritiesCompletedEventArgs> GetMostActiveSecuritiesCompleted {
-            add { xy += value; }
-            remove { xy -= value; }
+            add { getMostActiveSecuritiesCompleted += value; }
+            remove { getMostActiveSecuritiesCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetTopGainersLosers operation completes.
         /// </summary>
         public event System.EventHandler<GetTopGainersLosersCompletedEventArgs> GetTopGainersLosersCompleted {
-            add { xz += value; }
-            remove { xz -= value; }
+            add { getTopGainersLosersCompleted += value; }
+            remove { getTopGainersLosersCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetIndexDetails operation completes.
         /// </summary>
         public event System.EventHandler<GetIndexDetailsCompletedEventArgs> GetIndexDetailsCompleted {
-            // The field sequence continues with ya after xz; any new operation needs a field no
-            // other event already uses.
-            add { ya += value; }
-            remove { ya -= value; }
+            // Any new operation needs a field no other event already uses.
+            add { getIndexDetailsCompleted += value; }
+            remove { getIndexDetailsCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetMyConnectionInfo operation completes.
         /// </summary>
         public event System.EventHandler<GetMyConnectionInfoCompletedEventArgs> GetMyConnectionInfoCompleted {
-            add { yb += value; }
-            remove { yb -= value; }
+            add { getMyConnectionInfoCompleted += value; }
+            remove { getMyConnectionInfoCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetTradeHistory operation completes.
         /// </summary>
         public event System.EventHandler<GetTradeHistoryCompletedEventArgs> GetTradeHistoryCompleted {
-            add { yc += value; }
-            remove { yc -= value; }
+            add { getTradeHistoryCompleted += value; }
+            remove { getTradeHistoryCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetSellOfStocksList operation completes.
         /// </summary>
         public event System.EventHandler<GetSellOfStocksListCompletedEventArgs> GetSellOfStocksListCompleted {
-            add { yd += value; }
-            remove { yd -= value; }
+            add { getSellOfStocksListCompleted += value; }
+            remove { getSellOfStocksListCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetFundsSummary operation completes.
         /// </summary>
         public event System.EventHandler<GetFundsSummaryCompletedEventArgs> GetFundsSummaryCompleted {
-            add { ye += value; }
-            remove { ye -= value; }
+            add { getFundsSummaryCompleted += value; }
+            remove { getFundsSummaryCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetDefaultPeriodicitySequence operation completes.
         /// </summary>
         public event System.EventHandler<GetDefaultPeriodicitySequenceCompletedEventArgs> GetDefaultPeriodicitySequenceCompleted {
-            add { yf += value; }
-            remove { yf -= value; }
+            add { getDefaultPeriodicitySequenceCompleted += value; }
+            remove { getDefaultPeriodicitySequenceCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetPeriodicites operation completes.
         /// </summary>
         public event System.EventHandler<GetPeriodicitesCompletedEventArgs> GetPeriodicitesCompleted {
-            add { yg += value; }
-            remove { yg -= value; }
+            add { getPeriodicitesCompleted += value; }
+            remove { getPeriodicitesCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetPeriodicitesForMarginReport operation completes.
@@ -110,43 +109,43 @@ namespace IxtaVel.Trading.TradingWCF {
         public event System.EventHandler<GetPeriodicitesForMarginReportCompletedEventArgs> GetPeriodicitesForMarginReportCompleted {
             // GetPeriodicitesForMarginReport has its own field apart from GetPeriodicites, so
             // margin-report screens and general periodicity listeners are notified independently.
-            add { yh += value; }
-            remove { yh -= value; }
+            add { getPeriodicitesForMarginReportCompleted += value; }
+            remove { getPeriodicitesForMarginReportCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetFundsView operation completes.
         /// </summary>
         public event System.EventHandler<GetFundsViewCompletedEventArgs> GetFundsViewCompleted {
-            add { yi += value; }
-            remove { yi -= value; }
+            add { getFundsViewCompleted += value; }
+            remove { getFundsViewCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetAdvanceFundsView operation completes.
         /// </summary>
         public event System.EventHandler<GetAdvanceFundsViewCompletedEventArgs> GetAdvanceFundsViewCompleted {
-            add { yj += value; }
-            remove { yj -= value; }
+            add { getAdvanceFundsViewCompleted += value; }
+            remove { getAdvanceFundsViewCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetSpanMargin operation completes.
         /// </summary>
         public event System.EventHandler<GetSpanMarginCompletedEventArgs> GetSpanMarginCompleted {
-            add { yk += value; }
-            remove { yk -= value; }
+            add { getSpanMarginCompleted += value; }
+            remove { getSpanMarginCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetLinksMenuDetail operation completes.
         /// </summary>
         public event System.EventHandler<GetLinksMenuDetailCompletedEventArgs> GetLinksMenuDetailCompleted {
-            add { yl += value; }
-            remove { yl -= value; }
+            add { getLinksMenuDetailCompleted += value; }
+            remove { getLinksMenuDetailCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetIndicesData operation completes.
         /// </summary>
         public event System.EventHandler<GetIndicesDataCompletedEventArgs> GetIndicesDataCompleted {
-            add { ym += value; }
-            remove { ym -= value; }
+            add { getIndicesDataCompleted += value; }
+            remove { getIndicesDataCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the InsertIndicesData operation completes.
@@ -154,8 +153,8 @@ namespace IxtaVel.Trading.TradingWCF {
         public event System.EventHandler<InsertIndicesDataCompletedEventArgs> InsertIndicesDataCompleted {
             // InsertIndicesData gets its own field like the read operations, so a listener on
             // GetIndicesData is not called when an insert completes.
-            add { yn += value; }
-            remove { yn -= value; }
+            add { insertIndicesDataCompleted += value; }
+            remove { insertIndicesDataCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the CheckSession operation completes.
@@ -164,24 +163,24 @@ namespace IxtaVel.Trading.TradingWCF {
             // Adding the same handler twice makes it run twice per CheckSession completion, and
             // one remove takes away only one copy, so subscribers should pair each add with a
             // remove.
-            add { yo += value; }
-            remove { yo -= value; }
+            add { checkSessionCompleted += value; }
+            remove { checkSessionCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetChartData operation completes.
         /// </summary>
         public event System.EventHandler<GetChartDataCompletedEventArgs> GetChartDataCompleted {
-            add { yp += value; }
-            remove { yp -= value; }
+            add { getChartDataCompleted += value; }
+            remove { getChartDataCompleted -= value; }
         }
         /// <summary>
         /// Occurs when the GetFeed operation completes.
         /// </summary>
         public event System.EventHandler<GetFeedCompletedEventArgs> GetFeedCompleted {
-            // GetFeedCompleted uses the last field in the sequence, yq; the accessors just combine
-            // delegates and leave thread handling to whatever raises the field.
-            add { yq += value; }
-            remove { yq -= value; }
+            // The accessors just combine delegates and leave thread handling to whatever raises
+            // the field.
+            add { getFeedCompleted += value; }
+            remove { getFeedCompleted -= value; }
         }
     }
 }
