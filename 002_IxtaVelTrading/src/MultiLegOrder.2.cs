@@ -149,8 +149,8 @@ namespace IxtaVel.Trading
                 // 0, so ExpiryList2[0] is used.
                 if (Instrument2 == Instrument1 && Symbol2 == Symbol1 && ExpiryDate1.Length > 0)
                 {
-                    var strt1 = ExpiryDate1;
-                    var d = ExpiryList2.IndexOf(strt1);
+                    var strExpiryDate = ExpiryDate1;
+                    var d = ExpiryList2.IndexOf(strExpiryDate);
                     // This test is reached only for the final element. For example, with 3
                     // expiries and leg 1 on index 2, d + 1 == 3 == Count, so the index is never
                     // read past the end.
@@ -241,8 +241,8 @@ namespace IxtaVel.Trading
                 // leg 3 on M3.
                 if (Instrument3 == Instrument2 && Symbol3 == Symbol2 && ExpiryDate2.Length > 0)
                 {
-                    var strt1 = ExpiryDate2;
-                    var d = ExpiryList3.IndexOf(strt1);
+                    var strExpiryDate = ExpiryDate2;
+                    var d = ExpiryList3.IndexOf(strExpiryDate);
                     // When leg 2 sits on the last expiry, leg 3 wraps back to the first one
                     // instead of indexing past the end of the list.
                     if (d + 1 == ExpiryList3.Count)

@@ -537,13 +537,13 @@ namespace IxtaVel.Trading
             return ConvertToSeconds(date, "00:00:00");
         }
 
-        public static string ConvertToSeconds(string date, string st1) {
+        public static string ConvertToSeconds(string date, string strTime) {
             try {
                 // The baseline text comes from sBaselineDate, declared elsewhere in this partial
                 // class; every seconds value here is measured from it, so ConvertToDate and
                 // ConvertToDateTime must parse the same baseline to round-trip.
                 string baselinedt = sBaselineDate;
-                string strdate = date + " " + st1;
+                string strdate = date + " " + strTime;
                 // DateTime.Parse uses the current culture here, while ConvertToDateTime parses the
                 // same baseline with en-GB, so the two can read a day-first string differently
                 // under a non-British culture.

@@ -73,14 +73,14 @@ namespace IxtaVel.Trading
             try
             {
                 strsymbol = string.Empty;
-                string str2 = string.Empty;
-                string str3 = scripDet.ExchangeName;
+                string strStrikePrice = string.Empty;
+                string strExchangeName = scripDet.ExchangeName;
                 // ScripDet must not be null and InstrumentName is dereferenced in several
                 // branches, so a missing value throws and the catch block passes it on to the
                 // caller.
                 int intMarketSegment = scripDet.ScripDet.MktSegId;
                 string token = scripDet.ScripDet.Token;
-                // The strike is formatted only when it is present and not "NA". Otherwise str2
+                // The strike is formatted only when it is present and not "NA". Otherwise strStrikePrice
                 // stays empty and an option row shows two spaces where the strike would be.
                 if (!string.IsNullOrEmpty(scripDet.StrikePrice) && (scripDet.StrikePrice != "NA"))
                 {
@@ -88,26 +88,26 @@ namespace IxtaVel.Trading
                     // shown exactly as received.
                     if (scripDet.StrikePrice.IndexOf('.') != -1)
                     {
-                        str2 = scripDet.StrikePrice;
+                        strStrikePrice = scripDet.StrikePrice;
                     }
                     else if (((intMarketSegment == 11) || ((intMarketSegment == 0x400) || ((intMarketSegment == 13) || ((intMarketSegment == 0x800) || ((intMarketSegment == 0x26) || (intMarketSegment == 0x10000000)))))) && scripDet.InstrumentName.StartsWith("OPT"))
                     {
                         // In these segments option strikes arrive scaled by 10000, so 255000 shows
                         // as "25.5000".
-                        str2 = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 10000.0)).ToString("0.0000");
+                        strStrikePrice = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 10000.0)).ToString("0.0000");
                     }
                     else if (((intMarketSegment == 0x19) || (intMarketSegment == 0x10)) && scripDet.InstrumentName.StartsWith("OPT"))
                     {
                         // In these segments the divisor is DecimalLocator, and the price format is
                         // chosen from the same value. For example 12345 with a locator of 100
                         // gives 123.45.
-                        str2 = Convert.ToDouble(Convert.ToDouble(scripDet.StrikePrice) / Convert.ToDouble(scripDet.DecimalLocator)).ToString(CommonMethods.GetPriceFormatter(Convert.ToInt32(scripDet.DecimalLocator)));
+                        strStrikePrice = Convert.ToDouble(Convert.ToDouble(scripDet.StrikePrice) / Convert.ToDouble(scripDet.DecimalLocator)).ToString(CommonMethods.GetPriceFormatter(Convert.ToInt32(scripDet.DecimalLocator)));
                     }
                     else
                     {
                         // Every other strike is scaled by 100, so 150050 becomes 1500.5 before the
                         // strZero format is applied.
-                        str2 = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 100.0)).ToString(strZero);
+                        strStrikePrice = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 100.0)).ToString(strZero);
                     }
                 }
                 // Cash segments show the series instead of an expiry. Segments 15 and 0x11 replace
@@ -116,53 +116,53 @@ namespace IxtaVel.Trading
                 {
                     if ((intMarketSegment == 15) || (intMarketSegment == 0x11))
                     {
-                        strsymbol = str3 + " EQUITIES " + scripDet.Symbol + " " + scripDet.Series;
+                        strsymbol = strExchangeName + " EQUITIES " + scripDet.Symbol + " " + scripDet.Series;
                     }
                     else
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.Series;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.Series;
                     }
                 }
                 else if ((intMarketSegment == 2) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                 }
                 else if ((intMarketSegment == 2) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
                     // Option layout is the futures layout plus the strike and the option type. The
                     // two spaces before the option type are part of the displayed text.
-                    strsymbol = string.Concat(new object[] { str3, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", str2, "  ", scripDet.OptionType });
+                    strsymbol = string.Concat(new object[] { strExchangeName, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", strStrikePrice, "  ", scripDet.OptionType });
                 }
                 else if ((intMarketSegment == 4) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                 }
                 else if ((intMarketSegment == 4) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = string.Concat(new object[] { str3, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", str2, "  ", scripDet.OptionType });
+                    strsymbol = string.Concat(new object[] { strExchangeName, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", strStrikePrice, "  ", scripDet.OptionType });
                 }
                 else if ((intMarketSegment == 0x10) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                 }
                 else if ((intMarketSegment == 0x10) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = string.Concat(new object[] { str3, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", str2, "  ", scripDet.OptionType });
+                    strsymbol = string.Concat(new object[] { strExchangeName, " ", scripDet.InstrumentName, " ", scripDet.Symbol, " ", scripDet.ExpiryDate, " ", strStrikePrice, "  ", scripDet.OptionType });
                 }
                 else if ((intMarketSegment == 6) || (intMarketSegment == 8) || (intMarketSegment == 20) || (intMarketSegment == 0x16) || (intMarketSegment == 0x1a) || (intMarketSegment == 0x8001) || (intMarketSegment == 0x10001) || (intMarketSegment == 0x40001))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                 }
                 else if ((intMarketSegment == 5) || (intMarketSegment == 7) || (intMarketSegment == 0x12))
                 {
                     // On segment 5, only instruments starting with "AUC" leave out the expiry.
                     if ((intMarketSegment == 5) && scripDet.InstrumentName.StartsWith("AUC"))
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                     }
                     else
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                     }
                 }
                 else if (intMarketSegment == 9)
@@ -171,67 +171,67 @@ namespace IxtaVel.Trading
                     // expiry here.
                     if (scripDet.InstrumentName == "FUTCOM")
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                     }
                     else
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                     }
                 }
                 else if (intMarketSegment == 10)
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.Series;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.Series;
                 }
                 else if ((intMarketSegment == 12) || (intMarketSegment == 14) || (intMarketSegment == 0x27))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                 }
                 else if ((intMarketSegment == 11) || (intMarketSegment == 0x400))
                 {
                     if (scripDet.InstrumentName.StartsWith("OPT"))
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                     }
                     else
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                     }
                 }
                 else if ((intMarketSegment == 13) || (intMarketSegment == 0x800) || (intMarketSegment == 0x26) || (intMarketSegment == 0x10000000))
                 {
                     if (scripDet.InstrumentName.StartsWith("OPT"))
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                     }
                     else
                     {
-                        strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                        strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                     }
                 }
                 else if (((intMarketSegment == 0x13) || (intMarketSegment == 0x8000) || (intMarketSegment == 0x15) || (intMarketSegment == 0x10000) || (intMarketSegment == 0x19) || (intMarketSegment == 0x40000)) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                 }
                 else if (((intMarketSegment == 0x13) || (intMarketSegment == 0x8000) || (intMarketSegment == 0x15) || (intMarketSegment == 0x10000) || (intMarketSegment == 0x19) || (intMarketSegment == 0x40000)) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                 }
                 else if ((intMarketSegment == 0x1f) || (intMarketSegment == 0x20))
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                 }
                 else if (intMarketSegment == 0x1b)
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate;
                 }
                 else if (intMarketSegment == 0x1c)
                 {
                     // Segment 0x1c uses the fixed word "COM" in place of the instrument name.
-                    strsymbol = str3 + " COM " + scripDet.Symbol;
+                    strsymbol = strExchangeName + " COM " + scripDet.Symbol;
                 }
                 else
                 {
-                    strsymbol = str3 + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
+                    strsymbol = strExchangeName + " " + scripDet.InstrumentName + " " + scripDet.Symbol;
                 }
             }
             catch (Exception)
@@ -252,7 +252,7 @@ namespace IxtaVel.Trading
             try
             {
                 strsymbol = string.Empty;
-                string str2 = string.Empty;
+                string strStrikePrice = string.Empty;
                 string exchangeName = scripDet.ExchangeName;
                 int intMarketSegment = scripDet.ScripDet.MktSegId;
                 string token = scripDet.ScripDet.Token;
@@ -260,28 +260,28 @@ namespace IxtaVel.Trading
                 {
                     if (scripDet.StrikePrice.IndexOf('.') != -1)
                     {
-                        str2 = scripDet.StrikePrice;
+                        strStrikePrice = scripDet.StrikePrice;
                     }
                     else if (((intMarketSegment == 11) || (intMarketSegment == 0x400)) && scripDet.InstrumentName.StartsWith("OPT"))
                     {
-                        str2 = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 10000.0)).ToString("0.0000");
+                        strStrikePrice = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 10000.0)).ToString("0.0000");
                     }
                     else if (((intMarketSegment == 13) || ((intMarketSegment == 0x800) || ((intMarketSegment == 0x26) || (intMarketSegment == 0x10000000)))) && scripDet.InstrumentName.StartsWith("OPT"))
                     {
                         // In these segments the strike is multiplied by 100 and then divided by
                         // DecimalLocator. For example 7500 with a locator of 10000 gives
                         // "75.0000".
-                        str2 = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) * 100.0 / Convert.ToDouble(scripDet.DecimalLocator))).ToString("0.0000");
+                        strStrikePrice = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) * 100.0 / Convert.ToDouble(scripDet.DecimalLocator))).ToString("0.0000");
                     }
                     else if ((intMarketSegment == 0x19) && scripDet.InstrumentName.StartsWith("OPT"))
                     {
                         // In this method only segment 0x19 uses the locator-based price format.
                         // Segment 0x10 falls to the divide-by-100 rule.
-                        str2 = Convert.ToDouble(Convert.ToDouble(scripDet.StrikePrice) / Convert.ToDouble(scripDet.DecimalLocator)).ToString(CommonMethods.GetPriceFormatter(Convert.ToInt32(scripDet.DecimalLocator)));
+                        strStrikePrice = Convert.ToDouble(Convert.ToDouble(scripDet.StrikePrice) / Convert.ToDouble(scripDet.DecimalLocator)).ToString(CommonMethods.GetPriceFormatter(Convert.ToInt32(scripDet.DecimalLocator)));
                     }
                     else
                     {
-                        str2 = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 100.0)).ToString(strZero);
+                        strStrikePrice = Convert.ToDouble((double)(Convert.ToDouble(scripDet.StrikePrice) / 100.0)).ToString(strZero);
                     }
                 }
                 if (((intMarketSegment == 1) || ((intMarketSegment == 3) || ((intMarketSegment == 15) || (intMarketSegment == 0x11)))) || (intMarketSegment == 0x21))
@@ -301,7 +301,7 @@ namespace IxtaVel.Trading
                 }
                 else if (((intMarketSegment == 2) || (intMarketSegment == 0x15) || (intMarketSegment == 0x13) || (intMarketSegment == 0x19)) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                 }
                 else if ((intMarketSegment == 4) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
@@ -309,7 +309,7 @@ namespace IxtaVel.Trading
                 }
                 else if ((intMarketSegment == 4) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                 }
                 else if ((intMarketSegment == 0x10) && scripDet.InstrumentName.StartsWith("FUT"))
                 {
@@ -317,7 +317,7 @@ namespace IxtaVel.Trading
                 }
                 else if ((intMarketSegment == 0x10) && scripDet.InstrumentName.StartsWith("OPT"))
                 {
-                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                    strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                 }
                 else if ((((intMarketSegment == 6) || ((intMarketSegment == 8) || ((intMarketSegment == 0x16) || (intMarketSegment == 0x1a)))) || (intMarketSegment == 20)) || (intMarketSegment == 0x1c))
                 {
@@ -346,7 +346,7 @@ namespace IxtaVel.Trading
                 {
                     if (scripDet.InstrumentName.StartsWith("OPT"))
                     {
-                        strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                        strsymbol = scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                     }
                     else
                     {
@@ -358,7 +358,7 @@ namespace IxtaVel.Trading
                     if (scripDet.InstrumentName.StartsWith("OPT"))
                     {
                         // Only these segments keep the instrument name in the inquiry text.
-                        strsymbol = scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + str2 + "  " + scripDet.OptionType;
+                        strsymbol = scripDet.InstrumentName + " " + scripDet.Symbol + " " + scripDet.ExpiryDate + " " + strStrikePrice + "  " + scripDet.OptionType;
                     }
                     else
                     {
