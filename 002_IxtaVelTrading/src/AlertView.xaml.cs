@@ -47,7 +47,7 @@ namespace IxtaVel.Trading
 
         private void btnAddAlert_Click(object sender, RoutedEventArgs e)
         {
-            AlertWindowManager.InvokeAlertWindowForAdd((Scrip)null);
+            AlertWindowManager.InvokeAlertWindowForAdd(null);
         }
 
         private void GetAlertView()

@@ -294,8 +294,7 @@ namespace IxtaVel.Trading
         public virtual string CreateKeepAliveRequest()
         {
             // Code chosen (none given): 259; like the login (255), the header alone.
-            string strRequest = CalculateMessageLength(CreateRequestMessageHeader(strKeepAliveCode));
-            return strRequest;
+            return CalculateMessageLength(CreateRequestMessageHeader(strKeepAliveCode));
         }
 
         public virtual string CreatePositionConversionRequest(PositionConversionRequest objPositionConversionRequest)

@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Controls;
 using System.Windows.Resources;
+using IxtaVel.UI;
 
 namespace IxtaVel.Trading
 {
@@ -26,11 +27,11 @@ namespace IxtaVel.Trading
 
                 // Fields are "tag=value" pairs joined by "|" with no trailing separator. A value
                 // containing "|" or "=" would split the pair, because nothing is escaped.
-                strbRequest.Append("67=" + IxtaVel.Common.User.UserId.Trim());
+                strbRequest.Append(MessageFlags.UserId + "=" + IxtaVel.Common.User.UserId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("396=" + IxtaVel.Common.User.GroupId.Trim());
+                strbRequest.Append(MessageFlags.GroupId + "=" + IxtaVel.Common.User.GroupId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("397=" + IxtaVel.Common.User.UserCode.Trim());
+                strbRequest.Append(MessageFlags.UserCode + "=" + IxtaVel.Common.User.UserCode.Trim());
                 strbRequest.Append("|");
                 strbRequest.Append("5004=" + IxtaVel.Common.User.GroupCode.Trim());
                 strbRequest.Append("|");
@@ -38,7 +39,7 @@ namespace IxtaVel.Trading
                 // fields above.
                 strbRequest.Append("5016=" + IxtaVel.Common.User.ManagerVersion);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + IxtaVel.Common.User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + IxtaVel.Common.User.SITemplateId);
                 strbRequest.Append("|");
                 // The periodicity id is appended as passed; a null argument yields "6003=" with an
                 // empty value.
@@ -181,15 +182,15 @@ namespace IxtaVel.Trading
 
                 // UserId and GroupId are trimmed, so null values throw here and the catch returns
                 // whatever was built.
-                requestBuilder.Append("67=" + User.UserId.Trim());
+                requestBuilder.Append(MessageFlags.UserId + "=" + User.UserId.Trim());
                 requestBuilder.Append("|");
-                requestBuilder.Append("396=" + User.GroupId.Trim());
+                requestBuilder.Append(MessageFlags.GroupId + "=" + User.GroupId.Trim());
                 requestBuilder.Append("|");
                 requestBuilder.Append("5016=" + User.ManagerVersion);
                 requestBuilder.Append("|");
                 // The template id comes from the argument here, not from User.SITemplateId as in
                 // the other requests.
-                requestBuilder.Append("5015=" + strSITemplateId);
+                requestBuilder.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 requestBuilder.Append("|");
                 requestBuilder.Append("AMSegIds=" + strSegmentID);
 
@@ -241,11 +242,11 @@ namespace IxtaVel.Trading
 
                 // The SOR request holds only user code, the token passed in, and the SI template
                 // id, in that order, separated by "|".
-                strbRequest.Append("397=" + User.UserCode.Trim());
+                strbRequest.Append(MessageFlags.UserCode + "=" + User.UserCode.Trim());
                 strbRequest.Append("|");
                 strbRequest.Append("7=" + strToken);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             }
             catch (Exception ex)
@@ -414,15 +415,15 @@ namespace IxtaVel.Trading
             try
             {
 
-                strbRequest.Append("67=" + User.UserId.Trim());
+                strbRequest.Append(MessageFlags.UserId + "=" + User.UserId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("396=" + User.GroupId.Trim());
+                strbRequest.Append(MessageFlags.GroupId + "=" + User.GroupId.Trim());
                 strbRequest.Append("|");
                 strbRequest.Append("5016=" + User.ManagerVersion);
                 strbRequest.Append("|");
                 strbRequest.Append("6004=" + strProductId);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
                 strbRequest.Append("|");
                 // recordsCount defaults to 0 in GetFundsReport and is sent as its decimal text,
                 // for example "6009=0".
@@ -557,13 +558,13 @@ namespace IxtaVel.Trading
             try
             {
 
-                strbRequest.Append("67=" + User.UserId.Trim());
+                strbRequest.Append(MessageFlags.UserId + "=" + User.UserId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("396=" + User.GroupId.Trim());
+                strbRequest.Append(MessageFlags.GroupId + "=" + User.GroupId.Trim());
                 strbRequest.Append("|");
                 strbRequest.Append("6004=" + strProductId);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
                 strbRequest.Append("|");
                 strbRequest.Append("6014=" + strFromProductCode);
                 strbRequest.Append("|");
@@ -777,21 +778,21 @@ namespace IxtaVel.Trading
             try
             {
 
-                strbRequest.Append("67=" + User.UserId.Trim());
+                strbRequest.Append(MessageFlags.UserId + "=" + User.UserId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("396=" + User.GroupId.Trim());
+                strbRequest.Append(MessageFlags.GroupId + "=" + User.GroupId.Trim());
                 strbRequest.Append("|");
                 strbRequest.Append("5026=" + strMktSegmentId);
                 strbRequest.Append("|");
                 // UserCode and GroupCode are not trimmed here, unlike CreateFundsSummaryRequest,
                 // so surrounding spaces are sent as they are.
-                strbRequest.Append("397=" + User.UserCode);
+                strbRequest.Append(MessageFlags.UserCode + "=" + User.UserCode);
                 strbRequest.Append("|");
                 strbRequest.Append("5004=" + User.GroupCode);
                 strbRequest.Append("|");
                 strbRequest.Append("5016=" + User.ManagerVersion);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             }
             catch (Exception ex)
@@ -876,9 +877,9 @@ namespace IxtaVel.Trading
             try
             {
 
-                strbRequest.Append("67=" + User.UserId.Trim());
+                strbRequest.Append(MessageFlags.UserId + "=" + User.UserId.Trim());
                 strbRequest.Append("|");
-                strbRequest.Append("396=" + User.GroupId.Trim());
+                strbRequest.Append(MessageFlags.GroupId + "=" + User.GroupId.Trim());
                 strbRequest.Append("|");
                 // The report type id and the report type are sent as two separate fields ahead of
                 // the segment.
@@ -888,13 +889,13 @@ namespace IxtaVel.Trading
                 strbRequest.Append("|");
                 strbRequest.Append("5026=" + strMktSegmentId);
                 strbRequest.Append("|");
-                strbRequest.Append("397=" + User.UserCode);
+                strbRequest.Append(MessageFlags.UserCode + "=" + User.UserCode);
                 strbRequest.Append("|");
                 strbRequest.Append("5004=" + User.GroupCode);
                 strbRequest.Append("|");
                 strbRequest.Append("5016=" + User.ManagerVersion);
                 strbRequest.Append("|");
-                strbRequest.Append("5015=" + User.SITemplateId);
+                strbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             }
             catch (Exception ex)

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text;
 using IxtaVel.Common;
 using IxtaVel.Trading.TradingWCF;
+using IxtaVel.UI;
 
 namespace IxtaVel.Trading
 {
@@ -53,7 +54,7 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("1=" + strMarketSegmentId);
                 sbReq.Append("|");
@@ -67,7 +68,7 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("40=" + strOrderType);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -81,7 +82,7 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("1=" + strMarketSegmentId);
                 sbReq.Append("|");
@@ -97,7 +98,7 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("40=" + strOrderType);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 sbReq.Append("|");
                 sbReq.Append("5033=" + iAMOLicenseAllowed);
             }
@@ -113,11 +114,11 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -131,11 +132,11 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("5004=" + strGroupCode);
                 sbReq.Append("|");
@@ -149,7 +150,7 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -163,17 +164,17 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("5004=" + strGroupCode);
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -191,11 +192,11 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("5004=" + strGroupCode);
                 sbReq.Append("|");
@@ -205,7 +206,7 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 sbReq.Append("|");
                 sbReq.Append("AMExchIds=" + string.Join(",", dictExchangesAllowed.ToArray()));
             }
@@ -230,11 +231,11 @@ namespace IxtaVel.Trading
                     if (kvp.Value == "ON")
                         lstExch.Add(kvp.Key);
                 }
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 sbReq.Append("|");
                 sbReq.Append("AMExchIds=" + string.Join(",", lstExch.ToArray()));
             }
@@ -256,7 +257,7 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("5034=" + intWithSeconds);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -270,11 +271,11 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -298,13 +299,13 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("5025=" + TradingMethods.ConvertToSeconds(dtToDate.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture)));
                 sbReq.Append("|");
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
                 sbReq.Append("31=" + strSymbol);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -324,15 +325,15 @@ namespace IxtaVel.Trading
                 sbReq.Append("|");
                 sbReq.Append("5025=" + dtToDate);
                 sbReq.Append("|");
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("31=" + strSymbol);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 sbReq.Append("|");
                 sbReq.Append("5032=" + strProduct);
                 sbReq.Append("|");
@@ -352,13 +353,13 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + User.UserId);
+                sbReq.Append(MessageFlags.UserId + "=" + User.UserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + User.GroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + User.GroupId);
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strManagerVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -372,11 +373,11 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -390,17 +391,17 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + strGroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + strGroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
                 sbReq.Append("5004=" + strGroupCode);
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
                 sbReq.Append("|");
                 sbReq.Append("6003=" + strPeriodicityID);
             }
@@ -416,13 +417,13 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("397=" + strUserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + strUserCode);
                 sbReq.Append("|");
-                sbReq.Append("67=" + strUserId);
+                sbReq.Append(MessageFlags.UserId + "=" + strUserId);
                 sbReq.Append("|");
                 sbReq.Append("5016=" + strMgrVersion);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {
@@ -439,15 +440,15 @@ namespace IxtaVel.Trading
             StringBuilder sbReq = new StringBuilder();
             try
             {
-                sbReq.Append("67=" + User.UserId);
+                sbReq.Append(MessageFlags.UserId + "=" + User.UserId);
                 sbReq.Append("|");
-                sbReq.Append("396=" + User.GroupId);
+                sbReq.Append(MessageFlags.GroupId + "=" + User.GroupId);
                 sbReq.Append("|");
-                sbReq.Append("397=" + User.UserCode);
+                sbReq.Append(MessageFlags.UserCode + "=" + User.UserCode);
                 sbReq.Append("|");
                 sbReq.Append("200=" + strExchange);
                 sbReq.Append("|");
-                sbReq.Append("5015=" + strSITemplateId);
+                sbReq.Append(MessageFlags.SITemplateId + "=" + strSITemplateId);
             }
             catch (Exception ex)
             {

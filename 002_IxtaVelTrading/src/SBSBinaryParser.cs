@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using IxtaVel.Common;
+using IxtaVel.UI;
 
 namespace IxtaVel.Trading
 {
@@ -59,7 +60,7 @@ namespace IxtaVel.Trading
                 sbRequest.Append("|");
             }
             sbRequest.Append("230=" + intOperationType + "|");
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             List<byte[]> lstRequests = new List<byte[]>();
             lstRequests.Add(CreateMessage(206, sbRequest.ToString()));
@@ -73,7 +74,7 @@ namespace IxtaVel.Trading
             sbRequest.Append("7=" + objBestFiveRequest.Scrip.ScripDet.Token + "|");
             sbRequest.Append("1=" + objBestFiveRequest.Scrip.ScripDet.MapMktSegId + "|");
             sbRequest.Append("230=" + objBestFiveRequest.OperationType + "|");
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
             return CreateMessage(127, sbRequest.ToString());
         }
 

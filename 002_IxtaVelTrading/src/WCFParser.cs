@@ -4,6 +4,7 @@ using System.Linq;
 using IxtaVel.Common;
 using System.Text;
 using C1.Silverlight.DataGrid;
+using IxtaVel.UI;
 
 namespace IxtaVel.Trading
 {
@@ -96,7 +97,7 @@ namespace IxtaVel.Trading
 
             // The template id closes the message with no trailing delimiter, so the length is
             // taken on exactly what is sent.
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             // String message
             string strRequest = CalculateMessageLength(sbRequest);
@@ -124,7 +125,7 @@ namespace IxtaVel.Trading
 
             sbRequest.Append("230=" + OperationType + "|");
 
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             string strRequest = CalculateMessageLength(sbRequest);
             LogManager.WriteLog(strRequest, strFileName: "IndexInfo");
@@ -145,7 +146,7 @@ namespace IxtaVel.Trading
             // The index info request always asks with 85 set to 1; nothing is read from the
             // request object.
             sbRequest.Append("85=" + "1" + "|");
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
 
             // String message
             string strRequest = CalculateMessageLength(sbRequest);
@@ -172,7 +173,7 @@ namespace IxtaVel.Trading
             sbRequest.Append("230=" + objBestFiveRequest.OperationType);
             sbRequest.Append("|");
 
-            sbRequest.Append("5015=" + User.SITemplateId);
+            sbRequest.Append(MessageFlags.SITemplateId + "=" + User.SITemplateId);
             // String message
             string strRequest = CalculateMessageLength(sbRequest);
             LogManager.WriteLog(strRequest, strFileName: "BestFive");
