@@ -9,8 +9,8 @@ using IxtaVel.UI;
 namespace IxtaVel.Trading
 {
     /// <summary>
-    /// The part of Reports that the other parts call and that was missing: the handler fields
-    /// behind the completion events, the request builders and the remaining service calls.
+    /// The handler fields behind the completion events of Reports, its request builders and the
+    /// remaining service calls.
     /// Requests are "tag=value" pairs joined by "|", with the tags the other builders use
     /// (67 user id, 396 group id, 397 user code, 5004 group code, 5016 manager version,
     /// 5015 template id, 1 segment, 7 token, 31 symbol, 200 exchange, 5024/5025 from/to date);

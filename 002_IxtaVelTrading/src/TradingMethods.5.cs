@@ -7,7 +7,8 @@ using IxtaVel.Common;
 namespace IxtaVel.Trading
 {
     /// <summary>
-    /// The part of TradingMethods that its callers use and no other part declares.
+    /// Encrypt, segment and decimal helpers, status stores, order requests from book rows and the
+    /// Excel export.
     /// </summary>
     public partial class TradingMethods
     {
