@@ -9,9 +9,9 @@ using IxtaVel.Trading.TradingWCF;
 namespace IxtaVel.Trading
 {
     /// <summary>
-    /// The members of Order that Order.cs, .2 and .3 and the order screens use: the field
-    /// state, the enable/disable flags, the scrip look-ups, the Margin Plus ranges and the
-    /// final request.
+    /// The members of Order that Order.cs, Order.Validation.cs, Order.FieldBehaviour.cs and the
+    /// order screens use: the field state, the enable/disable flags, the scrip look-ups, the
+    /// Margin Plus ranges and the final request.
     /// </summary>
     public partial class Order : BaseViewModel
     {

@@ -1,5 +1,5 @@
-// Namespaces that Reports, Reports.4 and TradingMethods name in a using directive and
-// take nothing from.
+// Namespaces that Reports, Reports.MarketAndAccount.cs and TradingMethods name in a using
+// directive and take nothing from.
 namespace IxtaVel.Forms { }
 namespace IxtaVel.CollectionConverter { }
 namespace IxtaVel.DataContracts { }

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-// The data contracts of the trading service that ServiceReference.2.cs names in CommAPI and CommAPIResponse.
+// The data contracts of the trading service that ServiceReference.Contracts.cs names in CommAPI and CommAPIResponse.
 namespace IxtaVelCommon.API
 {
     [DataContract]

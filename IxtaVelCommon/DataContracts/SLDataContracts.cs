@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-// The request and response contracts that ServiceReference.2.cs names in CommAPI and CommAPIResponse.
+// The request and response contracts that ServiceReference.Contracts.cs names in CommAPI and CommAPIResponse.
 namespace SLDataContracts
 {
     [DataContract]

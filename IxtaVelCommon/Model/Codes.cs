@@ -3,8 +3,8 @@ namespace IxtaVelTrading
     /// <summary>
     /// Exchange market-segment codes. The plain, SPL_INT and INT values are the segment ids the
     /// exchanges send; UNIQUE and SEG_UNIQUE are the single-bit codes of the user's allowed
-    /// exchanges (User.ExchangeAllowed is keyed by them), as TradingMethods.4 and BulkOrderEntry
-    /// list them per exchange.
+    /// exchanges (User.ExchangeAllowed is keyed by them), as TradingMethods.ScripDescriptions.cs
+    /// and BulkOrderEntry list them per exchange.
     /// </summary>
     public static class C_S_EXCHMKTSEG
     {

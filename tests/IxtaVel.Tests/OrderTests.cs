@@ -11,7 +11,7 @@ using Xunit;
 namespace IxtaVel.Tests
 {
     /// <summary>
-    /// The order entry rules of Order.2's CheckSecondaryValidations, reached as the screen
+    /// The order entry rules of CheckSecondaryValidations (Order.Validation.cs), reached as the screen
     /// reaches them: SendOrderRequest validates and raises evOrderRequest. The masters are an
     /// NSE cash panel and the messages of the start's message list.
     /// </summary>

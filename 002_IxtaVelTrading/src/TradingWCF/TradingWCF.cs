@@ -4,7 +4,7 @@ using System.ServiceModel;
 
 namespace IxtaVel.Trading.TradingWCF
 {
-    // The operations that ServiceReference.2.cs does not list. Name "TradingAPI" in the default namespace gives them the
+    // The operations that ServiceReference.Contracts.cs does not list. Name "TradingAPI" in the default namespace gives them the
     // actions of the pattern written there: http://tempuri.org/TradingAPI/X and .../XResponse.
     [ServiceContract(Name = "TradingAPI", ConfigurationName = "TradingWCF.TradingWCF")]
     public partial interface TradingWCF

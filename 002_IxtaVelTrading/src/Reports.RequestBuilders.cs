@@ -22,7 +22,7 @@ namespace IxtaVel.Trading
     {
         #region Handler fields
 
-        // Stores of the events that Reports.2 and Reports.6 declare with add/remove accessors.
+        // Stores of the events that Reports.Alerts.cs and Reports.Portfolio.cs declare with add/remove accessors.
         private EventHandler<ReportEventArgs> getSpanMarginCompleted;
         private EventHandler<ReportEventArgs> getFundsReportCompleted;
         private EventHandler<ReportEventArgs> getFundAllocReportCompleted;
