@@ -19,7 +19,7 @@ namespace IxtaVel.Tests
 
         private static string TradingSource(string strFile)
         {
-            return File.ReadAllText(RepoFile("002_IxtaVelTrading", "src", strFile));
+            return File.ReadAllText(RepoFile("IxtaVelTrading", "src", strFile));
         }
 
         // Every menu id that TradingMenuManager.InvokeMenu switches on must be in the shell's menu
@@ -50,7 +50,7 @@ namespace IxtaVel.Tests
         public void MessageListHasEveryMessageTheModuleShows()
         {
             ConfigManager.LoadMessages(File.ReadAllLines(RepoFile("IxtaVelShell", "Messages.txt")));
-            IEnumerable<string> lstKeys = Directory.GetFiles(RepoFile("002_IxtaVelTrading", "src"), "*.cs", SearchOption.AllDirectories)
+            IEnumerable<string> lstKeys = Directory.GetFiles(RepoFile("IxtaVelTrading", "src"), "*.cs", SearchOption.AllDirectories)
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), "dMsgMaster\\[\"(\\w+)\"\\]").Cast<Match>().Select(m => m.Groups[1].Value))
                 .Distinct();
 
