@@ -198,14 +198,14 @@ namespace IxtaVel.Trading
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
-                    if (ReportsDataTable != null)
+                    var dtReport = GridDataTable.GenerateGridDataTable(slreport, false);
+                    if (dtReport != null)
                     {
                         #region To rename columns
 
                         // ID is the column key from the service, and ActualName is the header text
                         // shown in the grid. Columns not listed keep their original names.
-                        foreach (GridDataColumn dc in ReportsDataTable.lstGridDataColumns)
+                        foreach (GridDataColumn dc in dtReport.lstGridDataColumns)
                         {
                             switch (dc.ID)
                             {
@@ -223,8 +223,8 @@ namespace IxtaVel.Trading
                         #endregion
                         // Rows are exposed under the "TBData" key, and subscribers look them up by
                         // that name.
-                        rpAlertLogArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                        rpAlertLogArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                        rpAlertLogArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(dtReport.lstGridDataRows);
+                        rpAlertLogArgs.BindableDataColumns = dtReport.lstGridDataColumns;
                     }
                 }
             }
@@ -351,15 +351,15 @@ namespace IxtaVel.Trading
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
+                    var dtReport = GridDataTable.GenerateGridDataTable(slreport, false);
 
-                    if (ReportsDataTable != null)
+                    if (dtReport != null)
                     {
                         #region To Show delete columns
 
                         // Collapsed columns stay in the table with their values. They are only
                         // hidden in the grid, so row data still carries them.
-                        foreach (GridDataColumn dc in ReportsDataTable.lstGridDataColumns)
+                        foreach (GridDataColumn dc in dtReport.lstGridDataColumns)
                         {
                             switch (dc.ID)
                             {
@@ -411,14 +411,14 @@ namespace IxtaVel.Trading
 
                         // Empty rows and extra columns are added before the data source and column
                         // list are taken, so both include them.
-                        AddEmptyRows(ReportsDataTable);
-                        AddExtraColumns(ReportsDataTable);
+                        AddEmptyRows(dtReport);
+                        AddExtraColumns(dtReport);
 
                         // Alert view also exposes the full table, not only rows and columns, for
                         // subscribers that need the table object.
-                        rpAlertViewArgs.BindableGridDataTable = ReportsDataTable;
-                        rpAlertViewArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                        rpAlertViewArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                        rpAlertViewArgs.BindableGridDataTable = dtReport;
+                        rpAlertViewArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(dtReport.lstGridDataRows);
+                        rpAlertViewArgs.BindableDataColumns = dtReport.lstGridDataColumns;
 
                     }
                 }
@@ -483,13 +483,13 @@ namespace IxtaVel.Trading
                 if (args.Error == null && args.Result != null && args.Result.ResponseStatus)
                 {
                     SLDataSet slreport = args.Result.ResponseSLDataSet;
-                    var ReportsDataTable = GridDataTable.GenerateGridDataTable(slreport, false);
+                    var dtReport = GridDataTable.GenerateGridDataTable(slreport, false);
                     // Alert conditions pass the table through with no column renaming or hiding.
-                    if (ReportsDataTable != null)
+                    if (dtReport != null)
                     {
-                        rpAlertConditionArgs.BindableGridDataTable = ReportsDataTable;
-                        rpAlertConditionArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                        rpAlertConditionArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                        rpAlertConditionArgs.BindableGridDataTable = dtReport;
+                        rpAlertConditionArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(dtReport.lstGridDataRows);
+                        rpAlertConditionArgs.BindableDataColumns = dtReport.lstGridDataColumns;
                     }
                 }
             }
