@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -44,8 +43,8 @@ namespace IxtaVel.Trading
         /// </value>
         public double TrendValue
         {
-            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
-            set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
+            get { return TradingMethods.FromTrendText(GetValue(TrendValueProperty)); }
+            set { SetValue(TrendValueProperty, TradingMethods.ToTrendText(value)); }
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
@@ -77,11 +76,8 @@ namespace IxtaVel.Trading {
 		}
 
 		public double TrendValue {
-			get {
-				double d;
-				return double.TryParse((string)GetValue(TrendValueProperty), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0d;
-			}
-			set { SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "="); }
+			get { return TradingMethods.FromTrendText(GetValue(TrendValueProperty)); }
+			set { SetValue(TrendValueProperty, TradingMethods.ToTrendText(value)); }
 		}
 
 		public string BindingSource {

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows.Controls;
 using IxtaVel.Common;
 using System.Windows;
@@ -166,10 +165,10 @@ namespace IxtaVel.Trading
         /// </summary>
         public double TrendValue
         {
-            get { double d; double.TryParse(GetValue(TrendValueProperty) as string, NumberStyles.Float, CultureInfo.InvariantCulture, out d); return d; }
+            get { return TradingMethods.FromTrendText(GetValue(TrendValueProperty)); }
             set
             {
-                SetValue(TrendValueProperty, value > 0 ? "+" + value.ToString("0.##########", CultureInfo.InvariantCulture) : value < 0 ? value.ToString("0.##########", CultureInfo.InvariantCulture) : "=");
+                SetValue(TrendValueProperty, TradingMethods.ToTrendText(value));
             }
         }
 

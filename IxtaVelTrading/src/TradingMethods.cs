@@ -358,6 +358,26 @@ namespace IxtaVel.Trading
         }
         #endregion
 
+        /// <summary>
+        /// The trend text that the tickers' change callbacks read: "+x" for a rise, "-x" for a
+        /// fall and "=" for no change.
+        /// </summary>
+        public static string ToTrendText(double value)
+        {
+            string strValue = value.ToString("0.##########", System.Globalization.CultureInfo.InvariantCulture);
+            return value > 0 ? "+" + strValue : value < 0 ? strValue : "=";
+        }
+
+        /// <summary>
+        /// The number of a trend text; 0 for a bare sign or no text.
+        /// </summary>
+        public static double FromTrendText(object value)
+        {
+            double dblValue;
+            double.TryParse(value as string, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dblValue);
+            return dblValue;
+        }
+
         #region Method to get the formatted price to be diplayed on screen
         /// <summary>
         /// Method to get the formatted price to be diplayed on screen
