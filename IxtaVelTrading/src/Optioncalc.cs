@@ -32,7 +32,7 @@ public class OptionCalc
         // Volatility is stored as text and parsed again later, so it passes through the current
         // culture's number format both ways.
         m_pVolatility = pnVolatility.ToString();
-        m_nMethod = pnAmericanOrEuropean;
+        m_bAmerican = pnAmericanOrEuropean == 0;
         m_nOption = pnCallOrPut;
 
         // The closed-form pass always runs first: it sets the Greeks and, when m_bCalcImpVol is
@@ -396,8 +396,8 @@ public class OptionCalc
              for (j = 0; j <= deltaCtr; j++)
              {
 
-                 // The early-exercise check is driven by m_bAmerican, which defaults to false, and
-                 // not by m_nMethod.
+                 // The early-exercise check is driven by m_bAmerican, which the method argument
+                 // sets: method 0 is American.
                  if (!m_bAmerican)
                  {
                      afCallValues[j] = ((pnProb * afCallValues[j + 1]) + ((1 - pnProb) * afCallValues[j])) * nDiscountFactor;

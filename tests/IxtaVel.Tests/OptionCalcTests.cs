@@ -34,12 +34,17 @@ namespace IxtaVel.Tests
         }
 
         [Fact]
-        public void AmericanTreeStaysCloseToClosedFormForCall()
+        public void AmericanTreeMatchesTheCallAndExercisesThePutEarly()
         {
             string[] tree = new OptionCalc().CalculateOptionPrice(100, 100, 10, 365, 20, 0, 0, 0, 200);
 
             // Without dividend an American call equals the European one; the tree converges to it.
             Assert.Equal(13.2697, At(tree, 0), 1);
+
+            // An American put this deep in the money is exercised at once, so it is worth its
+            // intrinsic 20, above the European 13.28.
+            string[] put = new OptionCalc().CalculateOptionPrice(80, 100, 10, 365, 20, 0, 1, 0, 200);
+            Assert.Equal(20, At(put, 1), 2);
         }
     }
 }
