@@ -1138,12 +1138,16 @@ namespace IxtaVel.Trading
                 // The tab's menu id becomes this watch's UId. Save requests are matched against
                 // it, so it must be set before any save is requested.
                 dervWatch.MWUId = UIManager.UIEntityList.FirstOrDefault(a => (a.UIControl is FTSLDockTabItem && (a.UIControl as FTSLDockTabItem).Content != null && (a.UIControl as FTSLDockTabItem).Content == this)).MenuId;
+                // Unloading detaches the save handler, so it is attached again here, once.
+                Messenger.Default.Unregister<WorkItem>(this, ReceiveWorkItemSaveRequest);
+                Messenger.Default.Register<WorkItem>(this, ReceiveWorkItemSaveRequest);
                 // When the control is loaded again with contracts already held, it re-registers
-                // for responses and subscribes again.
+                // for responses and subscribes again to the contracts and the underlying.
                 if (dervWatch.ScripKey != null && dervWatch.ScripKey.Count > 0)
                 {
                     dervWatch.RegisterResponse();
                     dervWatch.SendMarketWatchRequest(dervWatch.ScripKey, 1);
+                    dervWatch.SendMarketWatchRequest(dervWatch.UnderlyingScripKey, 1);
                 }
             }
             catch (Exception ex)
@@ -1217,9 +1221,9 @@ namespace IxtaVel.Trading
 
         private void btnOptChain_Click(object sender, RoutedEventArgs e)
         {
-            // The option chain opens only after a scrip has been chosen. It also reads the LTP of
-            // the selected grid row.
-            if (dervWatch.SelectedScrip != null)
+            // The option chain opens only after a scrip has been chosen and a grid row selected,
+            // whose LTP it reads.
+            if (dervWatch.SelectedScrip != null && SelectedMWRow() != null)
             {
                 MenuManager.InvokeMenu("257", new object[] { dervWatch.SelectedScrip,SelectedMWRow().LTP, false }, null);
             }
