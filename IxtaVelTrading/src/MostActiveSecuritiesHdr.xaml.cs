@@ -385,9 +385,6 @@ namespace IxtaVel.Trading
                 // list stay as they were.
                 if (objTGLResp.MostActiveData.Count > 0)
                 {
-                    // The list is stored before the match check. Both service callbacks read and
-                    // update this stored list, not the response.
-                    MostActiveData = objTGLResp.MostActiveData;
                         Exchange objExch = (Exchange)fsucMAS.c1Exch.SelectedItem;
                         string strInstrument = string.Empty;
                         if (fsucMAS.c1Inst.SelectedItem != null)
@@ -412,6 +409,9 @@ namespace IxtaVel.Trading
                         // shown, so a late reply for an earlier selection is dropped.
                         if (fsucMAS.SelectedSegmentId == objTGLResp.SegmentId && strMktType == objTGLResp.MarketType.ToString() && strMode==objTGLResp.Mode.ToString())
                         {
+                            // Only a matching response is stored. Both service callbacks read and
+                            // update this stored list, not the response.
+                            MostActiveData = objTGLResp.MostActiveData;
                             // With the flag "ON", the symbol and decimal locator lookup is skipped
                             // and the reference rates are requested straight away.
                             if (ConfigManager.ISOLATEDSTORAGEFLAG == "ON")
