@@ -23,17 +23,17 @@ namespace IxtaVel.Trading
         }
         private void InitTimerLoad()
         {
-            // POPUP_ALERT_TIMER divided by itself is 1 for any non-zero value, so the intervals
-            // below are 3 s and 2 s; a zero setting throws DivideByZeroException here.
-            int MsgTimeout2Sec = ConfigManager.POPUP_ALERT_TIMER / ConfigManager.POPUP_ALERT_TIMER;
-            // Shows the current alert for three seconds before the hide fade starts.
+            // POPUP_ALERT_TIMER is in milliseconds and is taken in whole seconds, so 1000 gives
+            // the intervals below of 3 s and 2 s.
+            int MsgTimeout2Sec = ConfigManager.POPUP_ALERT_TIMER / 1000;
+            // Shows the current alert for three times that before the hide fade starts.
             _timer = new System.Windows.Threading.DispatcherTimer()
             {
                 Interval = TimeSpan.FromSeconds(MsgTimeout2Sec * 3)
             };
             _timer.Tick += new EventHandler(_timer_Tick);
 
-            // Waits two seconds after the hide fade starts before the popup either shows the next
+            // Waits twice that after the hide fade starts before the popup either shows the next
             // queued alert or closes.
             __timer = new System.Windows.Threading.DispatcherTimer()
             {
