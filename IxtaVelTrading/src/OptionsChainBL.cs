@@ -496,6 +496,10 @@ namespace IxtaVel.Trading
         {
             try
             {
+                // The merged rows replace the list here, and the paged view is rebuilt over them
+                // so the grid sees the rows added.
+                MWScripList = e.Result as ObservableCollection<MWData> ?? MWScripList ?? new ObservableCollection<MWData>();
+                MWView = new PagedCollectionView(MWScripList);
                 // Both collections are replaced, not cleared, so bindings have to pick up the new
                 // instances.
                 CallsItems = new ObservableCollection<MWData>();
@@ -527,11 +531,13 @@ namespace IxtaVel.Trading
             try
             {
                 List<Scrip> newScripList = new List<Scrip>();
-                if (MWScripList == null) MWScripList = new ObservableCollection<MWData>();
+                // The rows are merged into a copy on this worker thread; the completed handler puts
+                // it in place of MWScripList on the UI thread.
+                ObservableCollection<MWData> lstRows = new ObservableCollection<MWData>(MWScripList ?? new ObservableCollection<MWData>());
                 // The existing rows are dropped only when the loaded symbol differs and the market
                 // segment is the same. In every other case new rows are merged into the list.
-                if (MWScripList.Count > 0 && MWScripList.FirstOrDefault().ScripDetail.Symbol != Criteria.Symbol && MWScripList.FirstOrDefault().ScripDetail.ScripDet.MapMktSegId == Criteria.MarketSegmentId)
-                    MWScripList.Clear();
+                if (lstRows.Count > 0 && lstRows.FirstOrDefault().ScripDetail.Symbol != Criteria.Symbol && lstRows.FirstOrDefault().ScripDetail.ScripDet.MapMktSegId == Criteria.MarketSegmentId)
+                    lstRows.Clear();
                 string strResponse = args.Result.ResponseString;
                 string[] strResponseArr = strResponse.Split("|".ToCharArray());
 
@@ -654,13 +660,11 @@ namespace IxtaVel.Trading
                     // Each strike, expiry and option type keeps a single row: an older matching
                     // row is replaced. When there is no match, toRemove is null and Remove simply
                     // returns false.
-                    var toRemove = MWScripList.FirstOrDefault(existing => existing.ScripDetail.StrikePrice == mwData.ScripDetail.StrikePrice && existing.ScripDetail.ExpiryDate == mwData.ScripDetail.ExpiryDate && existing.ScripDetail.OptionType == mwData.ScripDetail.OptionType);
-                    MWScripList.Remove(toRemove);
-                    MWScripList.Add(mwData);
+                    var toRemove = lstRows.FirstOrDefault(existing => existing.ScripDetail.StrikePrice == mwData.ScripDetail.StrikePrice && existing.ScripDetail.ExpiryDate == mwData.ScripDetail.ExpiryDate && existing.ScripDetail.OptionType == mwData.ScripDetail.OptionType);
+                    lstRows.Remove(toRemove);
+                    lstRows.Add(mwData);
                 }
-                // The paged view is rebuilt over the merged list so the grid sees the rows added
-                // above.
-                MWView = new PagedCollectionView(MWScripList);
+                e.Result = lstRows;
             }
             catch (Exception ex)
             {
