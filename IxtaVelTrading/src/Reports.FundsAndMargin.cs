@@ -271,9 +271,8 @@ namespace IxtaVel.Trading
         {
             if (GetSORLogCompleted != null)
             {
-                // rpSORLogArgs is filled in DoWork and raised here unchanged. If DoWork skipped
-                // the fill because the response failed, subscribers still receive this object with
-                // whatever it already held.
+                // rpSORLogArgs is made afresh in DoWork and raised here unchanged. If DoWork skipped
+                // the fill because the response failed, subscribers receive it with no data.
                 GetSORLogCompleted(this, rpSORLogArgs);
             }
         }
@@ -281,6 +280,7 @@ namespace IxtaVel.Trading
         {
             try
             {
+                rpSORLogArgs = new ReportEventArgs();
                 // The "as" cast yields null for any other argument type. Only
                 // objClient_GetSORLogsCompleted starts this worker, and it always passes
                 // GetSORLogsCompletedEventArgs.
@@ -295,8 +295,6 @@ namespace IxtaVel.Trading
                     // GenerateFormattedGridDataSet. AddExtraColumns is not called, so SOR log rows
                     // have no RowIndentifier or IsLoadingCompleted columns.
                     ReportsDataTable = GridDataTable.GenerateGridDataTable(SORLog, false);
-                    // Assigning the source and columns to the shared rpSORLogArgs means each SOR
-                    // response overwrites what the previous one set.
                     rpSORLogArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
                     rpSORLogArgs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
                 }
