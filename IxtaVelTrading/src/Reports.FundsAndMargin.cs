@@ -857,13 +857,14 @@ namespace IxtaVel.Trading
                 SLDataSet MarginReport = objdata.Result.ResponseSLDataSet;
 
                 // The false flag is passed for every report except exchange master, which passes
-                // true.
-                ReportsDataTable = GenerateFormattedGridDataSet(MarginReport, false);
+                // true. The table is this worker's own: the periodicities reply, which the margin
+                // report screen asks for at the same time, writes ReportsDataTable on the UI thread.
+                GridDataTable dtReport = GenerateFormattedGridDataSet(MarginReport, false);
 
-                AddExtraColumns(ReportsDataTable);
+                AddExtraColumns(dtReport);
 
-                objrptMarginReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                objrptMarginReportargs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                objrptMarginReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(dtReport.lstGridDataRows);
+                objrptMarginReportargs.BindableDataColumns = dtReport.lstGridDataColumns;
             }
 
         }
@@ -906,8 +907,8 @@ namespace IxtaVel.Trading
 
 
         /// <summary>
-        /// Holds the table from the most recent response of any report, and is overwritten by each
-        /// one.
+        /// Holds the table from the most recent response of the reports that keep it, and is
+        /// overwritten by each one.
         /// </summary>
         public GridDataTable ReportsDataTable
         {
