@@ -533,7 +533,7 @@ namespace IxtaVel.Trading
                 List<Scrip> newScripList = new List<Scrip>();
                 // The rows are merged into a copy on this worker thread; the completed handler puts
                 // it in place of MWScripList on the UI thread.
-                ObservableCollection<MWData> lstRows = new ObservableCollection<MWData>(MWScripList ?? new ObservableCollection<MWData>());
+                ObservableCollection<MWData> lstRows = new ObservableCollection<MWData>(MWScripList ?? Enumerable.Empty<MWData>());
                 // The existing rows are dropped only when the loaded symbol differs and the market
                 // segment is the same. In every other case new rows are merged into the list.
                 if (lstRows.Count > 0 && lstRows.FirstOrDefault().ScripDetail.Symbol != Criteria.Symbol && lstRows.FirstOrDefault().ScripDetail.ScripDet.MapMktSegId == Criteria.MarketSegmentId)
